@@ -1,0 +1,16 @@
+using Sticky.GameObjectSystem;
+using Sticky.Utils.Objectives;
+namespace Game
+{
+	/// <summary>
+	/// Ties the all-objectives check to the Dubai chapter; the rest of the behaviour comes from the
+	/// base class.
+	/// </summary>
+	public class CompleteAllObjectivesForChapterOneObjective : CompleteAllObjectivesForChapterBaseObjective
+	{
+		public override MissionChapter MissionChapter 
+		{ 
+			get { return MissionChapter.Dubai; }
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace Game
+{
+    public class ExitVehicleInteractionInfo : IInteractionInfoComponent
+    {
+        public ExitVehicleInteractionInfo(IVehicleEntrance entrance)
+        {
+            Entrance = entrance;
+        }
+
+        public IVehicleEntrance Entrance { get; private set; }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Game {
+	/// <summary>
+	/// Component with no members.
+	/// </summary>
+	public class PlayerHistory : MonoBehaviour {
+	}
+}

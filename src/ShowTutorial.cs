@@ -1,0 +1,9 @@
+namespace Game
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class ShowTutorial
+    {
+    }
+}
