@@ -2,6 +2,7 @@ using System;
 using Sticky.Utils.Events;
 using Sticky.Utils.InputHandling;
 using Sticky.Utils.NodeCore;
+using Action = Sticky.Utils.NodeCore.Action;
 using UnityEngine.Serialization;
 
 namespace Game

@@ -5,6 +5,7 @@ using Sticky.Utils.Events;
 using Sticky.Utils.InputHandling;
 using Sticky.Utils.Injection;
 using Sticky.Utils.NodeCore;
+using Action = Sticky.Utils.NodeCore.Action;
 using UnityEngine;
 
 namespace Game

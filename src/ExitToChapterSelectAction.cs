@@ -3,6 +3,7 @@ using Sticky.Utils;
 using Sticky.Utils.Events;
 using Sticky.Utils.GameService;
 using Sticky.Utils.NodeCore;
+using Action = Sticky.Utils.NodeCore.Action;
 
 namespace Game
 {

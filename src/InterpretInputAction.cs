@@ -4,6 +4,7 @@ using Sticky.Utils.Events;
 using Sticky.Utils.GameService;
 using Sticky.Utils.InputHandling;
 using Sticky.Utils.NodeCore;
+using Action = Sticky.Utils.NodeCore.Action;
 using UnityEngine;
 
 namespace Game

@@ -1,6 +1,7 @@
 using System;
 using Sticky.Utils.GameService;
 using Sticky.Utils.NodeCore;
+using Action = Sticky.Utils.NodeCore.Action;
 
 namespace Game
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Sticky.Utils.InputHandling;
 using Sticky.Utils.NodeCore;
+using Action = Sticky.Utils.NodeCore.Action;
 using UnityEngine;
 
 namespace Game

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Sticky.Utils.NodeCore;
+using Action = Sticky.Utils.NodeCore.Action;
 
 namespace Game
 {
