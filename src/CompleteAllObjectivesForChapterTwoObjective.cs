@@ -1,4 +1,3 @@
-using Sticky.GameObjectSystem;
 using Sticky.Utils.Objectives;
 namespace Game
 {

@@ -1,5 +1,3 @@
-using Sticky.GameObjectSystem;
-using Sticky.Utils.Tweening;
 namespace Game
 {
 	/// <summary>

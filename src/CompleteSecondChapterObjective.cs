@@ -1,6 +1,3 @@
-using Sticky.GameObjectSystem;
-using Sticky.Utils.Tweening;
-using Sticky.Utils.WebLink;
 namespace Game
 {
 	/// <summary>

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Sticky.Utils;
 using Sticky.Utils.Services;
 using UnityEngine;
-using Game.Level;
-using Game.Debug;
 
 namespace Game
 {

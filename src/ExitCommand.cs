@@ -1,7 +1,6 @@
 using Game;
 using Sticky.Utils;
 using Sticky.Utils.Events;
-using Sticky.Utils.ScreenTransition.Effects;
 using UnityEngine;
 using Sticky.Utils.Services;
 

@@ -1,6 +1,7 @@
 using System.Collections;
 using Sticky.Utils;
 using Sticky.Utils.Atlas;
+using Sticky.Utils.Audio;
 using Sticky.Utils.Events;
 using Sticky.Utils.Services;
 using UnityEngine;

@@ -2,7 +2,6 @@ using Sticky.Utils;
 using Sticky.Utils.Objectives;
 using Sticky.Utils.Services;
 using Sticky.Utils.Services.Internal;
-using Sticky.Utils.Strip.Extension;
 using UnityEngine;
 namespace Game
 {

@@ -1,7 +1,6 @@
 using System;
 using Sticky.Utils.Services;
 using Sticky.Utils.Services.Internal;
-using Sticky.Utils.Strip.Extension;
 using UnityEngine;
 namespace Game
 {

@@ -1,6 +1,5 @@
 using Game.Animation;
 using Sticky.Utils.Animations;
-using Sticky.Utils.Camera;
 using Sticky.Utils.Events;
 using Sticky.Utils.Services;
 using Swizzle;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Sticky.Utils.Audio;
 using UnityEngine;
-using Sticky.Debug;
 using UnityEngine.SceneManagement;
 
 namespace Game

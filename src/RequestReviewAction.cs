@@ -2,7 +2,6 @@ using UnityEngine;
 using Sticky.Utils;
 using Sticky.Utils.NodeCore;
 using Sticky.Utils.Services;
-using Sticky.Utils.Yield;
 using Sticky.Utils.Events;
 namespace Game
 {

@@ -1,4 +1,3 @@
-using Sticky.Debug;
 using Sticky.Utils.Audio;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using Game.Animation;
 using Sticky.Utils;
 using Sticky.Utils.Events;
 using Sticky.Utils.Services;
-using Sticky.Utils.Timing.Actions;
 using Swizzle;
 using UnityEngine;
 

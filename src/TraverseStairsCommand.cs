@@ -1,12 +1,6 @@
-using Game.CutScene;
-using Game.Level;
-using Game.UserData;
 using Sticky.Utils;
-using Sticky.Utils.AssetManagment;
 using Sticky.Utils.Events;
 using Sticky.Utils.Services;
-using Sticky.Utils.StateMachine;
-using Sticky.Utils.Services.Pooling;
 using UnityEngine;
 
 namespace Game

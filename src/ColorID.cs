@@ -1,0 +1,12 @@
+namespace Game
+{
+	public enum ColorID
+	{
+		Red,
+		Green,
+		Blue,
+		Yellow,
+		Purple,
+		Orange
+	}
+}

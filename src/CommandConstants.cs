@@ -1,0 +1,17 @@
+namespace Game {
+	/// <summary>
+	/// The command names that hint entries carry.
+	/// </summary>
+	public static class CommandConstants {
+		public const string WALK_COMMAND = "walk";
+		public const string CLIMB_COMMAND = "climb";
+		public const string ENTER_STAIRS_COMMAND = "enter_stairs";
+		public const string TRAVERSE_STAIRS_COMMAND = "traverse_stairs";
+		public const string ENTER_WATER_COMMAND = "enter_water";
+		public const string DROP_ITEM_COMMAND = "drop_item";
+		public const string EJECT_COMMAND = "eject";
+		public const string ENTER_VEHICLE_COMMAND = "enter_vehicle";
+		public const string SWITCH_LEFT_COMMAND = "switch_left";
+		public const string SWITCH_RIGHT_COMMAND = "switch_right";
+	}
+}

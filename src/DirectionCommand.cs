@@ -1,0 +1,7 @@
+namespace Game {
+	public enum DirectionCommand {
+		None,
+		Left,
+		Right
+	}
+}

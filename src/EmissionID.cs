@@ -1,0 +1,9 @@
+namespace Game
+{
+	/// <summary>
+	/// Identifies an emission prefab in the EmissionPrefabLibrary.
+	/// </summary>
+	public enum EmissionID
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Game {
+	/// <summary>
+	/// A robot that follows the player.
+	/// </summary>
+	public class FollowingRobot : PuzzleElement, IFollowPlayer {
+	}
+}

@@ -1,0 +1,5 @@
+namespace Game {
+	public interface IAnimator {
+		void Animate(System.Action finishedCallback);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Game {
+	/// <summary>
+	/// A barrel: kicked rather than pushed.
+	/// </summary>
+	public interface IBarrel {
+	}
+}

@@ -1,0 +1,7 @@
+namespace Game {
+	/// <summary>
+	/// An element that draws lightning to it.
+	/// </summary>
+	public interface IConductible {
+	}
+}

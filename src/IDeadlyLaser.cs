@@ -1,0 +1,7 @@
+namespace Game {
+	/// <summary>
+	/// A laser that kills.
+	/// </summary>
+	public interface IDeadlyLaser {
+	}
+}

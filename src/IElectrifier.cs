@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Game {
+	/// <summary>
+	/// A source of current, live at its contact point while on.
+	/// </summary>
+	public interface IElectrifier {
+		bool IsOn { get; }
+		Vector3 ContactPoint { get; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Game {
+	/// <summary>
+	/// An element that can explode.
+	/// </summary>
+	public interface IExplodeable {
+	}
+}

@@ -1,0 +1,7 @@
+namespace Game {
+	/// <summary>
+	/// Something that follows the player around the level.
+	/// </summary>
+	public interface IFollowPlayer {
+	}
+}

@@ -1,0 +1,7 @@
+using Sticky.Utils.Bones;
+
+namespace Game {
+	public interface IHaveBoneLookup {
+		BoneTypeLookup BoneLookup { get; }
+	}
+}

@@ -1,0 +1,7 @@
+using Sticky.Utils.Events;
+
+namespace Game {
+	public interface IInteractionEvent : IEvent {
+		InteractionInfo InteractionInfo { get; }
+	}
+}

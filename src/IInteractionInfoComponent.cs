@@ -1,0 +1,4 @@
+namespace Game {
+	public interface IInteractionInfoComponent {
+	}
+}

@@ -1,0 +1,8 @@
+namespace Game {
+	/// <summary>
+	/// An element that lets water out when broken.
+	/// </summary>
+	public interface ILeak {
+		bool IsPotentialLeak { get; }
+	}
+}

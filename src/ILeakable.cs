@@ -1,0 +1,7 @@
+namespace Game {
+	/// <summary>
+	/// An element that can leak.
+	/// </summary>
+	public interface ILeakable {
+	}
+}

@@ -1,0 +1,9 @@
+namespace Game {
+	/// <summary>
+	/// A switch the player turns by hand.
+	/// </summary>
+	public interface IManipulableSwitch {
+		bool IsOn { get; }
+		bool FirstTimeUse { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Game {
+	/// <summary>
+	/// Water the player swims in.
+	/// </summary>
+	public interface ISwimmable {
+	}
+}

@@ -1,0 +1,7 @@
+namespace Game {
+	/// <summary>
+	/// A vehicle the player can ride.
+	/// </summary>
+	public interface IVehicle {
+	}
+}

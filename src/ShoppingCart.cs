@@ -1,0 +1,9 @@
+namespace Game
+{
+	/// <summary>
+	/// A cart that can be moved around the level like a box.
+	/// </summary>
+	public class ShoppingCart : PuzzleElement
+	{
+	}
+}

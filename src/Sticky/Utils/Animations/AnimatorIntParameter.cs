@@ -1,0 +1,5 @@
+namespace Sticky.Utils.Animations {
+	[System.Serializable]
+	public class AnimatorIntParameter {
+	}
+}

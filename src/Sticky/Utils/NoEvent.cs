@@ -1,0 +1,6 @@
+using Sticky.Utils.Flow;
+
+namespace Sticky.Utils {
+	public class NoEvent : FlowEvent {
+	}
+}

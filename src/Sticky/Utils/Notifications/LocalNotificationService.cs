@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using Sticky.Utils.Services;
+
+namespace Sticky.Utils.Notifications
+{
+	/// <summary>
+	/// Asks the platform for notification permission and schedules and cancels local notifications
+	/// by type.
+	/// </summary>
+	public class LocalNotificationService : IService
+	{
+		public event Action NotificationPermissionGrantedEvent;
+
+		public bool IngamePermissionRequested
+		{
+			get { throw new NotImplementedException(); }
+		}
+
+		public bool NativePermissionRequested
+		{
+			get { throw new NotImplementedException(); }
+		}
+
+		public bool NativePermissionGranted
+		{
+			get { throw new NotImplementedException(); }
+		}
+
+		public bool DontAskAgain
+		{
+			get { throw new NotImplementedException(); }
+		}
+
+		public IEnumerable<LocalNotification> ScheduledNotifications
+		{
+			get { throw new NotImplementedException(); }
+		}
+
+		public void RequestPermission(Action<bool> callback)
+		{
+			throw new NotImplementedException();
+		}
+
+		public LocalNotification GetOrCreateLocalNotification(
+			string type,
+			DateTime fireDate,
+			string body = "",
+			StickyCalendarUnit repeatInterval = StickyCalendarUnit.None,
+			int badgeNumber = 0,
+			bool hasAction = false,
+			string soundName = "",
+			string[] bodyArguments = null,
+			string title = null,
+			string[] titleArguments = null)
+		{
+			throw new NotImplementedException();
+		}
+
+		public void Schedule(LocalNotification notification)
+		{
+			throw new NotImplementedException();
+		}
+
+		/// <summary>
+		/// Cancels the scheduled notifications of one type, or all of them when no type is given.
+		/// </summary>
+		public void CancelAll(string type = null)
+		{
+			throw new NotImplementedException();
+		}
+	}
+}

@@ -1,0 +1,146 @@
+// Stand-in for the Unity engine: Animator (parameters and layers kept; a started state lasts StateDuration of game time, then ends).
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace UnityEngine {
+	public class Animator : Behaviour {
+		// How long every state lasts, in game time (scaled by speed).
+		public const float StateDuration = 0.5f;
+
+		static readonly List<Animator> all = new List<Animator>();
+		static readonly Dictionary<int, string> names = new Dictionary<int, string>();
+
+		[SerializeField] RuntimeAnimatorController m_Controller;
+		[SerializeField] float m_Speed = 1f;
+		[SerializeField] bool m_ApplyRootMotion;
+		// Stand-in: the controller's layer names (a host or test may set them); default one "Base Layer".
+		[SerializeField] string[] m_LayerNames = { "Base Layer" };
+		// Stand-in: the controller's declared parameters (a host or test may set them); default none.
+		[SerializeField] AnimatorControllerParameter[] m_Parameters = new AnimatorControllerParameter[0];
+
+		readonly Dictionary<int, float> floats = new Dictionary<int, float>();
+		readonly Dictionary<int, int> ints = new Dictionary<int, int>();
+		readonly Dictionary<int, bool> bools = new Dictionary<int, bool>();
+		readonly Dictionary<int, float> weights = new Dictionary<int, float>();
+		readonly Dictionary<int, State> current = new Dictionary<int, State>();
+		readonly Dictionary<int, State> pending = new Dictionary<int, State>();
+
+		class State {
+			public int hash;
+			public float elapsed;
+			public int trigger;
+		}
+
+		// Raised with (layer, state hash) when a state starts and when it ends.
+		public event Action<int, int> StateEntered;
+		public event Action<int, int> StateExited;
+
+		public Animator() { all.Add(this); }
+
+		public RuntimeAnimatorController runtimeAnimatorController { get => m_Controller; set => m_Controller = value; }
+		public float speed { get => m_Speed; set => m_Speed = value; }
+		public bool applyRootMotion { get => m_ApplyRootMotion; set => m_ApplyRootMotion = value; }
+
+		public string[] layerNames { get => m_LayerNames; set => m_LayerNames = value; }
+		public AnimatorControllerParameter[] parameters { get => m_Parameters; set => m_Parameters = value; }
+		public int parameterCount => m_Parameters.Length;
+		public int layerCount => m_LayerNames.Length;
+		public string GetLayerName(int layerIndex) => m_LayerNames[layerIndex];
+		public int GetLayerIndex(string layerName) => Array.IndexOf(m_LayerNames, layerName);
+		public float GetLayerWeight(int layerIndex) => weights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f;
+		public void SetLayerWeight(int layerIndex, float weight) => weights[layerIndex] = weight;
+
+		// Unity hashes with CRC32; the names seen are kept to tell full paths.
+		public static int StringToHash(string name) {
+			uint crc = 0xFFFFFFFF;
+			foreach (byte b in Encoding.UTF8.GetBytes(name)) {
+				crc ^= b;
+				for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+			}
+			int hash = (int)~crc;
+			lock (names) names[hash] = name;
+			return hash;
+		}
+
+		public float GetFloat(string name) => GetFloat(StringToHash(name));
+		public float GetFloat(int id) => floats.TryGetValue(id, out float v) ? v : 0f;
+		public void SetFloat(string name, float value) => SetFloat(StringToHash(name), value);
+		public void SetFloat(int id, float value) => floats[id] = value;
+		public int GetInteger(string name) => GetInteger(StringToHash(name));
+		public int GetInteger(int id) => ints.TryGetValue(id, out int v) ? v : 0;
+		public void SetInteger(string name, int value) => SetInteger(StringToHash(name), value);
+		public void SetInteger(int id, int value) => ints[id] = value;
+		public bool GetBool(string name) => GetBool(StringToHash(name));
+		public bool GetBool(int id) => bools.TryGetValue(id, out bool v) && v;
+		public void SetBool(string name, bool value) => SetBool(StringToHash(name), value);
+		public void SetBool(int id, bool value) => bools[id] = value;
+
+		// A trigger starts the state of the same hash on layer 0 at the next animator update, and is used up then.
+		public void SetTrigger(string name) => SetTrigger(StringToHash(name));
+		public void SetTrigger(int id) {
+			bools[id] = true;
+			pending[0] = new State { hash = id, trigger = id };
+		}
+		public void ResetTrigger(string name) => ResetTrigger(StringToHash(name));
+		public void ResetTrigger(int id) {
+			bools[id] = false;
+			if (pending.TryGetValue(0, out State p) && p.trigger == id) pending.Remove(0);
+		}
+
+		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(StringToHash(stateName), layer, normalizedTime);
+		public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity) {
+			float start = float.IsInfinity(normalizedTime) ? 0f : normalizedTime * StateDuration;
+			pending[layer < 0 ? 0 : layer] = new State { hash = stateNameHash, elapsed = start };
+		}
+		public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(stateName, layer, normalizedTime);
+		public void CrossFade(int stateNameHash, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(stateNameHash, layer, normalizedTime);
+
+		public bool IsInTransition(int layerIndex) => false;
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) {
+			if (!current.TryGetValue(layerIndex, out State s)) return default;
+			string layerName = layerIndex < m_LayerNames.Length ? m_LayerNames[layerIndex] : "";
+			int full;
+			lock (names) full = names.TryGetValue(s.hash, out string n) ? StringToHash(layerName + "." + n) : s.hash;
+			return new AnimatorStateInfo(s.hash, full, s.elapsed / StateDuration, StateDuration);
+		}
+
+		// Per frame (from Host.Frame): pending states enter, running ones advance by deltaTime × speed and end when done;
+		// an exception in a listener is logged, as Unity does.
+		internal static void Tick() {
+			all.RemoveAll(a => a.destroyed);
+			foreach (Animator a in all.ToArray()) {
+				if (a.gameObject.isAsset || !a.isActiveAndEnabled) continue;
+				try {
+					a.Step();
+				} catch (Exception e) {
+					Debug.LogException(e);
+				}
+			}
+		}
+
+		void Step() {
+			for (int layer = 0; layer < Math.Max(m_LayerNames.Length, 1); layer++) {
+				if (pending.TryGetValue(layer, out State next)) {
+					pending.Remove(layer);
+					if (next.trigger != 0) bools[next.trigger] = false;
+					if (current.TryGetValue(layer, out State old)) {
+						current.Remove(layer);
+						StateExited?.Invoke(layer, old.hash);
+					}
+					current[layer] = next;
+					StateEntered?.Invoke(layer, next.hash);
+				} else if (current.TryGetValue(layer, out State s)) {
+					s.elapsed += Time.deltaTime * m_Speed;
+					if (s.elapsed >= StateDuration - 1e-5f) {
+						current.Remove(layer);
+						StateExited?.Invoke(layer, s.hash);
+					}
+				}
+			}
+		}
+
+		internal static void ResetAll() => all.Clear();
+	}
+}

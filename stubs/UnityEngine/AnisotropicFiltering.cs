@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine: AnisotropicFiltering.
+namespace UnityEngine {
+	public enum AnisotropicFiltering {
+		Disable,
+		Enable,
+		ForceEnable
+	}
+}

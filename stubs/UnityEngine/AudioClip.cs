@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine: AudioClip (a blank placeholder asset: no samples).
+namespace UnityEngine {
+	public class AudioClip : Object {
+		public int samples => 0;
+	}
+}

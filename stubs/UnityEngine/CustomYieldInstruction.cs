@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine: CustomYieldInstruction (a coroutine waits while keepWaiting is true).
+using System.Collections;
+
+namespace UnityEngine {
+	public abstract class CustomYieldInstruction : IEnumerator {
+		public abstract bool keepWaiting { get; }
+		public object Current => null;
+		public bool MoveNext() => keepWaiting;
+		public void Reset() { }
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine: PropertyAttribute (base of inspector field attributes).
+using System;
+
+namespace UnityEngine {
+	[AttributeUsage(AttributeTargets.Field, Inherited = true, AllowMultiple = false)]
+	public abstract class PropertyAttribute : Attribute {
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine (Unity IAP): what the game implements to hear the store.
+namespace UnityEngine.Purchasing {
+	public interface IStoreListener {
+		void OnInitialized(IStoreController controller, IExtensionProvider extensions);
+
+		void OnInitializeFailed(InitializationFailureReason error);
+
+		PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
+
+		void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason);
+	}
+}

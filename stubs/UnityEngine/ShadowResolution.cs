@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine: ShadowResolution.
+namespace UnityEngine {
+	public enum ShadowResolution {
+		Low,
+		Medium,
+		High,
+		VeryHigh
+	}
+}

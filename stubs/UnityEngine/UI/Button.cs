@@ -1,0 +1,22 @@
+// Stand-in for the Unity engine: Button (a click, e.g. from Host.Tap, invokes onClick while interactable).
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI {
+	public class Button : MonoBehaviour, IPointerClickHandler {
+		[Serializable]
+		public class ButtonClickedEvent : UnityEvent {
+		}
+
+		[SerializeField] bool m_Interactable = true;
+		[SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+
+		public bool interactable { get => m_Interactable; set => m_Interactable = value; }
+		public ButtonClickedEvent onClick { get => m_OnClick; set => m_OnClick = value; }
+
+		public virtual void OnPointerClick(PointerEventData eventData) {
+			if (isActiveAndEnabled && m_Interactable) m_OnClick.Invoke();
+		}
+	}
+}
