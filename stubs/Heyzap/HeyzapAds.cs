@@ -1,11 +1,14 @@
-// Replacement for the Heyzap ads SDK: the SDK's entry point.
+// Replacement for the Heyzap ads SDK: the SDK's entry point. There is no native mediation test
+// screen to show; a request for it is recorded.
 namespace Heyzap {
 	public static class HeyzapAds {
 		/// <summary>
-		/// The SDK's native mediation test screen; the debug menu's ads screen (issue J) owns it.
+		/// True once ShowMediationTestSuite was called.
 		/// </summary>
+		public static bool MediationTestSuiteShown { get; private set; }
+
 		public static void ShowMediationTestSuite() {
-			throw new System.NotImplementedException();
+			MediationTestSuiteShown = true;
 		}
 	}
 }

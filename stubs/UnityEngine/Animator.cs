@@ -9,18 +9,14 @@ namespace UnityEngine {
 		public const float StateDuration = 0.5f;
 
 		static readonly List<Animator> all = new List<Animator>();
-		static readonly Dictionary<int, string> names = new Dictionary<int, string>();
 
-		[SerializeField] RuntimeAnimatorController m_Controller;
 		[SerializeField] float m_Speed = 1f;
-		[SerializeField] bool m_ApplyRootMotion;
 		// Stand-in: the controller's layer names (a host or test may set them); default one "Base Layer".
 		[SerializeField] string[] m_LayerNames = { "Base Layer" };
 		// Stand-in: the controller's declared parameters (a host or test may set them); default none.
 		[SerializeField] AnimatorControllerParameter[] m_Parameters = new AnimatorControllerParameter[0];
 
 		readonly Dictionary<int, float> floats = new Dictionary<int, float>();
-		readonly Dictionary<int, int> ints = new Dictionary<int, int>();
 		readonly Dictionary<int, bool> bools = new Dictionary<int, bool>();
 		readonly Dictionary<int, float> weights = new Dictionary<int, float>();
 		readonly Dictionary<int, State> current = new Dictionary<int, State>();
@@ -38,20 +34,14 @@ namespace UnityEngine {
 
 		public Animator() { all.Add(this); }
 
-		public RuntimeAnimatorController runtimeAnimatorController { get => m_Controller; set => m_Controller = value; }
 		public float speed { get => m_Speed; set => m_Speed = value; }
-		public bool applyRootMotion { get => m_ApplyRootMotion; set => m_ApplyRootMotion = value; }
 
 		public string[] layerNames { get => m_LayerNames; set => m_LayerNames = value; }
 		public AnimatorControllerParameter[] parameters { get => m_Parameters; set => m_Parameters = value; }
-		public int parameterCount => m_Parameters.Length;
-		public int layerCount => m_LayerNames.Length;
-		public string GetLayerName(int layerIndex) => m_LayerNames[layerIndex];
 		public int GetLayerIndex(string layerName) => Array.IndexOf(m_LayerNames, layerName);
-		public float GetLayerWeight(int layerIndex) => weights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f;
 		public void SetLayerWeight(int layerIndex, float weight) => weights[layerIndex] = weight;
 
-		// Unity hashes with CRC32; the names seen are kept to tell full paths.
+		// Unity hashes with CRC32.
 		public static int StringToHash(string name) {
 			uint crc = 0xFFFFFFFF;
 			foreach (byte b in Encoding.UTF8.GetBytes(name)) {
@@ -59,7 +49,6 @@ namespace UnityEngine {
 				for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
 			}
 			int hash = (int)~crc;
-			lock (names) names[hash] = name;
 			return hash;
 		}
 
@@ -67,12 +56,6 @@ namespace UnityEngine {
 		public float GetFloat(int id) => floats.TryGetValue(id, out float v) ? v : 0f;
 		public void SetFloat(string name, float value) => SetFloat(StringToHash(name), value);
 		public void SetFloat(int id, float value) => floats[id] = value;
-		public int GetInteger(string name) => GetInteger(StringToHash(name));
-		public int GetInteger(int id) => ints.TryGetValue(id, out int v) ? v : 0;
-		public void SetInteger(string name, int value) => SetInteger(StringToHash(name), value);
-		public void SetInteger(int id, int value) => ints[id] = value;
-		public bool GetBool(string name) => GetBool(StringToHash(name));
-		public bool GetBool(int id) => bools.TryGetValue(id, out bool v) && v;
 		public void SetBool(string name, bool value) => SetBool(StringToHash(name), value);
 		public void SetBool(int id, bool value) => bools[id] = value;
 
@@ -92,18 +75,6 @@ namespace UnityEngine {
 		public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity) {
 			float start = float.IsInfinity(normalizedTime) ? 0f : normalizedTime * StateDuration;
 			pending[layer < 0 ? 0 : layer] = new State { hash = stateNameHash, elapsed = start };
-		}
-		public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(stateName, layer, normalizedTime);
-		public void CrossFade(int stateNameHash, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) => Play(stateNameHash, layer, normalizedTime);
-
-		public bool IsInTransition(int layerIndex) => false;
-
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) {
-			if (!current.TryGetValue(layerIndex, out State s)) return default;
-			string layerName = layerIndex < m_LayerNames.Length ? m_LayerNames[layerIndex] : "";
-			int full;
-			lock (names) full = names.TryGetValue(s.hash, out string n) ? StringToHash(layerName + "." + n) : s.hash;
-			return new AnimatorStateInfo(s.hash, full, s.elapsed / StateDuration, StateDuration);
 		}
 
 		// Per frame (from Host.Frame): pending states enter, running ones advance by deltaTime × speed and end when done;

@@ -5,12 +5,10 @@ namespace UnityEngine {
 	public static class Application {
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
-		public static event LogCallback logMessageReceived;
 		public static event LogCallback logMessageReceivedThreaded;
 
 		public static string persistentDataPath => Host.DataFolder;
 		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-		public static bool isEditor => false;
 		public static int targetFrameRate { get; set; } = -1;
 
 		// True once Quit was called (the stand-in does not end the process).
@@ -19,12 +17,10 @@ namespace UnityEngine {
 
 		internal static void Log(string condition, string stackTrace, LogType type) {
 			if (Host.LogToConsole) Console.WriteLine("[" + type + "] " + condition);
-			logMessageReceived?.Invoke(condition, stackTrace, type);
 			logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
 		}
 
 		internal static void Reset() {
-			logMessageReceived = null;
 			logMessageReceivedThreaded = null;
 			targetFrameRate = -1;
 			HasQuit = false;

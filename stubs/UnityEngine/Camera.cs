@@ -27,7 +27,5 @@ namespace UnityEngine {
 			return new Vector3(p.x, p.y, transform.position.y - position.y);
 		}
 
-		public Vector3 ScreenToWorldPoint(Vector3 position) =>
-			new Vector3((position.x - Screen.width / 2f) / PixelsPerUnit, transform.position.y - position.z, (position.y - Screen.height / 2f) / PixelsPerUnit);
 	}
 }

@@ -32,7 +32,6 @@ namespace UnityEngine {
 		public GameObject gameObject => this;
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
-		public bool activeSelf => m_Active;
 		public bool activeInHierarchy => m_Active && !destroyed && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy);
 		public Scene scene => isAsset ? default : SceneManager.SceneOf(transform.root.gameObject.sceneHandle);
 

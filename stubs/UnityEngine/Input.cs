@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Input (pointer, touch and keys as the host set them; applied at the start of each frame).
+// Stand-in for the Unity engine: Input (pointer and keys as the host set them; applied at the start of each frame).
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -30,18 +30,7 @@ namespace UnityEngine {
 		public static Vector3 mousePosition => position;
 		public static bool GetMouseButton(int button) => button == 0 && pressed;
 		public static bool GetMouseButtonDown(int button) => button == 0 && pressed && !wasPressed;
-		public static bool GetMouseButtonUp(int button) => button == 0 && !pressed && wasPressed;
 
-		public static bool GetKey(KeyCode key) => keys.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !lastKeys.Contains(key);
-		public static bool GetKeyUp(KeyCode key) => !keys.Contains(key) && lastKeys.Contains(key);
-
-		// One touch while pressed, and in the frame of release (phase Ended).
-		public static int touchCount => pressed || wasPressed ? 1 : 0;
-		public static Touch GetTouch(int index) {
-			if (index != 0 || touchCount == 0) throw new System.ArgumentException("Index out of bounds.");
-			TouchPhase phase = !wasPressed ? TouchPhase.Began : !pressed ? TouchPhase.Ended : position != lastPosition ? TouchPhase.Moved : TouchPhase.Stationary;
-			return new Touch { fingerId = 0, position = position, deltaPosition = wasPressed ? position - lastPosition : Vector2.zero, phase = phase };
-		}
 	}
 }

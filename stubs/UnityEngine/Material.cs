@@ -20,7 +20,6 @@ namespace UnityEngine {
 		public void SetColor(string name, Color value) => colors[name] = value;
 		public Color GetColor(string name) => colors.TryGetValue(name, out Color c) ? c : Color.white;
 		public void SetTexture(string name, Texture value) => textures[name] = value;
-		public Texture GetTexture(string name) => textures.TryGetValue(name, out Texture t) ? t : null;
 		public void SetFloat(string name, float value) => floats[name] = value;
 		public float GetFloat(string name) => floats.TryGetValue(name, out float f) ? f : 0f;
 	}

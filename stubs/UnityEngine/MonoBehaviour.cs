@@ -8,6 +8,5 @@ namespace UnityEngine {
 		public Coroutine StartCoroutine(IEnumerator routine) => Coroutine.Start(this, routine);
 		public void StopCoroutine(Coroutine routine) => routine?.Stop();
 		public void StopCoroutine(IEnumerator routine) => Coroutine.StopRoutine(this, routine);
-		public void StopAllCoroutines() => Coroutine.StopAll(this);
 	}
 }

@@ -13,7 +13,6 @@ namespace UnityEngine {
 
 		public virtual string name { get => m_Name; set => m_Name = value; }
 
-		public int GetInstanceID() => instanceId;
 
 		static bool IsAlive(Object o) => (object)o != null && !o.destroyed;
 

@@ -6,6 +6,5 @@ namespace UnityEngine {
 		static readonly Dictionary<string, Vector4> globalVectors = new Dictionary<string, Vector4>();
 
 		public static void SetGlobalVector(string name, Vector4 value) => globalVectors[name] = value;
-		public static Vector4 GetGlobalVector(string name) => globalVectors.TryGetValue(name, out Vector4 v) ? v : default;
 	}
 }

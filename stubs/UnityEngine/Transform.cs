@@ -14,8 +14,6 @@ namespace UnityEngine {
 
 		public Transform parent { get => m_Parent; set => SetParent(value, true); }
 		public Transform root { get { Transform t = this; while (t.m_Parent != null) t = t.m_Parent; return t; } }
-		public int childCount => children.Count;
-		public Transform GetChild(int index) => children[index];
 
 		public Transform Find(string n) {
 			string[] parts = n.Split('/');
@@ -52,10 +50,7 @@ namespace UnityEngine {
 
 		static float Div(float a, float b) => b == 0f ? a : a / b;
 
-		public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
-		public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value.normalized; }
 		public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
-		public Vector3 localEulerAngles { get => m_LocalRotation.eulerAngles; set => m_LocalRotation = Quaternion.Euler(value); }
 
 		public Vector3 position {
 			get => m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition);
@@ -78,8 +73,6 @@ namespace UnityEngine {
 			Vector3 s = lossyScale;
 			return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
 		}
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 

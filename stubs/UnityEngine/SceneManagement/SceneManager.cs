@@ -49,7 +49,6 @@ namespace UnityEngine.SceneManagement {
 			sceneLoaded = null;
 		}
 
-		public static Scene GetActiveScene() => new Scene(activeHandle);
 
 		public static Scene GetSceneByName(string name) => new Scene(scenes.FirstOrDefault(s => s.Value.name == name && s.Value.isLoaded).Key);
 

@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using Game;
+using Sticky.Utils.Actors;
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in and the service locator are static: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Boots the game the way the example does (the start's GameObject on the stand-in engine) on a
+	/// level built in code, and drives it frame by frame.
+	/// </summary>
+	public class GameHarness
+	{
+		public const int MAX_FRAMES = 600;
+
+		public bool Waiting;
+		public bool Won;
+		public bool Died;
+
+		public static string NewDataFolder()
+		{
+			return Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		}
+
+		/// <summary>
+		/// Resets the engine, registers the level as the demo mission's scene and starts the game.
+		/// </summary>
+		public static GameHarness Boot(Action buildLevel, string dataFolder = null)
+		{
+			Host.Reset();
+			Host.DataFolder = dataFolder ?? NewDataFolder();
+			Host.RegisterScene("Demo", buildLevel);
+			new GameObject("Game").AddComponent<GameBootstrap>();
+			var harness = new GameHarness();
+			var events = Get<GlobalEvents>();
+			events.Subscribe<WaitingForInputEvent>(e => harness.Waiting = true);
+			events.Subscribe<PerformCommandEvent>(e => harness.Waiting = false);
+			events.Subscribe<WinEvent>(e => harness.Won = true);
+			events.Subscribe<PlayerDiedEvent>(e => harness.Died = true);
+			return harness;
+		}
+
+		public static T Get<T>()
+		{
+			return GlobalServiceLocator.Instance.Get<T>();
+		}
+
+		public static Player Player { get { return Get<Player>(); } }
+
+		/// <summary>
+		/// Runs frames until the game has waited for input for a few frames in a row, or has won
+		/// or died. False when none of these came.
+		/// </summary>
+		public bool RunUntilTurnEnds()
+		{
+			int waitingFrames = 0;
+			for (int i = 0; i < MAX_FRAMES && waitingFrames < 5 && !Won && !Died; i++) {
+				Host.Frame();
+				waitingFrames = Waiting ? waitingFrames + 1 : 0;
+			}
+			return waitingFrames == 5 || Won || Died;
+		}
+
+		/// <summary>
+		/// A swipe on screen toward a world direction on the grid (x, z).
+		/// </summary>
+		public void Swipe(int x, int z)
+		{
+			Waiting = false;
+			var from = new Vector2(Screen.width / 2, Screen.height / 2);
+			var to = from + new Vector2(x, z) * 200;
+			Host.SetPointer(from, true);
+			Host.Frame();
+			Host.SetPointer(to, true);
+			Host.Frame();
+			Host.SetPointer(to, false);
+			Host.Frame();
+		}
+
+		public static T Element<T>(string name, Vector3 position) where T : PuzzleElement
+		{
+			var element = new GameObject(name);
+			element.transform.position = position;
+			return element.AddComponent<T>();
+		}
+
+		/// <summary>
+		/// Floor tiles with their tops at height 0 over the given cells.
+		/// </summary>
+		public static void Floor(int width, int depth)
+		{
+			for (int x = 0; x < width; x++) {
+				for (int z = 0; z < depth; z++) {
+					Element<Surface>("Floor " + x + "," + z, new Vector3(x, -1, z));
+				}
+			}
+		}
+
+		/// <summary>
+		/// The player's start with the model that Player.SetModel expects under it.
+		/// </summary>
+		public static void PlayerStart(Vector3 position)
+		{
+			var start = new GameObject("Player");
+			start.transform.position = position;
+			start.AddComponent<PlayerStartLocation>();
+			var model = new GameObject("Model");
+			model.transform.SetParent(start.transform, false);
+			model.AddComponent<Animator>();
+			model.AddComponent<BiomechanicStateHandler>();
+			model.AddComponent<TransformRootMotionApplier>();
+		}
+	}
+}

@@ -1,0 +1,217 @@
+using System.Collections.Generic;
+using Sticky.Utils;
+using Sticky.Utils.Events;
+using Sticky.Utils.Flow;
+using Sticky.Utils.NodeRuntime;
+using Sticky.Utils.Services;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The start: services, the main flow from boot into the demo mission and back, the factories,
+	/// the scope and the layers' channels.
+	/// </summary>
+	public class StartTests
+	{
+		[Fact]
+		public void BootReachesTheMissionAndWaitsWithThePlayerOnItsStart()
+		{
+			var harness = GameHarness.Boot(() => {
+				GameHarness.Floor(3, 2);
+				GameHarness.PlayerStart(new Vector3(1, 0, 1));
+			});
+
+			Assert.True(harness.RunUntilTurnEnds());
+			Assert.True(harness.Waiting);
+			Assert.Equal("Mission", MainLayer.StateMachine.CurrentState);
+			Assert.Equal("Floor 1,1", GameHarness.Player.CurrentNode.SourceElement.name);
+			Assert.Equal(new Vector3(1, 0, 1), GameHarness.Player.Model.transform.position);
+		}
+
+		[Fact]
+		public void OnlyAFirstTimeUserGoesThroughSelectFirstTimeUserLevel()
+		{
+			var folder = GameHarness.NewDataFolder();
+
+			var first = MainStatesUntilWaiting(folder);
+			var second = MainStatesUntilWaiting(folder);
+
+			Assert.Equal(new[] { "Boot", "FirstTimeUser", "PreInitialize", "LoadMission", "Mission" }, first);
+			Assert.Equal(new[] { "Boot", "PreInitialize", "LoadMission", "Mission" }, second);
+		}
+
+		[Fact]
+		public void AFactoryBuildsItsServiceOnceWhenFirstAskedAndStartsItInARunningScope()
+		{
+			var harness = GameHarness.Boot(SmallLevel);
+			Assert.True(harness.RunUntilTurnEnds());
+			var log = new List<string>();
+			var factory = new RecorderFactory(log);
+			GlobalServiceLocator.Instance.RegisterFactory(factory);
+
+			var recorder = GameHarness.Get<Recorder>();
+
+			Assert.Same(recorder, GameHarness.Get<Recorder>());
+			Assert.Equal(1, factory.Built);
+			Assert.Equal(new[] { "start built blocked" }, log);
+			Assert.Same(GameHarness.Get<ReplayService>(), GameHarness.Get<ReplayService>());
+		}
+
+		[Fact]
+		public void APopupLayersComponentsGetThatLayersChannel()
+		{
+			var harness = GameHarness.Boot(SmallLevel);
+			Assert.True(harness.RunUntilTurnEnds());
+			var stack = GameHarness.Get<FlowLayerService>().Stack;
+
+			var layer = (LayerActivator)stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Tests/Popup"), false, true);
+			var probe = Object.FindObjectOfType<ChannelProbe>();
+
+			Assert.Same(layer.Channel, probe.Channel);
+			Assert.NotSame(GameHarness.Get<GlobalEvents>(), probe.Channel);
+			// The popup's flow leaves on NextEvent raised on its channel, and ends the layer.
+			probe.Channel.Invoke(new NextEvent());
+			Host.Frame();
+			Host.Frame();
+			Assert.DoesNotContain(layer, stack.Layers);
+			Assert.True(probe == null);
+		}
+
+		[Fact]
+		public void AWinLeavesTheMissionForChapterSelectAndPlayLoadsItAgain()
+		{
+			var harness = GameHarness.Boot(SmallLevel);
+			// Registered before the mission's scope begins: they start after the game's scoped
+			// services (BlockGameInputService already blocks) and stop before them.
+			var log = new List<string>();
+			GlobalServiceLocator.Instance.Register(new Recorder("a", log));
+			GlobalServiceLocator.Instance.Register(new Recorder("b", log));
+			Assert.True(harness.RunUntilTurnEnds());
+
+			harness.Swipe(1, 0);
+			Assert.True(harness.RunUntilTurnEnds());
+			Assert.True(harness.Won);
+			Assert.True(RunUntilMainState("ChapterSelect"));
+
+			Assert.Null(GameHarness.Player.CurrentNode);
+			Assert.Null(GameHarness.Get<World>().Graph);
+			Assert.False(GameHarness.Get<BlockGameInputService>().Blocked);
+			Assert.Empty(Object.FindObjectsOfType<LevelExit>());
+			Assert.Equal(new[] { "start a blocked", "start b blocked", "stop b blocked", "stop a blocked" }, log);
+
+			harness.Won = false;
+			harness.Waiting = false;
+			GameHarness.Get<GlobalEvents>().Invoke(new PlayEvent());
+			Assert.True(harness.RunUntilTurnEnds());
+			Assert.Equal("Mission", MainLayer.StateMachine.CurrentState);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
+			Assert.Single(Object.FindObjectsOfType<LevelExit>());
+			Assert.Equal(6, log.Count);
+		}
+
+		/// <summary>
+		/// Two floor tiles, the exit to their right and the player on the second tile.
+		/// </summary>
+		private static void SmallLevel()
+		{
+			GameHarness.Floor(2, 1);
+			GameHarness.Element<LevelExit>("Exit", new Vector3(2, -1, 0));
+			GameHarness.PlayerStart(new Vector3(1, 0, 0));
+		}
+
+		private static LayerActivator MainLayer
+		{
+			get { return GameHarness.Get<FlowLayerService>().Stack.Layers[0]; }
+		}
+
+		/// <summary>
+		/// Boots on the data folder and lists the main flow's states, one entry per state entered,
+		/// until the mission waits for input.
+		/// </summary>
+		private static List<string> MainStatesUntilWaiting(string folder)
+		{
+			var harness = GameHarness.Boot(SmallLevel, folder);
+			var states = new List<string> { MainLayer.StateMachine.CurrentState };
+			for (int i = 0; i < GameHarness.MAX_FRAMES && !harness.Waiting; i++) {
+				Host.Frame();
+				var state = MainLayer.StateMachine.CurrentState;
+				if (state != states[states.Count - 1]) {
+					states.Add(state);
+				}
+			}
+			Assert.True(harness.Waiting);
+			return states;
+		}
+
+		private static bool RunUntilMainState(string state)
+		{
+			for (int i = 0; i < GameHarness.MAX_FRAMES && MainLayer.StateMachine.CurrentState != state; i++) {
+				Host.Frame();
+			}
+			return MainLayer.StateMachine.CurrentState == state;
+		}
+
+		/// <summary>
+		/// A scoped service that logs its Start and Stop, and whether game input was blocked then.
+		/// </summary>
+		private class Recorder : IScopedService
+		{
+			private readonly string name;
+			private readonly List<string> log;
+
+			public Recorder(string name, List<string> log)
+			{
+				this.name = name;
+				this.log = log;
+			}
+
+			public void Start()
+			{
+				log.Add("start " + name + Blocked());
+			}
+
+			public void Stop()
+			{
+				log.Add("stop " + name + Blocked());
+			}
+
+			private static string Blocked()
+			{
+				var service = GameHarness.Get<BlockGameInputService>();
+				return service != null && service.Blocked ? " blocked" : "";
+			}
+		}
+
+		private class RecorderFactory : IServiceFactory<Recorder>
+		{
+			private readonly List<string> log;
+			public int Built;
+
+			public RecorderFactory(List<string> log)
+			{
+				this.log = log;
+			}
+
+			public Recorder Construct(IServiceLocator serviceLocator)
+			{
+				Built++;
+				return new Recorder("built", log);
+			}
+		}
+	}
+
+	/// <summary>
+	/// A popup view's component: keeps the IEventDispatcher it is injected with.
+	/// </summary>
+	public class ChannelProbe : MonoBehaviour
+	{
+		public IEventDispatcher Channel { get; private set; }
+
+		private void InjectDependencies(IEventDispatcher channel)
+		{
+			Channel = channel;
+		}
+	}
+}

@@ -1,0 +1,139 @@
+using System.Collections.Generic;
+using Game;
+using Sticky.Utils.Events;
+using Sticky.Utils.InputHandling;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Jobs 2, 3 and 8 through the game as the start runs it: a turn from swipe to recomputed
+	/// links, walking (also onto ice) and the exit.
+	/// </summary>
+	public class TurnLoopTests
+	{
+		/// <summary>
+		/// Floor at x 0..2 (z 0), ice at (1, 1), the exit at x 3; the player on the first tile.
+		/// </summary>
+		private static void Corridor()
+		{
+			GameHarness.Floor(3, 1);
+			var ice = GameHarness.Element<Surface>("Ice", new Vector3(1, -1, 1));
+			JsonUtility.FromJsonOverwrite("{\"surfaceIdentifier\":" + (int)SurfaceIdentifiers.Ice + "}", ice);
+			GameHarness.Element<LevelExit>("Exit", new Vector3(3, -1, 0));
+			GameHarness.PlayerStart(Vector3.zero);
+		}
+
+		/// <summary>
+		/// Boots the corridor up to the first wait; the commands performed after are added to the list.
+		/// </summary>
+		private static GameHarness BootCorridor(List<IPuzzleCommand> commands = null)
+		{
+			var game = GameHarness.Boot(Corridor);
+			Assert.True(game.RunUntilTurnEnds());
+			if (commands != null) {
+				GameHarness.Get<GlobalEvents>().Subscribe<PerformCommandEvent>(e => commands.Add(GameHarness.Player.Command));
+			}
+			return game;
+		}
+
+		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
+
+		[Fact]
+		public void ASwipeTowardAFreeFloorWalksOneNodeThenTheLinksAreRecomputedAndTheLoopWaitsAgain()
+		{
+			var commands = new List<IPuzzleCommand>();
+			var game = BootCorridor(commands);
+			var recomputed = 0;
+			GameHarness.Get<World>().Graph.OnRecomputeComplete += () => recomputed++;
+
+			game.Swipe(1, 0);
+
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.True(game.Waiting);
+			var walk = Assert.IsType<WalkCommand>(Assert.Single(commands));
+			Assert.True(walk.Completed);
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.Model.transform.position);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.Momentum);
+			Assert.Equal(1, recomputed);
+		}
+
+		[Fact]
+		public void ASwipeTowardNothingLeavesThePlayerAndTheNextSwipeStillWalks()
+		{
+			var commands = new List<IPuzzleCommand>();
+			var game = BootCorridor(commands);
+
+			game.Swipe(0, -1);
+			for (int i = 0; i < 60; i++) {
+				Host.Frame();
+			}
+			Assert.Empty(commands);
+			Assert.Equal(Vector3.zero, PlayerAt);
+
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.IsType<WalkCommand>(Assert.Single(commands));
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+		}
+
+		[Fact]
+		public void WalkingOntoTheExitWinsAndTheFlowLeavesTheLoop()
+		{
+			var commands = new List<IPuzzleCommand>();
+			var game = BootCorridor(commands);
+			var chapterSelect = false;
+			GameHarness.Get<GlobalEvents>().Subscribe<GoToChapterSelectEvent>(e => chapterSelect = true);
+
+			for (int step = 0; step < 3 && !game.Won; step++) {
+				game.Swipe(1, 0);
+				Assert.True(game.RunUntilTurnEnds());
+			}
+			for (int i = 0; i < 10; i++) {
+				Host.Frame();
+			}
+
+			Assert.True(game.Won);
+			Assert.True(chapterSelect);
+			Assert.IsType<ExitCommand>(commands[commands.Count - 1]);
+			Assert.Equal(4, commands.Count);
+		}
+
+		[Fact]
+		public void WalkingOntoIcePlaysTheEnterIceAnimationInsteadOfTheWalk()
+		{
+			var game = BootCorridor();
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			var states = new List<int>();
+			GameHarness.Player.Model.GetComponentInChildren<Animator>().StateEntered += (layer, hash) => states.Add(hash);
+
+			game.Swipe(0, 1);
+			Assert.True(game.RunUntilTurnEnds());
+
+			Assert.Equal(new Vector3(1, 0, 1), PlayerAt);
+			Assert.Equal(Vector3.forward, GameHarness.Player.Model.transform.forward);
+			Assert.Contains(AnimationConstants.ENTER_ICE_HASH, states);
+			Assert.DoesNotContain(AnimationConstants.WALK_HASH, states);
+		}
+
+		[Fact]
+		public void SwipesDuringTheEnvironmentPhaseSpeedTimeUpUntilItEnds()
+		{
+			var game = BootCorridor();
+			var environment = new ExecuteEnvironmentAction();
+			environment.InjectDependencies(GameHarness.Get<World>(), GameHarness.Get<GlobalEvents>(), GameHarness.Get<SwipeQueue>());
+			environment.OnActivate();
+
+			game.Swipe(0, -1);
+			Assert.Equal(1f, Time.timeScale);
+			game.Swipe(0, -1);
+			Assert.True(Time.timeScale > 1f);
+
+			environment.OnDeactivate();
+			Assert.Equal(1f, Time.timeScale);
+		}
+	}
+}
