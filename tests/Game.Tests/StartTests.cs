@@ -111,6 +111,28 @@ namespace Game.Tests
 			Assert.Equal(6, log.Count);
 		}
 
+		[Fact]
+		public void AfterADeathReloadLeavesTheLevelAndLoadsTheMissionAgain()
+		{
+			var harness = GameHarness.Boot(SmallLevel);
+			Assert.True(harness.RunUntilTurnEnds());
+			harness.Swipe(-1, 0);
+			Assert.True(harness.RunUntilTurnEnds());
+
+			GameHarness.Player.Kill();
+			Assert.True(harness.Died);
+			Assert.True(RunUntilState(GameHarness.Get<FlowLayerService>().Stack.Layers[1], "Dead"));
+			harness.Died = false;
+			harness.Waiting = false;
+			GameHarness.Get<GlobalEvents>().Invoke(new ReloadEvent());
+			Assert.True(harness.RunUntilTurnEnds());
+
+			Assert.True(harness.Waiting);
+			Assert.True(GameHarness.Player.Alive);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
+			Assert.Single(Object.FindObjectsOfType<LevelExit>());
+		}
+
 		/// <summary>
 		/// Two floor tiles, the exit to their right and the player on the second tile.
 		/// </summary>
@@ -147,10 +169,15 @@ namespace Game.Tests
 
 		private static bool RunUntilMainState(string state)
 		{
-			for (int i = 0; i < GameHarness.MAX_FRAMES && MainLayer.StateMachine.CurrentState != state; i++) {
+			return RunUntilState(MainLayer, state);
+		}
+
+		private static bool RunUntilState(LayerActivator layer, string state)
+		{
+			for (int i = 0; i < GameHarness.MAX_FRAMES && layer.StateMachine.CurrentState != state; i++) {
 				Host.Frame();
 			}
-			return MainLayer.StateMachine.CurrentState == state;
+			return layer.StateMachine.CurrentState == state;
 		}
 
 		/// <summary>
