@@ -121,7 +121,7 @@ namespace Game.Tests
 
 			GameHarness.Player.Kill();
 			Assert.True(harness.Died);
-			Assert.True(RunUntilState(GameHarness.Get<FlowLayerService>().Stack.Layers[1], "Dead"));
+			Assert.True(RunUntilState(MissionLayer, "Dead"));
 			harness.Died = false;
 			harness.Waiting = false;
 			GameHarness.Get<GlobalEvents>().Invoke(new ReloadEvent());
@@ -131,6 +131,22 @@ namespace Game.Tests
 			Assert.True(GameHarness.Player.Alive);
 			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
 			Assert.Single(Object.FindObjectsOfType<LevelExit>());
+		}
+
+		[Fact]
+		public void AFirstTimeUserWhoWaitsWithAWalkAvailableIsHintedAndTheHintTakesTheSwipe()
+		{
+			var folder = GameHarness.NewDataFolder();
+			var harness = GameHarness.Boot(SmallLevel, folder);
+			Assert.True(harness.RunUntilTurnEnds());
+			Assert.True(RunUntilState(MissionLayer, "Hint"));
+			harness.Swipe(-1, 0);
+			Assert.True(harness.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(0, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
+
+			var returning = GameHarness.Boot(SmallLevel, folder);
+			Assert.True(returning.RunUntilTurnEnds());
+			Assert.False(RunUntilState(MissionLayer, "Hint"));
 		}
 
 		/// <summary>
@@ -146,6 +162,11 @@ namespace Game.Tests
 		private static LayerActivator MainLayer
 		{
 			get { return GameHarness.Get<FlowLayerService>().Stack.Layers[0]; }
+		}
+
+		private static LayerActivator MissionLayer
+		{
+			get { return GameHarness.Get<FlowLayerService>().Stack.Layers[1]; }
 		}
 
 		/// <summary>
