@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Game;
+using Sticky.Utils.Actors;
 using Sticky.Utils.Events;
 using Sticky.Utils.InputHandling;
 using UnityEngine;
@@ -9,7 +10,7 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// Jobs 2, 3 and 8 through the game as the start runs it: a turn from swipe to recomputed
-	/// links, walking (also onto ice) and the exit.
+	/// links, walking (also onto ice and on and off a floating box) and the exit.
 	/// </summary>
 	public class TurnLoopTests
 	{
@@ -117,6 +118,35 @@ namespace Game.Tests
 			Assert.Equal(Vector3.forward, GameHarness.Player.Model.transform.forward);
 			Assert.Contains(AnimationConstants.ENTER_ICE_HASH, states);
 			Assert.DoesNotContain(AnimationConstants.WALK_HASH, states);
+		}
+
+		[Fact]
+		public void WalkingOntoAndOffAFloatingBoxDrivesTheBoxsAnimator()
+		{
+			var game = GameHarness.Boot(() => {
+				GameHarness.Floor(1, 1);
+				var raft = new GameObject("Raft");
+				raft.transform.position = new Vector3(0, -1, 1);
+				var graphic = new GameObject("Graphic");
+				graphic.transform.SetParent(raft.transform, false);
+				graphic.AddComponent<Animator>();
+				graphic.AddComponent<BiomechanicStateHandler>();
+				raft.AddComponent<Box>().IsFloating = true;
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			Assert.True(game.RunUntilTurnEnds());
+			var raftStates = new List<int>();
+			Object.FindObjectOfType<Box>().GetComponentInChildren<Animator>().StateEntered += (layer, hash) => raftStates.Add(hash);
+
+			game.Swipe(0, 1);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(0, 0, 1), PlayerAt);
+			Assert.Contains(raftStates, hash => hash == AnimationConstants.JUMP_FLOATING_LONG_HASH || hash == AnimationConstants.JUMP_FLOATING_WIDE_HASH);
+
+			game.Swipe(0, -1);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Contains(AnimationConstants.WALK_HASH, raftStates);
 		}
 
 		[Fact]
