@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Game;
 using Sticky.Utils.Actors;
@@ -23,6 +24,7 @@ namespace Game.Tests
 		public bool Waiting;
 		public bool Won;
 		public bool Died;
+		public readonly List<string> Errors = new List<string>();
 
 		public static string NewDataFolder()
 		{
@@ -39,6 +41,11 @@ namespace Game.Tests
 			Host.RegisterScene("Demo", buildLevel);
 			new GameObject("Game").AddComponent<GameBootstrap>();
 			var harness = new GameHarness();
+			Application.logMessageReceivedThreaded += (message, stackTrace, type) => {
+				if (type == LogType.Error || type == LogType.Exception) {
+					harness.Errors.Add(message + "\n" + stackTrace);
+				}
+			};
 			var events = Get<GlobalEvents>();
 			events.Subscribe<WaitingForInputEvent>(e => harness.Waiting = true);
 			events.Subscribe<PerformCommandEvent>(e => harness.Waiting = false);
@@ -56,7 +63,7 @@ namespace Game.Tests
 
 		/// <summary>
 		/// Runs frames until the game has waited for input for a few frames in a row, or has won
-		/// or died. False when none of these came.
+		/// or died. False when none of these came; fails on an error the game logged.
 		/// </summary>
 		public bool RunUntilTurnEnds()
 		{
@@ -65,6 +72,7 @@ namespace Game.Tests
 				Host.Frame();
 				waitingFrames = Waiting ? waitingFrames + 1 : 0;
 			}
+			Assert.True(Errors.Count == 0, string.Join("\n", Errors));
 			return waitingFrames == 5 || Won || Died;
 		}
 
