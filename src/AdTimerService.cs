@@ -26,7 +26,7 @@ namespace Game
 
 		public int RemainingSecondsToWait
 		{
-			get { throw new NotImplementedException(); }
+			get { throw new System.NotImplementedException(); }
 		}
 	}
 }

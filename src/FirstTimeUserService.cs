@@ -10,9 +10,9 @@ namespace Game
 	/// </summary>
 	public class FirstTimeUserService : IService
 	{
-		public const string SAVE_DATA_KEY = "FirstTimeUserData";
-		public const string FIRST_TIME_USER_KEY = "F";
-		public const string SEEN_CUTSCENE_KEY = "C";
+		private const string SAVE_DATA_KEY = "FirstTimeUserData";
+		private const string FIRST_TIME_USER_KEY = "F";
+		private const string SEEN_CUTSCENE_KEY = "C";
 
 		public bool IsFirstTimeUser { get; private set; }
 		public bool HasSeenCutscene { get; private set; }

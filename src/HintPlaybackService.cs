@@ -15,17 +15,17 @@ namespace Game
 
 		public void SchedulePlayback(string solutionName, List<HintEntry> solution)
 		{
-			throw new NotImplementedException();
+			throw new System.NotImplementedException();
 		}
 
 		public void ShowNextHintIfAvailable()
 		{
-			throw new NotImplementedException();
+			throw new System.NotImplementedException();
 		}
 
 		public void Stop()
 		{
-			throw new NotImplementedException();
+			throw new System.NotImplementedException();
 		}
 	}
 }

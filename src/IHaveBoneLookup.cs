@@ -1,7 +1,7 @@
-using Sticky.Utils.Bones;
-
 namespace Game {
+	/// <summary>
+	/// Marks something that keeps a lookup of its model's bones.
+	/// </summary>
 	public interface IHaveBoneLookup {
-		BoneTypeLookup BoneLookup { get; }
 	}
 }

@@ -1,7 +1,8 @@
 namespace Game
 {
 	/// <summary>
-	/// The chapters missions are grouped in; each chapter's value is its bit in the unlock mask.
+	/// The chapters missions are grouped in; each chapter's value is the index of its bit in the
+	/// unlock mask.
 	/// </summary>
 	public enum MissionChapter
 	{

@@ -10,7 +10,7 @@ namespace Sticky.Utils.Ads
 	{
 		public void CheckIsInterstitialAvailable(Action<bool, string> callback, string zoneId)
 		{
-			throw new NotImplementedException();
+			throw new System.NotImplementedException();
 		}
 
 		/// <summary>
@@ -19,7 +19,7 @@ namespace Sticky.Utils.Ads
 		/// </summary>
 		public void ShowInterstitial(Action<bool, bool, bool, bool, string> callback, string zoneId)
 		{
-			throw new NotImplementedException();
+			throw new System.NotImplementedException();
 		}
 	}
 }

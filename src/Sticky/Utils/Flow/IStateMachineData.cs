@@ -8,7 +8,6 @@ namespace Sticky.Utils.Flow {
 	/// the view shown while the flow's layer is up.
 	/// </summary>
 	public interface IStateMachineData {
-		string Name { get; }
 		List<StateMachineData.State> States { get; }
 		List<StateMachineData.Transition> Transitions { get; }
 		GameObject View { get; }

@@ -14,32 +14,32 @@ namespace Sticky.Utils.Notifications
 
 		public bool IngamePermissionRequested
 		{
-			get { throw new NotImplementedException(); }
+			get { throw new System.NotImplementedException(); }
 		}
 
 		public bool NativePermissionRequested
 		{
-			get { throw new NotImplementedException(); }
+			get { throw new System.NotImplementedException(); }
 		}
 
 		public bool NativePermissionGranted
 		{
-			get { throw new NotImplementedException(); }
+			get { throw new System.NotImplementedException(); }
 		}
 
 		public bool DontAskAgain
 		{
-			get { throw new NotImplementedException(); }
+			get { throw new System.NotImplementedException(); }
 		}
 
 		public IEnumerable<LocalNotification> ScheduledNotifications
 		{
-			get { throw new NotImplementedException(); }
+			get { throw new System.NotImplementedException(); }
 		}
 
 		public void RequestPermission(Action<bool> callback)
 		{
-			throw new NotImplementedException();
+			throw new System.NotImplementedException();
 		}
 
 		public LocalNotification GetOrCreateLocalNotification(
@@ -54,12 +54,12 @@ namespace Sticky.Utils.Notifications
 			string title = null,
 			string[] titleArguments = null)
 		{
-			throw new NotImplementedException();
+			throw new System.NotImplementedException();
 		}
 
 		public void Schedule(LocalNotification notification)
 		{
-			throw new NotImplementedException();
+			throw new System.NotImplementedException();
 		}
 
 		/// <summary>
@@ -67,7 +67,7 @@ namespace Sticky.Utils.Notifications
 		/// </summary>
 		public void CancelAll(string type = null)
 		{
-			throw new NotImplementedException();
+			throw new System.NotImplementedException();
 		}
 	}
 }

@@ -36,7 +36,6 @@ namespace Sticky.Utils.Services {
 		[SerializeField]
 		private GameObject view;
 
-		public string Name { get { return name; } }
 		public List<State> States { get { return states; } }
 		public List<Transition> Transitions { get { return transitions; } }
 		public GameObject View { get { return view; } }
