@@ -1,7 +1,10 @@
 using Sticky.Utils.Flow;
 using Sticky.Utils.GameService;
+using Sticky.Utils.Injection;
+using Sticky.Utils.NodeRuntime;
 using Sticky.Utils.Services;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace Game
 {
@@ -27,7 +30,7 @@ namespace Game
 		/// <summary>
 		/// The mission must be a MissionDatabase.MissionData; its flow is pushed only when
 		/// startFlow is set. The player is placed before the scope starts, so the scoped services
-		/// start on a complete world.
+		/// start on a complete world; the scene's components are injected last.
 		/// </summary>
 		public void ActivateMission(IMissionData mission, bool startFlow)
 		{
@@ -38,9 +41,19 @@ namespace Game
 
 			GlobalServiceLocator.Instance.StartScope();
 
+			var data = (MissionDatabase.MissionData)mission;
+			IDependencyInjector injector = new DependencyInjector(GlobalServiceLocator.Instance);
 			if (startFlow)
 			{
-				missionLayer = flowLayerService.Stack.Activator.PushStateMachine(((MissionDatabase.MissionData)mission).MissionFlow);
+				var layer = (LayerActivator)flowLayerService.Stack.Activator.PushStateMachine(data.MissionFlow);
+				missionLayer = layer;
+				injector = layer.InterfaceInjector.GetModule<IDependencyInjector>();
+			}
+
+			// The scene's components get the mission layer's channel first, then the services.
+			foreach (var root in SceneManager.GetSceneByName(data.SceneName).GetRootGameObjects())
+			{
+				injector.InjectGameObject(root);
 			}
 		}
 

@@ -21,6 +21,7 @@ namespace Game.Tests
 			var harness = GameHarness.Boot(() => {
 				GameHarness.Floor(3, 2);
 				GameHarness.PlayerStart(new Vector3(1, 0, 1));
+				new GameObject("Level UI").AddComponent<ChannelProbe>();
 			});
 
 			Assert.True(harness.RunUntilTurnEnds());
@@ -28,6 +29,8 @@ namespace Game.Tests
 			Assert.Equal("Mission", MainLayer.StateMachine.CurrentState);
 			Assert.Equal("Floor 1,1", GameHarness.Player.CurrentNode.SourceElement.name);
 			Assert.Equal(new Vector3(1, 0, 1), GameHarness.Player.Model.transform.position);
+			// The scene's components are injected from the mission's layer.
+			Assert.Same(MissionLayer.Channel, Object.FindObjectOfType<ChannelProbe>().Channel);
 		}
 
 		[Fact]

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace Sticky.Utils.Injection {
 	/// <summary>
 	/// Gives what InjectDependencies methods ask for: its own injectables first, the locator next.
@@ -10,5 +12,10 @@ namespace Sticky.Utils.Injection {
 		/// first, with an argument for each parameter.
 		/// </summary>
 		void Inject(object target);
+
+		/// <summary>
+		/// Injects every component of root and its children, inactive ones included.
+		/// </summary>
+		void InjectGameObject(GameObject root);
 	}
 }
