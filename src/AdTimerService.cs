@@ -7,10 +7,12 @@ namespace Game
 {
 	/// <summary>
 	/// The wait between free levels: AdTimerStartedEvent gives the seconds to wait when a wait
-	/// starts. Its state is kept in a data packet.
+	/// starts. Its state, the end of the wait, is kept in a data packet.
 	/// </summary>
 	public class AdTimerService : IService
 	{
+		private const string WAIT_END = "waitEnd";
+
 		public event Action<int> AdTimerStartedEvent;
 
 		private CurrentTimeService currentTimeService;
@@ -26,7 +28,25 @@ namespace Game
 
 		public int RemainingSecondsToWait
 		{
-			get { throw new System.NotImplementedException(); }
+			get { return Math.Max(0, adData.GetInt(WAIT_END, 0) - Now); }
+		}
+
+		public void StartWait(int secondsToWait)
+		{
+			adData.Set(WAIT_END, Now + secondsToWait);
+			localDataManager.Save(adData);
+			if (AdTimerStartedEvent != null)
+			{
+				AdTimerStartedEvent(secondsToWait);
+			}
+		}
+
+		/// <summary>
+		/// Unix time in seconds.
+		/// </summary>
+		private int Now
+		{
+			get { return (int)new DateTimeOffset(currentTimeService.Now).ToUnixTimeSeconds(); }
 		}
 	}
 }

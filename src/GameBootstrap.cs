@@ -1,9 +1,14 @@
 using Sticky.Utils;
+using Sticky.Utils.Ads;
 using Sticky.Utils.Data;
+using Sticky.Utils.DebugMenu;
+using Sticky.Utils.ErrorHandling;
 using Sticky.Utils.Events;
 using Sticky.Utils.GameService;
 using Sticky.Utils.InputHandling;
+using Sticky.Utils.Notifications;
 using Sticky.Utils.Services;
+using Sticky.Utils.Settings;
 using UnityEngine;
 
 namespace Game
@@ -57,6 +62,13 @@ namespace Game
 			locator.Register(missionActivator);
 			locator.Register(new GameService(missionActivator, missionLoader));
 			locator.Register(new ElectrifyService());
+			locator.Register(new CurrentTimeService());
+			locator.Register(new ConfigService());
+			locator.Register(new RateAppService());
+			locator.Register(new LocalNotificationService());
+			locator.Register(new ErrorPopupService(callbacks));
+			locator.Register(new GraphicsSettingsService());
+			locator.Register(new AdService(locator.RegisterResource<HeyZapConfiguration>("HeyZapConfiguration").Configuration));
 
 			// Scoped services start in this order when a mission's scope begins.
 			locator.Register(player);
@@ -70,6 +82,10 @@ namespace Game
 			locator.RegisterFactory(new GameInAppPurchaseServiceFactory());
 			locator.RegisterFactory(new ObjectiveDescriptionTableFactory());
 			locator.RegisterFactory(new ReplayServiceFactory());
+			locator.Register(new LocalNotificationScheduler(locator.Get<LocalNotificationService>(), locator.Get<AdTimerService>(), locator.Get<GameInAppPurchaseService>()));
+			// The debug menu is built now, so that it logs from the start and draws its button.
+			locator.Get<DebugMenuBaseGUIService>();
+			gameObject.AddComponent<FPSMeter>();
 
 			flowLayerService.Stack.Activator.PushStateMachine(Resources.Load<StateMachineData>(mainFlow));
 		}

@@ -9,9 +9,13 @@ namespace Game
 	{
 		public delegate void AppRatedHandler(bool didReview);
 
+		/// <summary>
+		/// The native prompt does not tell whether the player reviewed, so none is reported.
+		/// </summary>
 		public void RateApp(AppRatedHandler onRated)
 		{
-			throw new System.NotImplementedException();
+			NativeReviewRequest.RequestReview();
+			onRated(false);
 		}
 	}
 }

@@ -34,6 +34,8 @@ namespace UnityEngine {
 			Application.Reset();
 			PlayerPrefs.Unload();
 			GUI.ResetState();
+			Purchasing.StoreController.Reset();
+			iOS.NotificationServices.Reset();
 		}
 
 		// One frame: Time advances 1/30 s × Time.timeScale; then host input, async scene loads, Start of new scripts,

@@ -1,12 +1,23 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 
 namespace Sticky.Utils {
 	/// <summary>
 	/// The tags that log messages carry.
 	/// </summary>
 	public static class LogTag {
+		public const string IAP = "IAP";
+		public const string ADS = "ADS";
+		public const string NOTIFICATIONS = "NOTIFICATIONS";
+
+		/// <summary>
+		/// The values of the constants declared here.
+		/// </summary>
 		public static IEnumerable<string> GetAvailableTypes() {
-			throw new System.NotImplementedException();
+			return typeof(LogTag).GetFields(BindingFlags.Public | BindingFlags.Static)
+				.Where(field => field.IsLiteral && field.FieldType == typeof(string))
+				.Select(field => (string)field.GetRawConstantValue());
 		}
 	}
 }

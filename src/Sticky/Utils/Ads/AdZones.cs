@@ -9,6 +9,9 @@ namespace Sticky.Utils.Ads
 	/// </summary>
 	public class AdZones
 	{
+		public const string LEVEL_START = "LEVEL_START";
+		public const string INTERSTITIAL = "INTERSTITIAL";
+
 		/// <summary>
 		/// The values of the constants declared here.
 		/// </summary>

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using I2.Loc;
 using Sticky.Utils.Services;
+using UnityEngine;
+using UnityEngine.iOS;
 
 namespace Sticky.Utils.Notifications
 {
@@ -10,38 +13,61 @@ namespace Sticky.Utils.Notifications
 	/// </summary>
 	public class LocalNotificationService : IService
 	{
+		private const string INGAME_PERMISSION_REQUESTED = "NotificationIngamePermissionRequested";
+		private const string NATIVE_PERMISSION_REQUESTED = "NotificationNativePermissionRequested";
+
 		public event Action NotificationPermissionGrantedEvent;
+
+		private List<LocalNotification> scheduledNotifications = new List<LocalNotification>();
 
 		public bool IngamePermissionRequested
 		{
-			get { throw new System.NotImplementedException(); }
+			get { return PlayerPrefs.GetInt(INGAME_PERMISSION_REQUESTED, 0) == 1; }
 		}
 
 		public bool NativePermissionRequested
 		{
-			get { throw new System.NotImplementedException(); }
+			get { return PlayerPrefs.GetInt(NATIVE_PERMISSION_REQUESTED, 0) == 1; }
 		}
 
 		public bool NativePermissionGranted
 		{
-			get { throw new System.NotImplementedException(); }
+			get { return NotificationServices.enabledNotificationTypes != NotificationType.None; }
 		}
 
+		/// <summary>
+		/// The platform asks only once: a refused permission is not asked for again.
+		/// </summary>
 		public bool DontAskAgain
 		{
-			get { throw new System.NotImplementedException(); }
+			get { return NativePermissionRequested && !NativePermissionGranted; }
 		}
 
 		public IEnumerable<LocalNotification> ScheduledNotifications
 		{
-			get { throw new System.NotImplementedException(); }
+			get { return scheduledNotifications; }
 		}
 
 		public void RequestPermission(Action<bool> callback)
 		{
-			throw new System.NotImplementedException();
+			PlayerPrefs.SetInt(INGAME_PERMISSION_REQUESTED, 1);
+			if (!NativePermissionGranted && !DontAskAgain)
+			{
+				PlayerPrefs.SetInt(NATIVE_PERMISSION_REQUESTED, 1);
+				NotificationServices.RegisterForNotifications(NotificationType.Alert | NotificationType.Badge | NotificationType.Sound);
+				if (NativePermissionGranted && NotificationPermissionGrantedEvent != null)
+				{
+					NotificationPermissionGrantedEvent();
+				}
+			}
+			callback(NativePermissionGranted);
 		}
 
+		/// <summary>
+		/// The scheduled notification of that type and fire date, or a new one whose texts are the
+		/// translations of the body (the type when empty) and title terms, formatted with their
+		/// arguments. StickyCalendarUnit.None is the only interval: nothing repeats.
+		/// </summary>
 		public LocalNotification GetOrCreateLocalNotification(
 			string type,
 			DateTime fireDate,
@@ -54,12 +80,29 @@ namespace Sticky.Utils.Notifications
 			string title = null,
 			string[] titleArguments = null)
 		{
-			throw new System.NotImplementedException();
+			LocalNotification scheduled = scheduledNotifications.Find(n => n.Type == type && n.Native.fireDate == fireDate);
+			if (scheduled != null)
+			{
+				return scheduled;
+			}
+
+			var native = new UnityEngine.iOS.LocalNotification();
+			native.fireDate = fireDate;
+			native.alertBody = Translate(string.IsNullOrEmpty(body) ? type : body, bodyArguments);
+			native.alertTitle = title == null ? null : Translate(title, titleArguments);
+			native.applicationIconBadgeNumber = badgeNumber;
+			native.hasAction = hasAction;
+			native.soundName = soundName;
+			return new LocalNotification(type, native);
 		}
 
 		public void Schedule(LocalNotification notification)
 		{
-			throw new System.NotImplementedException();
+			if (!scheduledNotifications.Contains(notification))
+			{
+				NotificationServices.ScheduleLocalNotification(notification.Native);
+				scheduledNotifications.Add(notification);
+			}
 		}
 
 		/// <summary>
@@ -67,7 +110,17 @@ namespace Sticky.Utils.Notifications
 		/// </summary>
 		public void CancelAll(string type = null)
 		{
-			throw new System.NotImplementedException();
+			foreach (LocalNotification notification in scheduledNotifications.FindAll(n => type == null || n.Type == type))
+			{
+				NotificationServices.CancelLocalNotification(notification.Native);
+				scheduledNotifications.Remove(notification);
+			}
+		}
+
+		private static string Translate(string term, string[] arguments)
+		{
+			string text = LocalizationManager.GetTermTranslation(term) ?? term;
+			return arguments == null ? text : string.Format(text, arguments);
 		}
 	}
 }

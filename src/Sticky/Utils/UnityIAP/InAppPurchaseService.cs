@@ -6,29 +6,51 @@ namespace Sticky.Utils.UnityIAP
 {
 	/// <summary>
 	/// Buys the products of a catalog through the store, keeping its purchase data in a data
-	/// packet.
+	/// packet: the number of times each product was bought.
 	/// </summary>
 	public class InAppPurchaseService : IService
 	{
+		public const string PRODUCT_UNAVAILABLE = "ProductUnavailable";
+
 		private ConfigurationBuilder builder;
 		private LocalDataManager localDataManager;
 		private DataPacket iapData;
+		private StoreController store;
 
 		public InAppPurchaseService(ConfigurationBuilder builder, LocalDataManager localDataManager, DataPacket iapData)
 		{
 			this.builder = builder;
 			this.localDataManager = localDataManager;
 			this.iapData = iapData;
+			store = new StoreController(builder);
 		}
 
+		/// <summary>
+		/// Null for a product that is not in the catalog.
+		/// </summary>
 		public Product GetProductById(string productId)
 		{
-			throw new System.NotImplementedException();
+			return store.WithID(productId);
 		}
 
 		public void BuyProductID(string productId, InAppPurchaseHandler callback)
 		{
-			throw new System.NotImplementedException();
+			Product product = GetProductById(productId);
+			if (product == null)
+			{
+				callback(false, null, PRODUCT_UNAVAILABLE);
+				return;
+			}
+
+			store.InitiatePurchase(product, delegate(Product bought)
+			{
+				iapData.Set(bought.definition.id, iapData.GetInt(bought.definition.id, 0) + 1);
+				localDataManager.Save(iapData);
+				callback(true, bought, null);
+			}, delegate(Product failed, string reason)
+			{
+				callback(false, failed, reason);
+			});
 		}
 	}
 }

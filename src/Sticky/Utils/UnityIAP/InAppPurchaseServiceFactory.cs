@@ -1,3 +1,4 @@
+using Game;
 using UnityEngine.Purchasing;
 
 namespace Sticky.Utils.UnityIAP
@@ -5,11 +6,17 @@ namespace Sticky.Utils.UnityIAP
 	public static class InAppPurchaseServiceFactory
 	{
 		/// <summary>
-		/// The store configuration with the studio's default product catalog.
+		/// The store configuration with the studio's default product catalog: the full-game unlock
+		/// of every pricing configuration.
 		/// </summary>
 		public static ConfigurationBuilder GetDefaultCatalog()
 		{
-			throw new System.NotImplementedException();
+			var builder = new ConfigurationBuilder();
+			foreach (string productId in ProductIdConstants.PRODUCT_UNLOCK_FULL_GAME)
+			{
+				builder.AddProduct(productId, ProductType.NonConsumable);
+			}
+			return builder;
 		}
 	}
 }

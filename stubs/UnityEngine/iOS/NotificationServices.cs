@@ -1,0 +1,33 @@
+// Stand-in for the Unity engine: the device's local notifications. Nothing is ever shown or
+// delivered; the device grants the types it is asked for and keeps what is scheduled until it is
+// cancelled.
+using System.Collections.Generic;
+
+namespace UnityEngine.iOS {
+	public static class NotificationServices {
+		private static readonly List<LocalNotification> scheduled = new List<LocalNotification>();
+
+		public static NotificationType enabledNotificationTypes { get; private set; }
+
+		public static LocalNotification[] scheduledLocalNotifications {
+			get { return scheduled.ToArray(); }
+		}
+
+		public static void RegisterForNotifications(NotificationType notificationTypes) {
+			enabledNotificationTypes = notificationTypes;
+		}
+
+		public static void ScheduleLocalNotification(LocalNotification notification) {
+			scheduled.Add(notification);
+		}
+
+		public static void CancelLocalNotification(LocalNotification notification) {
+			scheduled.Remove(notification);
+		}
+
+		internal static void Reset() {
+			scheduled.Clear();
+			enabledNotificationTypes = NotificationType.None;
+		}
+	}
+}
