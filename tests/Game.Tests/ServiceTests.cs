@@ -1,0 +1,218 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Sticky.Utils;
+using Sticky.Utils.Data;
+using Sticky.Utils.Notifications;
+using Sticky.Utils.Services;
+using Sticky.Utils.UnityIAP;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The outside services from the start: the store, ads and their timer, notifications, the
+	/// review request and the debug menu, pressed by its labels.
+	/// </summary>
+	public class ServiceTests
+	{
+		[Fact]
+		public void BuyingTheFullGameRaisesTheStartedEventThenFailsUnpaid()
+		{
+			var root = new GameObject[1];
+			Boot(() => {
+				var button = new GameObject("Purchase button").AddComponent<InAppPurchaseButtonUI>();
+				root[0] = new GameObject("Purchase prompt");
+				typeof(InAppPurchaseButtonUI).GetField("purchaseRoot", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(button, root[0]);
+			});
+			var purchases = GameHarness.Get<GameInAppPurchaseService>();
+			var started = new List<string>();
+			purchases.InAppPurchaseStartedEvent += (sku, price, category, context) => started.Add(sku + " " + category + " " + context);
+			var results = new List<string>();
+
+			purchases.BuyFullGame((success, product, error) => results.Add(success + " " + product.definition.id + " " + error + " " + product.transactionID), "TEST");
+
+			Assert.Equal(new[] { "unlock_full_game NonConsumable TEST" }, started);
+			Assert.Equal(new[] { "False unlock_full_game PaymentDeclined " }, results);
+			// HasFullGameUnlocked answers as the first commit has it, and the prompt follows it.
+			Assert.False(root[0].activeInHierarchy);
+		}
+
+		[Fact]
+		public void OnlyAPurchaseTheTestPaidForSucceedsAndItIsCountedInTheSavedPacket()
+		{
+			Boot(null);
+			var purchases = GameHarness.Get<GameInAppPurchaseService>();
+			var bought = new List<string>();
+			purchases.InAppPurchaseBoughtEvent += (sku, price, category, transaction, context) => bought.Add(sku + " " + (transaction != null));
+			var results = new List<string>();
+			InAppPurchaseHandler record = (success, product, error) => results.Add(success + " " + error);
+
+			StoreController.PayNextPurchase("unlock_full_game");
+			purchases.BuyFullGame(record, "TEST");
+			purchases.BuyFullGame(record, "TEST");
+			purchases.BuyProductID("NoExistingProduct", record);
+
+			Assert.Equal(new[] { "True ", "False PaymentDeclined", "False ProductUnavailable" }, results);
+			Assert.Equal(new[] { "unlock_full_game True" }, bought);
+			Assert.Equal(1, new LocalDataManager().GetDataPacket("iapData", false).GetInt("unlock_full_game", 0));
+		}
+
+		[Fact]
+		public void TheDebugMenuFetchesThenShowsAnAdZoneThroughTheHeyzapDisplayer()
+		{
+			Boot(null);
+			Press("Debug");
+			Press("Ads");
+			Press("LEVEL_START");
+			Assert.Contains("LEVEL_START is available: unknown", Labels());
+
+			Press("Fetch  ad for LEVEL_START");
+			Press("Show  ad for LEVEL_START");
+			Assert.Contains("LEVEL_START is available: true", Labels());
+			Host.Frame();
+			Assert.Contains("Last show result for LEVEL_START: \nfinishedWatching: True\nwasAdShown: True\nwasClicked: False\nwasRewardedAd: True", Labels());
+
+			// The ad was used up by the show.
+			Press("Show  ad for LEVEL_START");
+			Host.Frame();
+			Assert.Contains("Last show result for LEVEL_START: \nfinishedWatching: False\nwasAdShown: False\nwasClicked: False\nwasRewardedAd: True", Labels());
+		}
+
+		[Fact]
+		public void WhileTheFullGameCountsAsUnlockedTheSchedulerSchedulesNothing()
+		{
+			Boot(null);
+			Assert.NotNull(GameHarness.Get<LocalNotificationScheduler>());
+			var notifications = GameHarness.Get<LocalNotificationService>();
+			var timer = GameHarness.Get<AdTimerService>();
+			var waits = new List<int>();
+			timer.AdTimerStartedEvent += waits.Add;
+			var granted = new List<bool>();
+
+			notifications.RequestPermission(granted.Add);
+			timer.StartWait(600);
+
+			Assert.Equal(new[] { true }, granted);
+			Assert.Equal(new[] { 600 }, waits);
+			Assert.InRange(timer.RemainingSecondsToWait, 598, 600);
+			Assert.Empty(notifications.ScheduledNotifications);
+			Assert.Empty(UnityEngine.iOS.NotificationServices.scheduledLocalNotifications);
+		}
+
+		[Fact]
+		public void AReviewRequestMovesTheFlowOn()
+		{
+			Boot(null);
+			var stack = GameHarness.Get<FlowLayerService>().Stack;
+
+			var layer = stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Tests/Review"));
+			Host.Frame();
+
+			Assert.DoesNotContain(layer, stack.Layers);
+		}
+
+		[Fact]
+		public void TheStoreSocialAndNotificationScreensActOnTheirServices()
+		{
+			Boot(null);
+			Press("Debug");
+
+			Press("IAP");
+			Press("Product Unavailable");
+			Host.Frame();
+			Assert.Contains("IAP_UNAVAILABLE", Labels());
+			Press("ANY");
+			Host.Frame();
+			Assert.DoesNotContain("IAP_UNAVAILABLE", Labels());
+			Press("Exit");
+
+			Press("Social");
+			Press("Login with : ");
+			Assert.False(Social.Active.localUser.authenticated);
+			Press("Exit");
+
+			Press("Notifications");
+			Assert.DoesNotContain("Cancel scheduled notifications", Buttons());
+			Press("Ask Permission");
+			Press("REMINDER");
+			Press("Schedule notification: REMINDER");
+			Host.Frame();
+			Assert.Contains("Scheduled notifications: 1", Labels());
+			Assert.Equal("REMINDER", UnityEngine.iOS.NotificationServices.scheduledLocalNotifications.Single().alertBody);
+			Press("Cancel scheduled notifications");
+			Host.Frame();
+			Assert.Contains("Scheduled notifications: 0", Labels());
+		}
+
+		[Fact]
+		public void TheQualityLogAndUnlockScreensActOnTheGame()
+		{
+			Boot(null);
+			Press("Debug");
+
+			Press("Quality");
+			Assert.Contains("Quality: High", Labels());
+			Press("<");
+			Host.Frame();
+			Assert.Contains("Quality: Medium", Labels());
+			Assert.Equal(0, QualitySettings.antiAliasing);
+			Press("Show FPS");
+			Host.Frame();
+			Assert.Contains(Labels(), label => label.EndsWith(" fps"));
+			Press("Hide FPS");
+			Press("Exit");
+
+			Press("Log Filtering");
+			Press("Disable All");
+			Press("IAP");
+			Assert.True(Sticky.Utils.Logger.CheckFilterContains(LogTag.IAP));
+			Assert.False(Sticky.Utils.Logger.CheckFilterContains(LogTag.ADS));
+			Press("Enable All");
+			Assert.True(Sticky.Utils.Logger.CheckFilterContains(LogTag.ADS));
+			Press("Exit");
+
+			Debug.Log("A message for the logs screen");
+			Press("Logs");
+			Assert.Contains("A message for the logs screen", Labels());
+			Press("Exit");
+
+			// Unlock all missions completes their objectives through MissionObjectiveService.
+			Press("Unlock");
+			Assert.Contains("Unlock all missions", Buttons());
+		}
+
+		private static void Boot(System.Action addToLevel)
+		{
+			var harness = GameHarness.Boot(() => {
+				GameHarness.Floor(2, 1);
+				GameHarness.PlayerStart(new Vector3(1, 0, 0));
+				if (addToLevel != null) {
+					addToLevel();
+				}
+			});
+			Assert.True(harness.RunUntilTurnEnds());
+		}
+
+		/// <summary>
+		/// Presses the drawn control with this label in the next GUI pass.
+		/// </summary>
+		private static void Press(string label)
+		{
+			GUI.PressNext(label);
+			Host.Frame();
+		}
+
+		private static IEnumerable<string> Labels()
+		{
+			return GUI.Drawn.Where(control => control.Kind == "Label").Select(control => control.Text);
+		}
+
+		private static IEnumerable<string> Buttons()
+		{
+			return GUI.Drawn.Where(control => control.Kind == "Button").Select(control => control.Text);
+		}
+	}
+}
