@@ -1,4 +1,5 @@
 using Sticky.Utils.Objectives;
+using Sticky.Utils.Services;
 
 namespace Game
 {
@@ -11,12 +12,21 @@ namespace Game
 
 		protected override void StartTracking()
 		{
-			throw new System.NotImplementedException();
+			eventChannel.Subscribe<VictoryEvent>(OnVictory);
 		}
 
 		protected override void StopTracking()
 		{
-			throw new System.NotImplementedException();
+			eventChannel.Unsubscribe<VictoryEvent>(OnVictory);
+		}
+
+		/// <summary>
+		/// Counts the chapter's awarded objectives, so the chapter's own objectives are awarded by
+		/// earlier wins.
+		/// </summary>
+		private void OnVictory(VictoryEvent evt)
+		{
+			Completed |= GlobalServiceLocator.Instance.Get<MissionUnlockedService>().GetObjectiveProgression(MissionChapter).Completed;
 		}
 	}
 }

@@ -52,6 +52,9 @@ namespace Game
 			var missionActivator = new MissionActivatorService(world, player, flowLayerService);
 			locator.Register(new FirstTimeUserService(localDataManager));
 			locator.Register(new ChapterSelectionService());
+			var missionObjectives = new MissionObjectiveService(localDataManager, database, missionSelection, globalEvents);
+			locator.Register(missionObjectives);
+			locator.Register(new MissionUnlockedService(localDataManager, database, missionObjectives));
 			locator.Register(missionSelection);
 			locator.Register(missionLoader);
 			locator.Register(missionActivator);

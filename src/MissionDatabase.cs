@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Sticky.Utils.Audio;
 using Sticky.Utils.GameService;
+using Sticky.Utils.Objectives;
 using Sticky.Utils.Services;
 using UnityEngine;
 
@@ -70,6 +71,8 @@ namespace Game
 			private AudioAsset ambience;
 			[SerializeField]
 			private float assetsFadeDuration;
+			[SerializeField]
+			private List<ObjectiveSpecification> objectives = new List<ObjectiveSpecification>();
 
 			public string MissionIdentifier { get { return missionIdentifier; } }
 			public string MissionName { get { return missionName; } }
@@ -83,6 +86,7 @@ namespace Game
 			public AudioAsset Music { get { return music; } }
 			public AudioAsset Ambience { get { return ambience; } }
 			public float AssetsFadeDuration { get { return assetsFadeDuration; } }
+			public List<ObjectiveSpecification> Objectives { get { return objectives; } }
 		}
 
 		/// <summary>

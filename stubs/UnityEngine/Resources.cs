@@ -34,7 +34,13 @@ namespace UnityEngine {
 					return loaded[path] = blank;
 				}
 			string file = Path.Combine(Root, path + ".json");
-			if (!File.Exists(file)) return null;
+			if (!File.Exists(file)) {
+				// "Prefab/Child/..." names a child of a loaded prefab, so that a prefab's fields can refer into it.
+				for (int slash = path.IndexOf('/'); slash > 0; slash = path.IndexOf('/', slash + 1))
+					if (loaded.TryGetValue(path.Substring(0, slash), out Object prefab) && prefab is GameObject go)
+						return go.transform.Find(path.Substring(slash + 1))?.gameObject;
+				return null;
+			}
 			using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file));
 			JsonElement json = doc.RootElement;
 			Object asset;

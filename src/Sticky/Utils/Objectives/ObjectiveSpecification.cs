@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 namespace Sticky.Utils.Objectives
 {
@@ -8,5 +9,13 @@ namespace Sticky.Utils.Objectives
 	[Serializable]
 	public class ObjectiveSpecification
 	{
+		[TypeDropdown(typeof(Objective), null)]
+		[SerializeField]
+		private string typeName;
+		[SerializeField]
+		private float targetValue = 1f;
+
+		public string TypeName { get { return typeName; } }
+		public float TargetValue { get { return targetValue; } }
 	}
 }

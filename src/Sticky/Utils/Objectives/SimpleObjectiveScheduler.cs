@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Sticky.Utils.Objectives
@@ -16,12 +17,25 @@ namespace Sticky.Utils.Objectives
 			this.offsetID = offsetID;
 		}
 
+		public List<Objective> CreateObjectives()
+		{
+			var objectives = new List<Objective>();
+			for (int i = 0; i < specifications.Count; i++)
+			{
+				var objective = (Objective)Activator.CreateInstance(Type.GetType(specifications[i].TypeName, true));
+				objective.Initialize(offsetID + i, specifications[i].TargetValue);
+				objectives.Add(objective);
+			}
+			return objectives;
+		}
+
 		/// <summary>
-		/// Returns whether the scheduler moves on to another objective.
+		/// Returns whether the scheduler moves on to another objective: the one after the completed
+		/// objective, when there is one.
 		/// </summary>
 		public virtual bool OnObjectiveCompleted(Objective completedObjective)
 		{
-			throw new System.NotImplementedException();
+			return completedObjective.ID - offsetID + 1 < specifications.Count;
 		}
 	}
 }

@@ -1,0 +1,191 @@
+using System.Linq;
+using Sticky.Utils;
+using Sticky.Utils.Events;
+using Sticky.Utils.NodeRuntime;
+using Sticky.Utils.Objectives;
+using Sticky.Utils.Services;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Jobs 24 to 26 through the game's start: the objectives of the demo mission (1-1) from its
+	/// data, mission unlocking, the ISS popup, the mission choice and the loading screen.
+	/// </summary>
+	public class ObjectiveTests
+	{
+		/// <summary>
+		/// Floor at x 0..2, the exit at x 3, the player on the first tile.
+		/// </summary>
+		private static void Corridor()
+		{
+			GameHarness.Floor(3, 1);
+			GameHarness.Element<LevelExit>("Exit", new Vector3(3, -1, 0));
+			GameHarness.PlayerStart(Vector3.zero);
+		}
+
+		private static GameHarness Boot(string folder = null)
+		{
+			var game = GameHarness.Boot(Corridor, folder);
+			Assert.True(game.RunUntilTurnEnds());
+			return game;
+		}
+
+		private static LayerActivator MainLayer { get { return GameHarness.Get<FlowLayerService>().Stack.Layers[0]; } }
+
+		/// <summary>
+		/// Walks right onto the exit, then runs frames until the main flow is at chapter select.
+		/// </summary>
+		private static void Win(GameHarness game)
+		{
+			for (int step = 0; step < 4 && !game.Won; step++) {
+				game.Swipe(1, 0);
+				Assert.True(game.RunUntilTurnEnds());
+			}
+			Assert.True(game.Won);
+			for (int i = 0; i < 10; i++) {
+				Host.Frame();
+			}
+			Assert.Equal("ChapterSelect", MainLayer.StateMachine.CurrentState);
+		}
+
+		private static T Objective<T>(string mission = "1-1") where T : Objective
+		{
+			return GameHarness.Get<MissionObjectiveService>().GetCollection(mission).CurrentObjectives.OfType<T>().Single();
+		}
+
+		private static MissionDatabase.MissionData Mission(string id)
+		{
+			return GameHarness.Get<MissionDatabase>().GetMission(id);
+		}
+
+		[Fact]
+		public void WinningCompletesTheMissionWhichStaysCompletedAfterARestartAndMakesTheNextMissionPlayable()
+		{
+			var folder = GameHarness.NewDataFolder();
+			var game = Boot(folder);
+			var unlocked = GameHarness.Get<MissionUnlockedService>();
+			Assert.False(unlocked.CanMissionBePlayed(Mission("1-2")));
+
+			Win(game);
+
+			var mission = Objective<CompleteMissionObjective>();
+			Assert.True(mission.Completed && mission.Awarded);
+			Assert.True(Objective<UseLessMovesObjective>().Completed);
+			Assert.False(Objective<CollectItemObjective>().Completed);
+			Assert.True(unlocked.CanMissionBePlayed(Mission("1-2")));
+
+			Boot(folder);
+			Assert.True(GameHarness.Get<MissionUnlockedService>().IsMissionCompleted(Mission("1-1")));
+			Assert.True(GameHarness.Get<MissionUnlockedService>().CanMissionBePlayed(Mission("1-2")));
+			Assert.True(Objective<DontUseItemObjective>().Awarded);
+		}
+
+		[Fact]
+		public void ACollectObjectiveCountsTwoCollectedItemsAndCompletesOnTheWin()
+		{
+			var game = Boot();
+			var events = GameHarness.Get<GlobalEvents>();
+			var collect = Objective<CollectItemObjective>();
+
+			// Raised as PickUpCommand raises it when an item goes into the inventory.
+			events.Invoke(new ItemCollectedEvent());
+			events.Invoke(new ItemCollectedEvent());
+
+			Assert.Equal(2f, collect.CurrentValue);
+			Assert.False(collect.Completed);
+			Win(game);
+			Assert.True(collect.Completed && collect.Awarded);
+		}
+
+		[Fact]
+		public void AUseNoItemObjectiveFailsOnceAnItemIsUsedAndARetryRestoresTheCountOfTheCheckpoint()
+		{
+			var game = Boot();
+			var events = GameHarness.Get<GlobalEvents>();
+			var noItem = Objective<DontUseItemObjective>();
+			GameHarness.Player.AddCheckpoint(GameHarness.Player.CurrentNode);
+			events.Invoke(new CheckpointActivatedEvent(GameHarness.Player.CurrentNode));
+
+			events.Invoke(new ItemUsedEvent());
+			Assert.Equal(1f, noItem.CurrentValue);
+			// ReplayService.Replay raises RetryEvent first, before it reloads the mission.
+			events.Invoke(new RetryEvent());
+			Assert.Equal(0f, noItem.CurrentValue);
+
+			events.Invoke(new ItemUsedEvent());
+			Win(game);
+			Assert.False(noItem.Completed);
+			Assert.True(Objective<CompleteMissionObjective>().Completed);
+		}
+
+		[Fact]
+		public void PastTheMoveBudgetTheObjectiveFailsAndTheISSMissionStaysLockedUntilEnoughDubaiObjectivesAreAwarded()
+		{
+			var folder = GameHarness.NewDataFolder();
+			var game = Boot(folder);
+			var iss = Mission("4-1");
+			Assert.Equal(MissionChapter.Dubai, GameHarness.Get<MissionUnlockedService>().GetLockingChapter(iss));
+
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			game.Swipe(-1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Win(game);
+
+			Assert.False(Objective<UseLessMovesObjective>().Completed);
+			// Two of Dubai's six objectives are awarded; the ISS mission asks for half of them.
+			Assert.Equal(2, GameHarness.Get<MissionUnlockedService>().GetObjectiveProgression(MissionChapter.Dubai).completedObjectives);
+			Assert.False(GameHarness.Get<MissionUnlockedService>().IsMissionUnlockedByData(iss));
+			// Chapter select shows the ISS popup once on this device.
+			Assert.NotNull(Object.FindObjectOfType<NewLocationPopup>());
+
+			game = Boot(folder);
+			Win(game);
+
+			Assert.True(Objective<UseLessMovesObjective>().Awarded);
+			Assert.True(GameHarness.Get<MissionUnlockedService>().CanMissionBePlayed(iss));
+			Assert.Null(Object.FindObjectOfType<NewLocationPopup>());
+		}
+
+		[Fact]
+		public void AChosenMissionsLoadingScreenShowsItsDetailsMovesTheFlowOnAtUIIdleInAndGoesWhenTheMissionIsLoaded()
+		{
+			var game = Boot();
+			Win(game);
+			Host.RegisterScene("Dubai2", Corridor);
+			var events = GameHarness.Get<GlobalEvents>();
+			var button = Object.Instantiate(Resources.Load<LevelButton>("UI/LevelButton"));
+			button.transform.position = new Vector3(20, 0, 20);
+			button.Initialize("Dubai", Mission("1-2"));
+			// What the chapter select screen does with the chosen mission.
+			button.LevelSelectionButtonPressed += mission => {
+				GameHarness.Get<MissionSelectionService>().SetCurrentMission(mission);
+				events.Invoke(new PlayEvent());
+			};
+			var screen = Object.Instantiate(Resources.Load<GameObject>("UI/LoadingScreen"));
+			var nexts = 0;
+			MainLayer.Channel.Subscribe<NextEvent>(e => nexts++);
+
+			Host.Tap(Camera.main.WorldToScreenPoint(button.transform.position));
+			MainLayer.InterfaceInjector.GetModule<Sticky.Utils.Injection.IDependencyInjector>().InjectGameObject(screen);
+
+			Assert.Equal("Dubai 2", screen.transform.Find("AreaName").GetComponent<Text>().text);
+			Assert.Equal("Denise Hale", screen.transform.Find("Character/Name").GetComponent<Text>().text);
+			Assert.Equal(2, screen.transform.Find("Objectives").Cast<Transform>().Count());
+			Assert.True(screen.transform.Find("Sprites/Dubai").gameObject.activeInHierarchy);
+			Assert.False(screen.transform.Find("Sprites/ISS").gameObject.activeInHierarchy);
+			screen.GetComponent<Animator>().Play("UIIdleIn");
+			Assert.Equal(0, nexts);
+
+			game.Won = game.Waiting = false;
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(2, nexts);
+			Assert.Equal("Mission", MainLayer.StateMachine.CurrentState);
+			Assert.Equal("1-2", GameHarness.Get<MissionLoaderService>().LoadedMission.MissionIdentifier);
+			Assert.True(screen == null);
+		}
+	}
+}
