@@ -64,7 +64,7 @@ namespace Game
 			[SerializeField]
 			private StateMachineData missionFlow;
 			[SerializeField]
-			private DataSpec specification;
+			private DataSpec specification = new DataSpec();
 			[SerializeField]
 			private AudioAsset music;
 			[SerializeField]

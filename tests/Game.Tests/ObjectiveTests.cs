@@ -150,6 +150,38 @@ namespace Game.Tests
 			Assert.Null(Object.FindObjectOfType<NewLocationPopup>());
 		}
 
+		/// <summary>
+		/// From chapter select, plays the mission up to its first wait.
+		/// </summary>
+		private static void Play(GameHarness game, string id)
+		{
+			GameHarness.Get<MissionSelectionService>().SetCurrentMission(Mission(id));
+			GameHarness.Get<GlobalEvents>().Invoke(new PlayEvent());
+			game.Won = game.Waiting = false;
+			Assert.True(game.RunUntilTurnEnds());
+		}
+
+		[Fact]
+		public void WinningAChaptersLastMissionCompletesTheChapterAndAnISSMissionAsksForAllOfItsObjectivesAwarded()
+		{
+			var game = Boot();
+			Host.RegisterScene("Dubai2", Corridor);
+			Host.RegisterScene("ISS1", Corridor);
+			Win(game);
+			Play(game, "1-2");
+			Win(game);
+			Assert.True(Objective<CompleteFirstChapterObjective>("1-2").Completed);
+
+			Play(game, "4-1");
+			Win(game);
+			Assert.False(Objective<CompleteAllObjectivesForChapterOneObjective>("4-1").Completed);
+
+			Objective<CollectItemObjective>().ForceComplete();
+			Play(game, "4-1");
+			Win(game);
+			Assert.True(Objective<CompleteAllObjectivesForChapterOneObjective>("4-1").Completed);
+		}
+
 		[Fact]
 		public void AChosenMissionsLoadingScreenShowsItsDetailsMovesTheFlowOnAtUIIdleInAndGoesWhenTheMissionIsLoaded()
 		{
