@@ -71,7 +71,6 @@ namespace Sticky.Utils.Objectives
 
 		public void ForceComplete()
 		{
-			CurrentValue = TargetValue;
 			Completed = true;
 			Awarded = true;
 			Store();
