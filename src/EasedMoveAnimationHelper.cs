@@ -1,8 +1,11 @@
+using System.Collections;
+using Sticky.Utils;
+using Sticky.Utils.Services;
 using UnityEngine;
 
 namespace Game {
 	/// <summary>
-	/// Moves an element to a target position over a duration.
+	/// Moves an element to a target position over a duration, easing in and out.
 	/// </summary>
 	public class EasedMoveAnimationHelper : IAnimator {
 		private readonly PuzzleElement element;
@@ -16,7 +19,18 @@ namespace Game {
 		}
 
 		public void Animate(System.Action finishedCallback) {
-			throw new System.NotImplementedException();
+			GlobalServiceLocator.Instance.Get<ICoroutineService>().StartCoroutine(Move(finishedCallback), this);
+		}
+
+		private IEnumerator Move(System.Action finishedCallback) {
+			var start = element.BaseTransform.position;
+			for (var time = 0f; time < duration; time += Time.deltaTime) {
+				var t = time / duration;
+				element.BaseTransform.position = Vector3.Lerp(start, targetPosition, t * t * (3f - 2f * t));
+				yield return null;
+			}
+			element.BaseTransform.position = targetPosition;
+			finishedCallback();
 		}
 	}
 }

@@ -70,6 +70,9 @@ namespace Game
 			locator.RegisterFactory(new GameInAppPurchaseServiceFactory());
 			locator.RegisterFactory(new ObjectiveDescriptionTableFactory());
 			locator.RegisterFactory(new ReplayServiceFactory());
+			// Built now, so that it starts with each mission's scope and not at the first death,
+			// when its start would clear the checkpoints taken.
+			locator.Get<ReplayService>();
 
 			flowLayerService.Stack.Activator.PushStateMachine(Resources.Load<StateMachineData>(mainFlow));
 		}

@@ -1,3 +1,6 @@
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+
 namespace Game {
 	/// <summary>
 	/// Plays the player's death, on land or swimming.
@@ -16,8 +19,13 @@ namespace Game {
 			this.killType = killType;
 		}
 
+		/// <summary>
+		/// The swim flag picks the electrocution in water.
+		/// </summary>
 		public void Animate(System.Action finishedCallback) {
-			throw new System.NotImplementedException();
+			player.AnimatorWrapper.TrySetBool(AnimationConstants.SWIM_HASH, killType == KillType.Swimming);
+			GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new ElectrocutionEvent());
+			new AnimationHelper(player, AnimationConstants.ELECTROCUTE_HASH).Animate(finishedCallback);
 		}
 	}
 }

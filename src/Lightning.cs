@@ -1,3 +1,5 @@
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
 using UnityEngine;
 
 namespace Game {
@@ -18,16 +20,18 @@ namespace Game {
 		/// </summary>
 		public Node PreviousNode { get; private set; }
 
-		public bool IsOn {
-			get { throw new System.NotImplementedException(); }
-		}
+		public bool IsOn { get; set; } = true;
 
-		public Vector3 ContactPoint {
-			get { throw new System.NotImplementedException(); }
-		}
+		/// <summary>
+		/// The emission touches what it stands on.
+		/// </summary>
+		public Vector3 ContactPoint => Position;
 
+		/// <summary>
+		/// The strike on the conductor that anchored it.
+		/// </summary>
 		public void Anchored() {
-			throw new System.NotImplementedException();
+			GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new LightningEvent(this));
 		}
 	}
 }

@@ -3,7 +3,7 @@ namespace Game
 	/// <summary>
 	/// A cart that can be moved around the level like a box.
 	/// </summary>
-	public class ShoppingCart : PuzzleElement
+	public class ShoppingCart : PuzzleElement, IConductible
 	{
 	}
 }

@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using Game;
+using Sticky.Utils;
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Jobs 20 to 23 through the game as the start runs it: conveyors, electricity, death boxes,
+	/// and the retry after a death.
+	/// </summary>
+	public class EnvironmentTests
+	{
+		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
+
+		private static string MissionState
+		{
+			get { return GameHarness.Get<FlowLayerService>().Stack.Layers[1].StateMachine.CurrentState; }
+		}
+
+		private static GameHarness Boot(System.Action buildLevel)
+		{
+			var game = GameHarness.Boot(buildLevel);
+			Assert.True(game.RunUntilTurnEnds());
+			return game;
+		}
+
+		private static void Turn(GameHarness game, int x, int z)
+		{
+			game.Swipe(x, z);
+			Assert.True(game.RunUntilTurnEnds());
+		}
+
+		[Fact]
+		public void ABoxOnARunningConveyorIsCarriedOneNodeATurnAndStopsAtTheEndOfTheBelt()
+		{
+			var game = Boot(() => {
+				GameHarness.Floor(1, 2);
+				GameHarness.Element<Conveyor>("Belt 0", new Vector3(2, -1, 0));
+				GameHarness.Element<Conveyor>("Belt 1", new Vector3(2, -1, 1));
+				GameHarness.Element<Box>("Box", new Vector3(2, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			var turns = 0;
+			GameHarness.Get<GlobalEvents>().Subscribe<ConveyorTurnEvent>(e => turns++);
+			var box = Object.FindObjectOfType<Box>();
+
+			Turn(game, 0, 1);
+			Assert.Equal(new Vector3(2, 0, 1), box.Position);
+			Assert.Equal(new Vector3(2, 0, 1), GameHarness.Get<World>().Graph.GetNode(box).Position);
+			Assert.Equal(2, turns);
+
+			Turn(game, 0, -1);
+			Assert.Equal(new Vector3(2, 0, 1), box.Position);
+			Assert.True(game.Waiting);
+		}
+
+		/// <summary>
+		/// Floor at (0, 0) and (0, 1) with a checkpoint on the second; a metal floor at (1, 1) with a
+		/// live wire on it.
+		/// </summary>
+		private static void LiveMetalLevel()
+		{
+			GameHarness.Floor(1, 2);
+			new GameObject("Checkpoint").AddComponent<Checkpoint>().transform.position = new Vector3(0, 0, 1);
+			GameHarness.Element<MetalBox>("Metal", new Vector3(1, -1, 1));
+			GameHarness.Element<Electrifier>("Wire", new Vector3(1, 0, 1));
+			GameHarness.PlayerStart(Vector3.zero);
+		}
+
+		[Fact]
+		public void SteppingOntoALiveMetalFloorKillsAndTheRetryReloadsTheMissionWithThePlayerAtItsStart()
+		{
+			var game = Boot(LiveMetalLevel);
+			var events = GameHarness.Get<GlobalEvents>();
+			var log = new List<string>();
+			events.Subscribe<ElectrifyStartEvent>(e => log.Add("electrify"));
+			events.Subscribe<RetryEvent>(e => log.Add("retry"));
+			var metal = Object.FindObjectOfType<MetalBox>();
+
+			Turn(game, 0, 1);
+			Assert.True(metal.Electrified);
+			Assert.NotNull(metal.transform.Find("Current"));
+			Turn(game, 1, 0);
+			Assert.True(game.Died);
+			Assert.False(GameHarness.Player.Alive);
+
+			game.Died = false;
+			game.Waiting = false;
+			Assert.True(game.RunUntilTurnEnds());
+
+			Assert.Equal(new[] { "electrify", "retry" }, log);
+			Assert.True(GameHarness.Player.Alive);
+			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal("Interpret", MissionState);
+			Assert.Equal(2, GameHarness.Get<FlowLayerService>().Stack.Layers.Count);
+			Assert.False(metal);
+			Assert.False(Object.FindObjectOfType<MetalBox>().Electrified);
+		}
+
+		[Fact]
+		public void EnteringADeathBoxKillsAndWithoutACheckpointTheFlowStaysDead()
+		{
+			var game = Boot(() => {
+				GameHarness.Floor(2, 1);
+				GameHarness.Element<DeathBox>("Pit", new Vector3(1, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			Turn(game, 1, 0);
+			for (int i = 0; i < 30; i++) {
+				Host.Frame();
+			}
+
+			Assert.True(game.Died);
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			Assert.Equal("Dead", MissionState);
+		}
+
+		[Fact]
+		public void HasCheckpointRuleHoldsOnceACheckpointWasEnteredAndDuringAReplay()
+		{
+			var game = Boot(LiveMetalLevel);
+			var rule = new HasCheckpointRule();
+			var replay = GameHarness.Get<ReplayService>();
+			rule.InjectDependencies(GameHarness.Player, replay);
+			var activated = new List<Node>();
+			var validOnRetry = new List<bool>();
+			var events = GameHarness.Get<GlobalEvents>();
+			events.Subscribe<CheckpointActivatedEvent>(e => activated.Add(e.CheckpointNode));
+			events.Subscribe<RetryEvent>(e => validOnRetry.Add(rule.Valid));
+			Assert.False(rule.Valid);
+
+			Turn(game, 0, 1);
+			Turn(game, 0, -1);
+			Turn(game, 0, 1);
+			Assert.True(rule.Valid);
+			Assert.Equal(new Vector3(0, 0, 1), Assert.Single(activated).SurfacePosition);
+
+			GameHarness.Player.ResetCheckpoint();
+			Assert.False(rule.Valid);
+			game.Waiting = false;
+			replay.Replay();
+			Assert.True(game.RunUntilTurnEnds());
+
+			Assert.Equal(new[] { true }, validOnRetry);
+			Assert.False(rule.Valid);
+			Assert.Equal(Vector3.zero, PlayerAt);
+		}
+	}
+}
