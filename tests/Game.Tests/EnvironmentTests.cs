@@ -102,6 +102,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AWireTurnedOffLeavesTheMetalDeadAndSafeToStepOn()
+		{
+			var game = Boot(LiveMetalLevel);
+			var log = new List<string>();
+			var events = GameHarness.Get<GlobalEvents>();
+			events.Subscribe<ElectrifierStopEvent>(e => log.Add("wire off"));
+			events.Subscribe<ElectrifyStopEvent>(e => log.Add("metal off"));
+			var metal = Object.FindObjectOfType<MetalBox>();
+			Turn(game, 0, 1);
+
+			Object.FindObjectOfType<Electrifier>().IsOn = false;
+			Turn(game, 1, 0);
+
+			Assert.Equal(new[] { "wire off", "metal off" }, log);
+			Assert.False(game.Died);
+			Assert.Equal(new Vector3(1, 0, 1), PlayerAt);
+			Assert.False(metal.Electrified);
+			Assert.Null(metal.transform.Find("Current"));
+		}
+
+		[Fact]
 		public void EnteringADeathBoxKillsAndWithoutACheckpointTheFlowStaysDead()
 		{
 			var game = Boot(() => {
