@@ -89,6 +89,9 @@ namespace Game
 			// The debug menu is built now, so that it logs from the start and draws its button.
 			locator.Get<DebugMenuBaseGUIService>();
 			gameObject.AddComponent<FPSMeter>();
+			// Built now, so that it starts with each mission's scope and not at the first death,
+			// when its start would clear the checkpoints taken.
+			locator.Get<ReplayService>();
 
 			flowLayerService.Stack.Activator.PushStateMachine(Resources.Load<StateMachineData>(mainFlow));
 		}
