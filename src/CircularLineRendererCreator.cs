@@ -21,8 +21,20 @@ namespace Game
 			this.thickness = thickness;
 		}
 
+		/// <summary>
+		/// A closed line of the given segments in the parent's local XZ plane, centred on it.
+		/// </summary>
 		public void Create() {
-			throw new System.NotImplementedException();
+			var line = parent.gameObject.AddComponent<LineRenderer>();
+			line.sharedMaterial = material;
+			line.useWorldSpace = false;
+			line.loop = true;
+			line.widthMultiplier = thickness;
+			line.positionCount = segments;
+			for (int i = 0; i < segments; i++) {
+				float angle = 2f * Mathf.PI * i / segments;
+				line.SetPosition(i, new Vector3(Mathf.Cos(angle) * radius, 0f, Mathf.Sin(angle) * radius));
+			}
 		}
 	}
 }

@@ -1,10 +1,13 @@
 using Sticky.Utils;
+using Sticky.Utils.Audio;
+using Sticky.Utils.CameraControl;
 using Sticky.Utils.Data;
 using Sticky.Utils.Events;
 using Sticky.Utils.GameService;
 using Sticky.Utils.InputHandling;
 using Sticky.Utils.Services;
 using UnityEngine;
+using UnityEngine.Audio;
 
 namespace Game
 {
@@ -57,6 +60,12 @@ namespace Game
 			locator.Register(missionActivator);
 			locator.Register(new GameService(missionActivator, missionLoader));
 			locator.Register(new ElectrifyService());
+			locator.Register(new AudioService(callbacks));
+			locator.Register(new AudioMixerMacroService(Resources.Load<AudioMixer>("Audio/Mixer")));
+			locator.Register(new CameraAreaService());
+			locator.Register(new CameraFaderService());
+			locator.Register(new CutsceneCameraService());
+			locator.Register(new ScreenCaptureService());
 
 			// Scoped services start in this order when a mission's scope begins.
 			locator.Register(player);

@@ -12,7 +12,12 @@ namespace Game
 
 		public void CaptureFromCamera(Camera camera, int width, int height)
 		{
-			throw new System.NotImplementedException();
+			var target = new RenderTexture(width, height, 24);
+			RenderTexture previous = camera.targetTexture;
+			camera.targetTexture = target;
+			camera.Render();
+			camera.targetTexture = previous;
+			LastResult = target;
 		}
 	}
 }

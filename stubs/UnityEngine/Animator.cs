@@ -40,6 +40,7 @@ namespace UnityEngine {
 		public AnimatorControllerParameter[] parameters { get => m_Parameters; set => m_Parameters = value; }
 		public int GetLayerIndex(string layerName) => Array.IndexOf(m_LayerNames, layerName);
 		public void SetLayerWeight(int layerIndex, float weight) => weights[layerIndex] = weight;
+		public float GetLayerWeight(int layerIndex) => weights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f;
 
 		// Unity hashes with CRC32.
 		public static int StringToHash(string name) {
@@ -58,6 +59,7 @@ namespace UnityEngine {
 		public void SetFloat(int id, float value) => floats[id] = value;
 		public void SetBool(string name, bool value) => SetBool(StringToHash(name), value);
 		public void SetBool(int id, bool value) => bools[id] = value;
+		public bool GetBool(int id) => bools.TryGetValue(id, out bool b) && b;
 
 		// A trigger starts the state of the same hash on layer 0 at the next animator update, and is used up then.
 		public void SetTrigger(string name) => SetTrigger(StringToHash(name));

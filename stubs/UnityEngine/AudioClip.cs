@@ -2,5 +2,6 @@
 namespace UnityEngine {
 	public class AudioClip : Object {
 		public int samples => 0;
+		public float length => 0f;
 	}
 }

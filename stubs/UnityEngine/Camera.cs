@@ -18,6 +18,10 @@ namespace UnityEngine {
 		}
 
 		public DepthTextureMode depthTextureMode { get => m_DepthTextureMode; set => m_DepthTextureMode = value; }
+		public RenderTexture targetTexture { get; set; }
+
+		// Draws nothing: the stand-in has no renderer.
+		public void Render() { }
 
 		internal static Vector2 Project(Vector3 world) => new Vector2(Screen.width / 2f + PixelsPerUnit * world.x, Screen.height / 2f + PixelsPerUnit * world.z);
 

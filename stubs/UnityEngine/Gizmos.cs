@@ -4,5 +4,6 @@ namespace UnityEngine {
 		public static Color color { get; set; } = Color.white;
 
 		public static void DrawCube(Vector3 center, Vector3 size) { }
+		public static void DrawLine(Vector3 from, Vector3 to) { }
 	}
 }

@@ -9,7 +9,7 @@ namespace UnityEngine {
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
 		static readonly Type[] placeholders = {
-			typeof(Sprite), typeof(Texture), typeof(AudioClip), typeof(Material), typeof(Mesh), typeof(RuntimeAnimatorController), typeof(Shader)
+			typeof(Sprite), typeof(Texture), typeof(AudioClip), typeof(Material), typeof(Mesh), typeof(RuntimeAnimatorController), typeof(Shader), typeof(Audio.AudioMixer)
 		};
 
 		internal static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");

@@ -3,23 +3,28 @@ using UnityEngine;
 
 namespace Sticky.Utils.Atlas
 {
-	/// <summary>
-	/// An audio implementation: an asset that, once created by the audio service, plays through the
-	/// channel it is given.
-	/// </summary>
-	public abstract class AudioImpl : ScriptableObject
-	{
-		protected ChanneledAudio channeledAudio;
+    /// <summary>
+    /// An audio implementation: an asset that, once created by the audio service, plays through the
+    /// channel it is given.
+    /// </summary>
+    public abstract class AudioImpl : ScriptableObject
+    {
+        protected ChanneledAudio channeledAudio;
 
-		public abstract bool ReadyForCleanup { get; }
+        public abstract bool ReadyForCleanup { get; }
 
-		public virtual void Init(ChanneledAudio channeledAudio, object context)
-		{
-			this.channeledAudio = channeledAudio;
-		}
+        public virtual void Init(ChanneledAudio channeledAudio, object context)
+        {
+            this.channeledAudio = channeledAudio;
+        }
 
-		public virtual void OnCleanup()
-		{
-		}
-	}
+        public virtual void OnCleanup()
+        {
+        }
+
+        protected AudioPlayer TryPlay(AudioAsset audioAsset)
+        {
+            return channeledAudio.TryPlay(audioAsset);
+        }
+    }
 }

@@ -1,0 +1,15 @@
+// Stand-in for the Unity engine: AudioMixer (a placeholder asset that mixes nothing; keeps the values of its parameters).
+using System.Collections.Generic;
+
+namespace UnityEngine.Audio {
+	public class AudioMixer : Object {
+		readonly Dictionary<string, float> parameters = new Dictionary<string, float>();
+
+		public bool SetFloat(string name, float value) {
+			parameters[name] = value;
+			return true;
+		}
+
+		public bool GetFloat(string name, out float value) => parameters.TryGetValue(name, out value);
+	}
+}

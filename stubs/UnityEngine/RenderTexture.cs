@@ -1,0 +1,12 @@
+// Stand-in for the Unity engine: RenderTexture (a blank placeholder texture of a size).
+namespace UnityEngine {
+	public class RenderTexture : Texture {
+		public RenderTexture(int width, int height, int depth) {
+			this.width = width;
+			this.height = height;
+		}
+
+		public int width { get; }
+		public int height { get; }
+	}
+}
