@@ -147,6 +147,28 @@ namespace Game.Tests
 			Assert.False(Playing("BusLoop"));
 		}
 
+		// The animation's event and the slide events are raised as the engine's content raises them.
+		[Fact]
+		public void AnimationAndSlideEventsAreHeard()
+		{
+			Boot();
+			var events = GameHarness.Get<GlobalEvents>();
+			var slide = new InteractionInfo();
+			slide.AddInfoComponent(new PlayerInfo(GameHarness.Player));
+			slide.AddInfoComponent(new SurfaceNavigationInfo(null, GameHarness.Player.CurrentNode.SourceElement));
+
+			events.Invoke(new AnimationEventWrapper { stringParameter = "DistantLightning" });
+			events.Invoke(new SlideStartEvent(slide));
+			Assert.True(Playing("SlidePlayerLoop"));
+			Frames(14);
+			Assert.Null(Source("DistantThunder"));
+			Frames(50);
+			Assert.NotNull(Source("DistantThunder"));
+
+			events.Invoke(new SlideStopEvent(slide));
+			Assert.False(Playing("SlidePlayerLoop"));
+		}
+
 		[Fact]
 		public void AMissionsMusicAndAmbienceFadeInWithItAndOutAtItsEnd()
 		{

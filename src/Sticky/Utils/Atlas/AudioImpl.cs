@@ -22,7 +22,10 @@ namespace Sticky.Utils.Atlas
         {
         }
 
-        protected AudioPlayer TryPlay(AudioAsset audioAsset)
+        /// <summary>
+        /// Plays flat through the channel, for the given context.
+        /// </summary>
+        protected AudioPlayer TryPlay(AudioAsset audioAsset, object context)
         {
             return channeledAudio.TryPlay(audioAsset);
         }

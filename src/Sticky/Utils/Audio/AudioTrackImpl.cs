@@ -27,7 +27,7 @@ namespace Sticky.Utils.Audio
                 return;
             }
             FadeOutAndStopCurrentTrack(fadeDuration);
-            current = TryPlay(track);
+            current = TryPlay(track, this);
             if (current != null)
             {
                 current.SetVolume(0f);
