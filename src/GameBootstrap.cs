@@ -63,7 +63,7 @@ namespace Game
 			locator.Register(new AudioService(callbacks));
 			locator.Register(new AudioMixerMacroService(Resources.Load<AudioMixer>("Audio/Mixer")));
 			locator.Register(new CameraAreaService());
-			locator.Register(new CameraFaderService());
+			locator.Register(new CameraFaderService(callbacks));
 			locator.Register(new CutsceneCameraService());
 			locator.Register(new ScreenCaptureService());
 

@@ -12,7 +12,7 @@ namespace UnityEngine {
 			}
 
 			/// <summary>
-			/// "Label", "Button" or "Toggle".
+			/// "Label", "Button", "Toggle" or "Texture".
 			/// </summary>
 			public string Kind { get; private set; }
 
@@ -69,6 +69,11 @@ namespace UnityEngine {
 
 		public static void Label(Rect position, string text) {
 			Record("Label", text);
+		}
+
+		// Recorded as a "Texture" with the texture's name.
+		public static void DrawTexture(Rect position, Texture image) {
+			Record("Texture", image.name);
 		}
 
 		internal static void Record(string kind, string text) {

@@ -206,6 +206,7 @@ namespace Game.Tests
 			Assert.Equal(Color.clear, fader.Color);
 			Frames(30);
 			Assert.InRange(fader.Color.a, 0.9f, 1f);
+			Assert.Contains(GUI.Drawn, c => c.Kind == "Texture");
 			Frames(12);
 			Assert.Contains(layer, stack.Layers);
 			Frames(8);

@@ -5,7 +5,8 @@ using UnityEngine;
 namespace Sticky.Utils.CameraControl
 {
     /// <summary>
-    /// Colour fades over the camera, each kept under the context that added it.
+    /// Colour fades over the camera, each kept under the context that added it, drawn over the
+    /// screen in every GUI pass.
     /// </summary>
     public class CameraFaderService : IService
     {
@@ -30,6 +31,11 @@ namespace Sticky.Utils.CameraControl
         }
 
         private readonly List<Fade> fades = new List<Fade>();
+
+        public CameraFaderService(ICallbackService callbackService)
+        {
+            callbackService.OnGUIEvent += Draw;
+        }
 
         /// <summary>
         /// The colour over the camera now: the latest fade's, clear without one.
@@ -68,6 +74,19 @@ namespace Sticky.Utils.CameraControl
             fade.Start = Time.time;
             fade.Duration = duration;
             fade.Removing = true;
+        }
+
+        private void Draw()
+        {
+            Color color = Color;
+            if (color.a <= 0f)
+            {
+                return;
+            }
+            Color previous = GUI.color;
+            GUI.color = color;
+            GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), Texture2D.whiteTexture);
+            GUI.color = previous;
         }
     }
 }
