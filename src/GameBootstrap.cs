@@ -1,5 +1,7 @@
 using Sticky.Utils;
 using Sticky.Utils.Ads;
+using Sticky.Utils.Audio;
+using Sticky.Utils.CameraControl;
 using Sticky.Utils.Data;
 using Sticky.Utils.DebugMenu;
 using Sticky.Utils.ErrorHandling;
@@ -10,6 +12,7 @@ using Sticky.Utils.Notifications;
 using Sticky.Utils.Services;
 using Sticky.Utils.Settings;
 using UnityEngine;
+using UnityEngine.Audio;
 
 namespace Game
 {
@@ -72,6 +75,12 @@ namespace Game
 			locator.Register(new ErrorPopupService(callbacks));
 			locator.Register(new GraphicsSettingsService());
 			locator.Register(new AdService(locator.RegisterResource<HeyZapConfiguration>("HeyZapConfiguration").Configuration));
+			locator.Register(new AudioService(callbacks));
+			locator.Register(new AudioMixerMacroService(Resources.Load<AudioMixer>("Audio/Mixer")));
+			locator.Register(new CameraAreaService());
+			locator.Register(new CameraFaderService(callbacks));
+			locator.Register(new CutsceneCameraService());
+			locator.Register(new ScreenCaptureService());
 
 			// Scoped services start in this order when a mission's scope begins.
 			locator.Register(player);
