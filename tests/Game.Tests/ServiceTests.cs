@@ -179,9 +179,12 @@ namespace Game.Tests
 			Assert.Contains("A message for the logs screen", Labels());
 			Press("Exit");
 
-			// Unlock all missions completes their objectives through MissionObjectiveService.
 			Press("Unlock");
-			Assert.Contains("Unlock all missions", Buttons());
+			Press("Unlock all missions");
+			var objectives = GameHarness.Get<MissionObjectiveService>();
+			foreach (var mission in GameHarness.Get<MissionDatabase>().Missions) {
+				Assert.True(objectives.GetCollection(mission.MissionIdentifier).CurrentObjectives.OfType<CompleteMissionObjective>().Single().Completed);
+			}
 		}
 
 		private static void Boot(System.Action addToLevel)
