@@ -13,5 +13,9 @@ namespace Game {
 		public const string ENTER_VEHICLE_COMMAND = "enter_vehicle";
 		public const string SWITCH_LEFT_COMMAND = "switch_left";
 		public const string SWITCH_RIGHT_COMMAND = "switch_right";
+		public const string EXIT_STAIRS_COMMAND = "exit_stairs";
+		public const string SWIM_COMMAND = "swim";
+		public const string EXIT_WATER_COMMAND = "exit_water";
+		public const string FALL_COMMAND = "fall";
 	}
 }

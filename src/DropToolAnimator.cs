@@ -11,8 +11,15 @@ namespace Game {
 			this.tool = tool;
 		}
 
+		/// <summary>
+		/// The tool is put down on the surface the player stands on.
+		/// </summary>
 		public void Animate(System.Action finishedCallback) {
-			throw new System.NotImplementedException();
+			new AnimationHelper(player, AnimationConstants.DROP_TOOL_HASH).Animate(() => {
+				tool.SourceElement.BaseTransform.position = player.CurrentNode.SurfacePosition;
+				tool.UpdatePosition();
+				finishedCallback();
+			});
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace Game {
 		}
 
 		public void Animate(System.Action finishedCallback) {
-			throw new System.NotImplementedException();
+			new AnimationHelper(player, AnimationConstants.ELECTROCUTE_INTERACT_HASH).Animate(finishedCallback);
 		}
 	}
 }

@@ -1,3 +1,5 @@
+using Swizzle;
+
 namespace Game {
 	/// <summary>
 	/// Plays the player's move from a surface into the water.
@@ -14,7 +16,11 @@ namespace Game {
 		}
 
 		public void Animate(System.Action finishedCallback) {
-			throw new System.NotImplementedException();
+			player.Model.transform.forward = (destination.SurfacePosition - source.SurfacePosition).xoz().normalized;
+			new AnimationHelper(player, AnimationConstants.ENTER_WATER_HASH).Animate(() => {
+				player.SetAnimatedPosition(destination.SurfacePosition);
+				finishedCallback();
+			});
 		}
 	}
 }

@@ -1,3 +1,6 @@
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+
 namespace Game {
 	/// <summary>
 	/// Moves the player across a link from the water onto a surface.
@@ -16,7 +19,17 @@ namespace Game {
 		public bool Completed { get; private set; }
 
 		public void Perform() {
-			throw new System.NotImplementedException();
+			var source = link.NodeA == player.CurrentNode ? link.NodeA : link.NodeB;
+			var destination = link.Other(source);
+
+			GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new HintEntry(CommandConstants.EXIT_WATER_COMMAND,
+				source.SurfacePosition, destination.SurfacePosition));
+			InteractionInfo.AddInfoComponent(new SurfaceNavigationInfo(source.SourceElement, destination.SourceElement));
+
+			new ClimbAnimator(player, source, destination).Animate(() => {
+				player.SetCurrentNode(destination, true, true);
+				Completed = true;
+			});
 		}
 	}
 }

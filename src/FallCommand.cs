@@ -1,3 +1,7 @@
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+using Swizzle;
+
 namespace Game {
 	/// <summary>
 	/// Drops the player across a link to a lower surface.
@@ -16,7 +20,26 @@ namespace Game {
 		public bool Completed { get; private set; }
 
 		public void Perform() {
-			throw new System.NotImplementedException();
+			var source = link.NodeA == player.CurrentNode ? link.NodeA : link.NodeB;
+			var destination = link.Other(source);
+
+			GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new HintEntry(CommandConstants.FALL_COMMAND,
+				source.SurfacePosition, destination.SurfacePosition));
+			InteractionInfo.AddInfoComponent(new SurfaceNavigationInfo(source.SourceElement, destination.SourceElement));
+
+			var direction = (destination.SurfacePosition - source.SurfacePosition).xoz().normalized;
+			player.Model.transform.forward = direction;
+
+			// Into water the player drops straight in; onto a surface the clip follows the side of
+			// the surface left.
+			bool flip;
+			var animationHash = destination.SourceElement.IsSwimmable() ? AnimationConstants.FALL_STRAIGHT_WATER_HASH
+				: source.SourceElement.PickOrientationBasedAnimationHash(direction, AnimationConstants.FALL_LONG, AnimationConstants.FALL_WIDE, out flip);
+
+			new AnimationHelper(player, animationHash).Animate(() => {
+				player.SetCurrentNode(destination, true, true);
+				Completed = true;
+			});
 		}
 	}
 }

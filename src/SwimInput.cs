@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+namespace Game {
+	/// <summary>
+	/// Turns a swipe toward one of the given links into a swim from water to water.
+	/// </summary>
+	public class SwimInput : IPuzzleInput {
+		private readonly MoveInputHelper inputHelper;
+		private readonly Player player;
+
+		public SwimInput(Player player, List<Link> links) {
+			this.player = player;
+			this.inputHelper = new MoveInputHelper(player, links);
+		}
+
+		public void Dispose() {
+			inputHelper.Dispose();
+		}
+
+		public IPuzzleCommand GetCommand() {
+			// Null until a swipe matches a link.
+			var link = inputHelper.DetectedLink;
+			if (link != null) {
+				return new SwimCommand(player, link);
+			}
+			return null;
+		}
+	}
+}

@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using Game;
+using Sticky.Utils.Events;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Jobs 4 to 7 through the game as the start runs it: climb (an electrified destination
+	/// kills), stairs, water with a held hammer, and fall.
+	/// </summary>
+	public class MoveTests
+	{
+		private readonly List<IPuzzleCommand> commands = new List<IPuzzleCommand>();
+		private readonly List<int> states = new List<int>();
+
+		/// <summary>
+		/// Boots the level up to the first wait and records the commands and the player's states.
+		/// </summary>
+		private GameHarness Boot(Action buildLevel)
+		{
+			var game = GameHarness.Boot(buildLevel);
+			Assert.True(game.RunUntilTurnEnds());
+			GameHarness.Get<GlobalEvents>().Subscribe<PerformCommandEvent>(e => commands.Add(GameHarness.Player.Command));
+			GameHarness.Player.Model.GetComponentInChildren<Animator>().StateEntered += (layer, hash) => states.Add(hash);
+			return game;
+		}
+
+		private static void Move(GameHarness game, int x, int z)
+		{
+			game.Swipe(x, z);
+			Assert.True(game.RunUntilTurnEnds());
+		}
+
+		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
+
+		/// <summary>
+		/// Commands performed, by type, each completed.
+		/// </summary>
+		private void AssertCommands(params Type[] types)
+		{
+			Assert.Equal(types, commands.ConvertAll(command => command.GetType()));
+			Assert.All(commands, command => Assert.True(command.Completed));
+		}
+
+		[Fact]
+		public void ThePlayerClimbsUpAStepAndJumpsBackDown()
+		{
+			var game = Boot(() => {
+				GameHarness.Floor(2, 1);
+				GameHarness.Element<Surface>("Block", new Vector3(1, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			Move(game, 1, 0);
+			Assert.Equal(new Vector3(1, 1, 0), PlayerAt);
+			Assert.Contains(AnimationConstants.CLIMB_WIDE_HASH, states);
+
+			Move(game, -1, 0);
+			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(Vector3.zero, GameHarness.Player.Model.transform.position);
+			Assert.Contains(AnimationConstants.JUMP_DOWN_HASH, states);
+			AssertCommands(typeof(ClimbCommand), typeof(ClimbCommand));
+		}
+
+		/// <summary>
+		/// Nothing in the game electrifies the box yet without an electrifier's service, so the test
+		/// sets the box's own flag.
+		/// </summary>
+		[Fact]
+		public void AClimbOntoAnElectrifiedBoxKillsAndLeavesThePlayerOffIt()
+		{
+			var game = Boot(() => {
+				GameHarness.Floor(1, 1);
+				GameHarness.Element<MetalBox>("Metal box", new Vector3(1, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			UnityEngine.Object.FindObjectOfType<MetalBox>().Electrified = true;
+
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			for (int i = 0; i < 60; i++) {
+				Host.Frame();
+			}
+
+			Assert.True(game.Died);
+			Assert.False(GameHarness.Player.Alive);
+			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Contains(AnimationConstants.ELECTROCUTE_INTERACT_HASH, states);
+			AssertCommands(typeof(ClimbCommand));
+		}
+
+		[Fact]
+		public void ThePlayerGoesUpAFlightOfStairsAndOffIt()
+		{
+			var game = Boot(() => {
+				GameHarness.Floor(1, 1);
+				var stairs = GameHarness.Element<Stairs>("Stairs", new Vector3(1, 0, 0));
+				JsonUtility.FromJsonOverwrite("{\"nodeOffsets\":[{\"x\":0,\"y\":0.5,\"z\":0},{\"x\":1,\"y\":1.5,\"z\":0}]}", stairs);
+				GameHarness.Element<Surface>("Landing", new Vector3(3, 1, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			for (int step = 0; step < 3; step++) {
+				Move(game, 1, 0);
+			}
+
+			Assert.Equal(new Vector3(3, 2, 0), PlayerAt);
+			AssertCommands(typeof(EnterStairsCommand), typeof(TraverseStairsCommand), typeof(ExitStairsCommand));
+			Assert.Equal(new[] { AnimationConstants.CLIMB_STAIRS_UP_BOTTOM_HASH, AnimationConstants.CLIMB_STAIRS_UP_HASH, AnimationConstants.CLIMB_STAIRS_UP_TOP_HASH },
+				states.FindAll(hash => hash != AnimationConstants.WALK_HASH));
+		}
+
+		[Fact]
+		public void ThePlayerHoldingTheHammerLeavesItOnTheBankSwimsAndClimbsOut()
+		{
+			var game = Boot(() => {
+				GameHarness.Floor(1, 1);
+				GameHarness.Element<Water>("Water 1", new Vector3(1, -2, 0));
+				GameHarness.Element<Water>("Water 2", new Vector3(2, -2, 0));
+				GameHarness.Element<Surface>("Far bank", new Vector3(3, -1, 0));
+				GameHarness.Element<Hammer>("Hammer", new Vector3(5, 0, 5));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			var hammer = GameHarness.Get<World>().Graph.GetNode(UnityEngine.Object.FindObjectOfType<Hammer>());
+			GameHarness.Player.Inventory.Gain(hammer);
+
+			Move(game, 1, 0);
+			Assert.Equal(new Vector3(1, -1, 0), PlayerAt);
+			Assert.False(GameHarness.Player.Inventory.Has<Hammer>());
+			Assert.Equal(Vector3.zero, hammer.Position);
+			Assert.Equal(new[] { AnimationConstants.DROP_TOOL_HASH, AnimationConstants.ENTER_WATER_HASH }, states);
+
+			Move(game, 1, 0);
+			Move(game, 1, 0);
+			Assert.Equal(new Vector3(3, 0, 0), PlayerAt);
+			AssertCommands(typeof(EnterWaterCommand), typeof(SwimCommand), typeof(ExitWaterCommand));
+		}
+
+		/// <summary>
+		/// A tower three steps high on a row of floor; on its left the floor has a box on it.
+		/// </summary>
+		private GameHarness BootTower()
+		{
+			return Boot(() => {
+				for (int x = -2; x <= 2; x++) {
+					GameHarness.Element<Surface>("Floor " + x, new Vector3(x, -1, 0));
+				}
+				for (int y = 0; y < 3; y++) {
+					GameHarness.Element<Surface>("Tower " + y, new Vector3(0, y, 0));
+				}
+				GameHarness.Element<Box>("Box", new Vector3(-1, 0, 0));
+				GameHarness.PlayerStart(new Vector3(0, 3, 0));
+			});
+		}
+
+		[Fact]
+		public void ThePlayerFallsToALowerFloor()
+		{
+			var game = BootTower();
+
+			Move(game, 1, 0);
+
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			AssertCommands(typeof(FallCommand));
+		}
+
+		[Fact]
+		public void AFallTowardAFloorWithABoxOnItLandsOnTheBox()
+		{
+			var game = BootTower();
+
+			Move(game, -1, 0);
+
+			Assert.Equal(new Vector3(-1, 1, 0), PlayerAt);
+			AssertCommands(typeof(FallCommand));
+		}
+	}
+}
