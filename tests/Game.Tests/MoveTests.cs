@@ -56,18 +56,17 @@ namespace Game.Tests
 
 			Move(game, 1, 0);
 			Assert.Equal(new Vector3(1, 1, 0), PlayerAt);
-			Assert.Contains(AnimationConstants.CLIMB_WIDE_HASH, states);
 
 			Move(game, -1, 0);
 			Assert.Equal(Vector3.zero, PlayerAt);
 			Assert.Equal(Vector3.zero, GameHarness.Player.Model.transform.position);
-			Assert.Contains(AnimationConstants.JUMP_DOWN_HASH, states);
+			Assert.Equal(new[] { AnimationConstants.CLIMB_WIDE_HASH, AnimationConstants.JUMP_DOWN_HASH }, states);
 			AssertCommands(typeof(ClimbCommand), typeof(ClimbCommand));
 		}
 
 		/// <summary>
-		/// Nothing in the game electrifies the box yet without an electrifier's service, so the test
-		/// sets the box's own flag.
+		/// Electrifying through an electrifier is another part's job; the test sets the box's own
+		/// flag before the climb.
 		/// </summary>
 		[Fact]
 		public void AClimbOntoAnElectrifiedBoxKillsAndLeavesThePlayerOffIt()
@@ -110,7 +109,7 @@ namespace Game.Tests
 			Assert.Equal(new Vector3(3, 2, 0), PlayerAt);
 			AssertCommands(typeof(EnterStairsCommand), typeof(TraverseStairsCommand), typeof(ExitStairsCommand));
 			Assert.Equal(new[] { AnimationConstants.CLIMB_STAIRS_UP_BOTTOM_HASH, AnimationConstants.CLIMB_STAIRS_UP_HASH, AnimationConstants.CLIMB_STAIRS_UP_TOP_HASH },
-				states.FindAll(hash => hash != AnimationConstants.WALK_HASH));
+				states);
 		}
 
 		[Fact]
