@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace Game
 {
@@ -6,7 +7,7 @@ namespace Game
     /// Tappable marker showing which kind of object will be dropped; only the renderer that matches
     /// the element type is shown.
     /// </summary>
-    public class DropQuad : MonoBehaviour, IInputComponent
+    public class DropQuad : MonoBehaviour, IInputComponent, IPointerClickHandler
     {
         public event InputReceivedEvent OnInputReceived;
 
@@ -27,6 +28,14 @@ namespace Game
             box.enabled = obj is Box;
             barrel.enabled = obj is OilBarrel;
             trolley.enabled = obj is ShoppingCart;
+        }
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (OnInputReceived != null)
+            {
+                OnInputReceived(this);
+            }
         }
 
         private void OnDestroy()

@@ -53,6 +53,9 @@ namespace Game
 			locator.Register(new FirstTimeUserService(localDataManager));
 			locator.Register(new ChapterSelectionService());
 			locator.Register(missionSelection);
+			var interactionPrefabs = new InteractionPrefabs(missionSelection);
+			JsonUtility.FromJsonOverwrite(Resources.Load<TextAsset>("InteractionPrefabs").text, interactionPrefabs);
+			locator.Register(interactionPrefabs);
 			locator.Register(missionLoader);
 			locator.Register(missionActivator);
 			locator.Register(new GameService(missionActivator, missionLoader));

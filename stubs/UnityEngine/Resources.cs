@@ -35,6 +35,7 @@ namespace UnityEngine {
 				}
 			string file = Path.Combine(Root, path + ".json");
 			if (!File.Exists(file)) return null;
+			if (type == typeof(TextAsset)) return loaded[path] = new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
 			using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file));
 			JsonElement json = doc.RootElement;
 			Object asset;
