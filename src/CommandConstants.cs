@@ -13,5 +13,9 @@ namespace Game {
 		public const string ENTER_VEHICLE_COMMAND = "enter_vehicle";
 		public const string SWITCH_LEFT_COMMAND = "switch_left";
 		public const string SWITCH_RIGHT_COMMAND = "switch_right";
+		public const string PUSH_COMMAND = "push";
+		public const string PULL_COMMAND = "pull";
+		public const string PICK_UP_COMMAND = "pick_up";
+		public const string HIT_COMMAND = "hit";
 	}
 }

@@ -4,9 +4,15 @@ namespace Game {
 	/// <summary>
 	/// A heavy tool to carry and break glass, ice and stone with.
 	/// </summary>
-	public class Hammer : PuzzleElement, ICollectible, IGizmo {
+	public class Hammer : PuzzleElement, ICollectible, IGizmo, IHighlighted {
 		[SerializeField]
 		private Transform gizmoRoot;
+
+		/// <summary>
+		/// Shown while the element's button is offered; a level may leave it out.
+		/// </summary>
+		[SerializeField]
+		private GameObject highlight;
 
 		public bool IsCollected { get; set; }
 
@@ -16,6 +22,18 @@ namespace Game {
 
 		public Vector3 GizmoForward() {
 			return gizmoRoot.forward;
+		}
+
+		public void SetHighlightActive() {
+			if (highlight) {
+				highlight.SetActive(true);
+			}
+		}
+
+		public void SetHighlightInactive() {
+			if (highlight) {
+				highlight.SetActive(false);
+			}
 		}
 	}
 }

@@ -1,3 +1,8 @@
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+using Swizzle;
+using UnityEngine;
+
 namespace Game {
 	/// <summary>
 	/// Collects an item into the player's inventory.
@@ -15,8 +20,36 @@ namespace Game {
 		public InteractionInfo InteractionInfo { get; private set; }
 		public bool Completed { get; private set; }
 
+		/// <summary>
+		/// The item leaves the graph and is carried by the player's model; an item above the
+		/// player's feet is taken from the wall.
+		/// </summary>
 		public void Perform() {
-			throw new System.NotImplementedException();
+			var item = collectible.SourceElement;
+			var events = GlobalServiceLocator.Instance.Get<GlobalEvents>();
+			events.Invoke(new HintEntry(CommandConstants.PICK_UP_COMMAND, player.CurrentNode.SurfacePosition,
+				collectible.Position, ((IGizmo)item).GizmoPosition()));
+
+			var direction = (collectible.Position - player.CurrentNode.SurfacePosition).xoz();
+			if (direction != Vector3.zero) {
+				player.Model.transform.forward = direction.normalized;
+			}
+			var wall = collectible.Position.y > player.CurrentNode.SurfacePosition.y + 0.5f;
+			var hash = item is Plank
+				? (wall ? AnimationConstants.PICKUP_PLANK_WALL_HASH : AnimationConstants.PICKUP_PLANK_HASH)
+				: (wall ? AnimationConstants.PICKUP_WALL_HASH : AnimationConstants.PICKUP_FLOOR_HASH);
+
+			new AnimationHelper(player, hash).Animate(() => {
+				GlobalServiceLocator.Instance.Get<World>().Graph.RemoveNode(item);
+				item.transform.SetParent(player.Model.transform);
+				item.transform.position = player.GraphicPosition;
+				player.Inventory.Gain(collectible);
+
+				InteractionInfo.AddInfoComponent(new ToolInfo(item, true));
+				events.Invoke(new ItemCollectedEvent());
+				events.Invoke(new PickupToolEvent(InteractionInfo));
+				Completed = true;
+			});
 		}
 	}
 }

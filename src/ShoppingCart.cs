@@ -1,9 +1,22 @@
+using Sticky.Utils.Actors;
+using Sticky.Utils.Animations;
+using UnityEngine;
+
 namespace Game
 {
 	/// <summary>
-	/// A cart that can be moved around the level like a box.
+	/// A cart that can be moved around the level like a box; once pushed it keeps rolling.
 	/// </summary>
-	public class ShoppingCart : PuzzleElement
+	public class ShoppingCart : PuzzleElement, IPushable, IKeepMotionable
 	{
+		public AnimatorWrapper AnimatorWrapper { get; private set; }
+
+		public BiomechanicStateHandler StateHandler { get; private set; }
+
+		protected void Awake()
+		{
+			AnimatorWrapper = new AnimatorWrapper(GetComponentInChildren<Animator>());
+			StateHandler = GetComponentInChildren<BiomechanicStateHandler>();
+		}
 	}
 }
