@@ -1,3 +1,4 @@
+using System.Reflection;
 using Game;
 using Sticky.Utils.Actors;
 using UnityEngine;
@@ -20,7 +21,10 @@ namespace Example
 			Element<LevelExit>("Exit", new Vector3(4, -1, 0));
 			Element<Surface>("Block", new Vector3(3, 0, 1));
 			Animated<Box>("Box", new Vector3(1, 0, 1));
-			Element<Hammer>("Hammer", new Vector3(0, 0, 1));
+			var hammer = Element<Hammer>("Hammer", new Vector3(0, 0, 1));
+			// Wired as the scene would be: the collect button stands at the hammer's gizmo.
+			var gizmo = Child(hammer.gameObject, "Gizmo");
+			typeof(Hammer).GetField("gizmoRoot", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(hammer, gizmo.transform);
 
 			var start = new GameObject("Player");
 			start.transform.position = new Vector3(0, 0, 0);

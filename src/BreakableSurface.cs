@@ -6,18 +6,12 @@ namespace Game {
 	/// <summary>
 	/// A wall of glass, ice or stone that the hammer breaks; glass and stone may hold water back.
 	/// </summary>
-	public class BreakableSurface : PuzzleElement, IHittable, ILeak, ISurfaceIdentifiable, IAnimated, IHighlighted {
+	public class BreakableSurface : HighlightedElement, IHittable, ILeak, ISurfaceIdentifiable, IAnimated {
 		[SerializeField]
 		private SurfaceIdentifiers surfaceIdentifier = SurfaceIdentifiers.Glass;
 
 		[SerializeField]
 		private bool potentialLeak;
-
-		/// <summary>
-		/// Shown while the hit button is offered; a level may leave it out.
-		/// </summary>
-		[SerializeField]
-		private GameObject highlight;
 
 		public SurfaceIdentifiers SurfaceIdentifier => surfaceIdentifier;
 
@@ -32,18 +26,6 @@ namespace Game {
 		protected void Awake() {
 			AnimatorWrapper = new AnimatorWrapper(GetComponentInChildren<Animator>());
 			StateHandler = GetComponentInChildren<BiomechanicStateHandler>();
-		}
-
-		public void SetHighlightActive() {
-			if (highlight) {
-				highlight.SetActive(true);
-			}
-		}
-
-		public void SetHighlightInactive() {
-			if (highlight) {
-				highlight.SetActive(false);
-			}
 		}
 	}
 }

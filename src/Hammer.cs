@@ -4,15 +4,9 @@ namespace Game {
 	/// <summary>
 	/// A heavy tool to carry and break glass, ice and stone with.
 	/// </summary>
-	public class Hammer : PuzzleElement, ICollectible, IGizmo, IHighlighted {
+	public class Hammer : HighlightedElement, ICollectible, IGizmo {
 		[SerializeField]
 		private Transform gizmoRoot;
-
-		/// <summary>
-		/// Shown while the element's button is offered; a level may leave it out.
-		/// </summary>
-		[SerializeField]
-		private GameObject highlight;
 
 		public bool IsCollected { get; set; }
 
@@ -22,18 +16,6 @@ namespace Game {
 
 		public Vector3 GizmoForward() {
 			return gizmoRoot.forward;
-		}
-
-		public void SetHighlightActive() {
-			if (highlight) {
-				highlight.SetActive(true);
-			}
-		}
-
-		public void SetHighlightInactive() {
-			if (highlight) {
-				highlight.SetActive(false);
-			}
 		}
 	}
 }

@@ -42,8 +42,9 @@ namespace Game.Tests
 			foreach (var field in new[] { "gizmoRoot", "highlight" }) {
 				var child = new GameObject(field);
 				child.transform.SetParent(item.transform, false);
-				var value = field == "highlight" ? (object)child : child.transform;
-				typeof(T).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(item, value);
+				child.SetActive(field != "highlight");
+				var owner = field == "highlight" ? typeof(HighlightedElement) : typeof(T);
+				owner.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(item, field == "highlight" ? (object)child : child.transform);
 			}
 			return item;
 		}
@@ -116,6 +117,124 @@ namespace Game.Tests
 			var push = Assert.IsType<PushEvent>(events.Find(e => e is PushEvent));
 			Assert.Same(box, push.InteractionInfo.Get<PuzzleElementInteractionInfo>().Interactable);
 
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+		}
+
+		/// <summary>
+		/// The player on the level's edge beside two boxes in a row.
+		/// </summary>
+		[Fact]
+		public void NoPushIsOfferedIntoAnotherBoxNorAPullWithNoFloorBehindThePlayer()
+		{
+			Boot(() => {
+				GameHarness.Floor(4, 2);
+				Animated<Box>("Box", new Vector3(1, 0, 0));
+				Animated<Box>("Second box", new Vector3(2, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			Assert.DoesNotContain(GameHarness.Player.Inputs, i => i is PushInput || i is PullInput);
+		}
+
+		[Fact]
+		public void TappingTheArrowBehindThePlayerPullsTheBoxOntoThePlayersNode()
+		{
+			Box box = null;
+			var game = Boot(() => {
+				GameHarness.Floor(3, 1);
+				box = Animated<Box>("Box", new Vector3(2, 0, 0));
+				GameHarness.PlayerStart(new Vector3(1, 0, 0));
+			});
+
+			Tap(game, 0, 0);
+
+			Assert.IsType<PullCommand>(Assert.Single(commands));
+			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), box.Position);
+			Assert.Equal(new Vector3(1, 1, 0), NodeOf(box).SurfacePosition);
+			Assert.Same(box, Assert.IsType<PullEvent>(events.Find(e => e is PullEvent)).InteractionInfo.Get<PuzzleElementInteractionInfo>().Interactable);
+		}
+
+		[Fact]
+		public void TappingTheCollectButtonPutsTheHammerInTheInventoryOutOfTheGraphAndEndsItsHighlight()
+		{
+			Hammer hammer = null;
+			var game = Boot(() => {
+				GameHarness.Floor(3, 1);
+				hammer = Item<Hammer>("Hammer", new Vector3(1, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			var highlight = hammer.transform.Find("highlight").gameObject;
+			Assert.True(highlight.activeInHierarchy);
+
+			Tap(game, 1, 0);
+
+			Assert.IsType<PickUpCommand>(Assert.Single(commands));
+			Assert.True(GameHarness.Player.Inventory.Has<Hammer>());
+			Assert.True(hammer.IsCollected);
+			Assert.Null(NodeOf(hammer));
+			Assert.False(highlight.activeInHierarchy);
+			Assert.Contains(events, e => e is ItemCollectedEvent);
+			Assert.Same(hammer, Assert.IsType<PickupToolEvent>(events.Find(e => e is PickupToolEvent)).InteractionInfo.Get<ToolInfo>().Tool);
+
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+		}
+
+		/// <summary>
+		/// Floor at x 0 and 2 with a gap at x 1, a thin plank lying at (0, 0, 1).
+		/// </summary>
+		[Fact]
+		public void APlankDroppedAcrossAGapBecomesANodeThatIsWalkedOver()
+		{
+			Plank plank = null;
+			var game = Boot(() => {
+				GameHarness.Element<Surface>("Floor", new Vector3(0, -1, 0));
+				GameHarness.Element<Surface>("Under plank", new Vector3(0, -1, 1));
+				GameHarness.Element<Surface>("Far floor", new Vector3(2, -1, 0));
+				plank = Item<Plank>("Plank", new Vector3(0, 0, 1));
+				JsonUtility.FromJsonOverwrite("{\"height\":0}", plank);
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			Tap(game, 0, 1);
+
+			Tap(game, 1, 0);
+
+			Assert.IsType<DropItemCommand>(commands[1]);
+			Assert.False(GameHarness.Player.Inventory.Has<Plank>());
+			Assert.Equal(new Vector3(1, 0, 0), NodeOf(plank).SurfacePosition);
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(2, 0, 0), PlayerAt);
+		}
+
+		[Fact]
+		public void TheHeldHammerBreaksAGlassWallWhichLeavesTheGraph()
+		{
+			BreakableSurface wall = null;
+			var game = Boot(() => {
+				GameHarness.Floor(3, 1);
+				Item<Hammer>("Hammer", new Vector3(0, 0, 1));
+				GameHarness.Element<Surface>("Under hammer", new Vector3(0, -1, 1));
+				wall = Animated<BreakableSurface>("Glass", new Vector3(1, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			Assert.DoesNotContain(GameHarness.Player.Inputs, i => i is HitInput);
+			Tap(game, 0, 1);
+
+			Tap(game, 1, 0);
+
+			Assert.IsType<HitCommand>(commands[1]);
+			Assert.Null(NodeOf(wall));
+			var info = Assert.IsType<BreakSurfaceEvent>(events.Find(e => e is BreakSurfaceEvent)).InteractionInfo.Get<BreakableInfo>();
+			Assert.Same(wall, info.Breakable);
+			Assert.Equal(SurfaceIdentifiers.Glass, info.SurfaceType);
 			game.Swipe(1, 0);
 			Assert.True(game.RunUntilTurnEnds());
 			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
