@@ -24,7 +24,7 @@ namespace Example
 			var hammer = Element<Hammer>("Hammer", new Vector3(0, 0, 1));
 			// Wired as the scene would be: the collect button stands at the hammer's gizmo.
 			var gizmo = Child(hammer.gameObject, "Gizmo");
-			typeof(Hammer).GetField("gizmoRoot", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(hammer, gizmo.transform);
+			typeof(Collectible).GetField("gizmoRoot", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(hammer, gizmo.transform);
 
 			var start = new GameObject("Player");
 			start.transform.position = new Vector3(0, 0, 0);

@@ -22,7 +22,8 @@ namespace Game {
 
 		/// <summary>
 		/// The item leaves the graph and is carried by the player's model; an item above the
-		/// player's feet is taken from the wall.
+		/// player's feet is taken from the wall. A tool raises PickupToolEvent, any other item
+		/// ItemCollectedEvent.
 		/// </summary>
 		public void Perform() {
 			var item = collectible.SourceElement;
@@ -45,9 +46,12 @@ namespace Game {
 				item.transform.position = player.GraphicPosition;
 				player.Inventory.Gain(collectible);
 
-				InteractionInfo.AddInfoComponent(new ToolInfo(item, true));
-				events.Invoke(new ItemCollectedEvent());
-				events.Invoke(new PickupToolEvent(InteractionInfo));
+				if (item is Hammer || item is Plank) {
+					InteractionInfo.AddInfoComponent(new ToolInfo(item, true));
+					events.Invoke(new PickupToolEvent(InteractionInfo));
+				} else {
+					events.Invoke(new ItemCollectedEvent());
+				}
 				Completed = true;
 			});
 		}

@@ -43,7 +43,7 @@ namespace Game.Tests
 				var child = new GameObject(field);
 				child.transform.SetParent(item.transform, false);
 				child.SetActive(field != "highlight");
-				var owner = field == "highlight" ? typeof(HighlightedElement) : typeof(T);
+				var owner = field == "highlight" ? typeof(HighlightedElement) : typeof(Collectible);
 				owner.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(item, field == "highlight" ? (object)child : child.transform);
 			}
 			return item;
@@ -157,13 +157,19 @@ namespace Game.Tests
 			Assert.Same(box, Assert.IsType<PullEvent>(events.Find(e => e is PullEvent)).InteractionInfo.Get<PuzzleElementInteractionInfo>().Interactable);
 		}
 
+		/// <summary>
+		/// The hammer beside the player, an item on the block above (0, 0, 1).
+		/// </summary>
 		[Fact]
-		public void TappingTheCollectButtonPutsTheHammerInTheInventoryOutOfTheGraphAndEndsItsHighlight()
+		public void TappingCollectButtonsPutsTheHammerAndAnItemInTheInventoryOutOfTheGraphAndEndsTheirHighlight()
 		{
 			Hammer hammer = null;
+			Collectible item = null;
 			var game = Boot(() => {
-				GameHarness.Floor(3, 1);
+				GameHarness.Floor(3, 2);
 				hammer = Item<Hammer>("Hammer", new Vector3(1, 0, 0));
+				item = Item<Collectible>("Item", new Vector3(0, 1, 1));
+				GameHarness.Element<Surface>("Block", new Vector3(0, 0, 1));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 			var highlight = hammer.transform.Find("highlight").gameObject;
@@ -176,9 +182,15 @@ namespace Game.Tests
 			Assert.True(hammer.IsCollected);
 			Assert.Null(NodeOf(hammer));
 			Assert.False(highlight.activeInHierarchy);
-			Assert.Contains(events, e => e is ItemCollectedEvent);
 			Assert.Same(hammer, Assert.IsType<PickupToolEvent>(events.Find(e => e is PickupToolEvent)).InteractionInfo.Get<ToolInfo>().Tool);
+			Assert.DoesNotContain(events, e => e is ItemCollectedEvent);
 
+			Tap(game, 0, 1);
+
+			Assert.True(item.IsCollected);
+			Assert.Null(NodeOf(item));
+			Assert.Single(events, e => e is ItemCollectedEvent);
+			Assert.Single(events, e => e is PickupToolEvent);
 			game.Swipe(1, 0);
 			Assert.True(game.RunUntilTurnEnds());
 			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
