@@ -7,31 +7,20 @@ namespace Game {
 	/// cell beside the player where nothing stands at that height and a surface at that height lies
 	/// beyond.
 	/// </summary>
-	public class DropItemRule : IPuzzleRule {
-		private const float TOLERANCE = 0.1f;
-
+	public class DropItemRule : InteractionRule {
 		private static readonly Vector3[] directions = { Vector3.forward, Vector3.back, Vector3.left, Vector3.right };
 
-		private readonly Player player;
-		private readonly LevelGraph graph;
-
-		public DropItemRule(Player player, LevelGraph graph) {
-			this.player = player;
-			this.graph = graph;
+		public DropItemRule(Player player, LevelGraph graph) : base(player, graph) {
 		}
 
-		public void Evaluate() {
-		}
-
-		public List<IPuzzleInput> GetInput() {
-			var inputs = new List<IPuzzleInput>();
+		protected override void AddInputs(Node source, List<IPuzzleInput> inputs) {
 			var plank = player.Inventory.Get<Plank>();
-			if (plank == null || player.CurrentVehicle != null || player.CurrentNode.SourceElement.IsSwimmable()) {
-				return inputs;
+			if (plank == null) {
+				return;
 			}
 			var positions = new List<Vector3>();
 			foreach (var direction in directions) {
-				var spot = player.CurrentNode.SurfacePosition + direction;
+				var spot = source.SurfacePosition + direction;
 				var beyond = graph.FindNearest<ISurface>(spot + direction);
 				if (IsFree(spot) && beyond != null && (beyond.SurfacePosition - spot - direction).sqrMagnitude < TOLERANCE * TOLERANCE) {
 					positions.Add(spot);
@@ -40,7 +29,6 @@ namespace Game {
 			if (positions.Count > 0) {
 				inputs.Add(new DropItemInput(player, plank, positions));
 			}
-			return inputs;
 		}
 
 		/// <summary>

@@ -8,37 +8,18 @@ namespace Game {
 	/// cell beyond it has a surface at most as high as the pushable's base and nothing else in the
 	/// way. A lower surface there means the pushable falls onto it.
 	/// </summary>
-	public class PushRule : IPuzzleRule {
-		private const float TOLERANCE = 0.1f;
-
-		private readonly Player player;
-		private readonly LevelGraph graph;
-
-		public PushRule(Player player, LevelGraph graph) {
-			this.player = player;
-			this.graph = graph;
+	public class PushRule : InteractionRule {
+		public PushRule(Player player, LevelGraph graph) : base(player, graph) {
 		}
 
-		public void Evaluate() {
-		}
-
-		public List<IPuzzleInput> GetInput() {
-			var inputs = new List<IPuzzleInput>();
-			var source = player.CurrentNode;
-			if (player.CurrentVehicle != null || source.SourceElement.IsSwimmable()) {
-				return inputs;
-			}
-			foreach (var pushable in graph.GetNearby<IPushable>(source, false, false)) {
-				if (Mathf.Abs(pushable.Position.y - source.SurfacePosition.y) > TOLERANCE) {
-					continue;
-				}
+		protected override void AddInputs(Node source, List<IPuzzleInput> inputs) {
+			foreach (var pushable in Beside<IPushable>(source)) {
 				var target = pushable.Position + (pushable.Position - source.SurfacePosition).xoz();
 				var destination = FindLanding(pushable, target);
 				if (destination != null) {
 					inputs.Add(new PushInput(player, pushable, destination, graph));
 				}
 			}
-			return inputs;
 		}
 
 		/// <summary>
