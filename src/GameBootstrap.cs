@@ -53,6 +53,7 @@ namespace Game
 			locator.Register(new FirstTimeUserService(localDataManager));
 			locator.Register(new ChapterSelectionService());
 			locator.Register(missionSelection);
+			// Built with the mission selector that tints its buttons, then filled from its asset.
 			var interactionPrefabs = new InteractionPrefabs(missionSelection);
 			JsonUtility.FromJsonOverwrite(Resources.Load<TextAsset>("InteractionPrefabs").text, interactionPrefabs);
 			locator.Register(interactionPrefabs);

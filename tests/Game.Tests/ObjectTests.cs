@@ -212,6 +212,7 @@ namespace Game.Tests
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 			Tap(game, 0, 1);
+			Assert.Single(Object.FindObjectsOfType<DropQuad>());
 
 			Tap(game, 1, 0);
 
