@@ -17,5 +17,9 @@ namespace Game {
 		public const string SWIM_COMMAND = "swim";
 		public const string EXIT_WATER_COMMAND = "exit_water";
 		public const string FALL_COMMAND = "fall";
+		public const string PUSH_COMMAND = "push";
+		public const string PULL_COMMAND = "pull";
+		public const string PICK_UP_COMMAND = "pick_up";
+		public const string HIT_COMMAND = "hit";
 	}
 }

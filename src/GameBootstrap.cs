@@ -64,6 +64,10 @@ namespace Game
 			locator.Register(missionObjectives);
 			locator.Register(new MissionUnlockedService(localDataManager, database, missionObjectives));
 			locator.Register(missionSelection);
+			// Built with the mission selector that tints its buttons, then filled from its asset.
+			var interactionPrefabs = new InteractionPrefabs(missionSelection);
+			JsonUtility.FromJsonOverwrite(Resources.Load<TextAsset>("InteractionPrefabs").text, interactionPrefabs);
+			locator.Register(interactionPrefabs);
 			locator.Register(missionLoader);
 			locator.Register(missionActivator);
 			locator.Register(new GameService(missionActivator, missionLoader));

@@ -41,6 +41,7 @@ namespace UnityEngine {
 						return go.transform.Find(path.Substring(slash + 1))?.gameObject;
 				return null;
 			}
+			if (type == typeof(TextAsset)) return loaded[path] = new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
 			using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file));
 			JsonElement json = doc.RootElement;
 			Object asset;

@@ -1,0 +1,256 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Game;
+using Sticky.Utils.Actors;
+using Sticky.Utils.Events;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Jobs 9 to 13 through the game as the start runs it: tap buttons, push, pull, collect, drop
+	/// and the hammer.
+	/// </summary>
+	public class ObjectTests
+	{
+		private readonly List<object> events = new List<object>();
+		private readonly List<IPuzzleCommand> commands = new List<IPuzzleCommand>();
+
+		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
+
+		/// <summary>
+		/// An element with the animator and state handler that its animations need.
+		/// </summary>
+		private static T Animated<T>(string name, Vector3 position) where T : PuzzleElement
+		{
+			var element = new GameObject(name);
+			element.transform.position = position;
+			var graphic = new GameObject("Graphic");
+			graphic.transform.SetParent(element.transform, false);
+			graphic.AddComponent<Animator>();
+			graphic.AddComponent<BiomechanicStateHandler>();
+			return element.AddComponent<T>();
+		}
+
+		/// <summary>
+		/// A collectible with its gizmo and highlight children wired as a scene would.
+		/// </summary>
+		private static T Item<T>(string name, Vector3 position) where T : PuzzleElement
+		{
+			var item = GameHarness.Element<T>(name, position);
+			foreach (var field in new[] { "gizmoRoot", "highlight" }) {
+				var child = new GameObject(field);
+				child.transform.SetParent(item.transform, false);
+				child.SetActive(field != "highlight");
+				var owner = field == "highlight" ? typeof(HighlightedElement) : typeof(Collectible);
+				owner.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(item, field == "highlight" ? (object)child : child.transform);
+			}
+			return item;
+		}
+
+		private GameHarness Boot(System.Action level)
+		{
+			var game = GameHarness.Boot(level);
+			Assert.True(game.RunUntilTurnEnds());
+			var globalEvents = GameHarness.Get<GlobalEvents>();
+			globalEvents.SubscribeToAnyEvent(events.Add);
+			globalEvents.Subscribe<PerformCommandEvent>(e => commands.Add(GameHarness.Player.Command));
+			return game;
+		}
+
+		private static void Tap(GameHarness game, float x, float z)
+		{
+			game.Waiting = false;
+			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(x, 0, z)));
+			Assert.True(game.RunUntilTurnEnds());
+		}
+
+		private static Node NodeOf(PuzzleElement element)
+		{
+			return GameHarness.Get<World>().Graph.GetNode(element);
+		}
+
+		[Fact]
+		public void TheStartRegistersTheButtonsTintedForTheChapterAndATapReachesTheButtonUntilItIsDisposed()
+		{
+			Boot(() => { GameHarness.Floor(2, 1); GameHarness.PlayerStart(Vector3.zero); });
+			var prefabs = GameHarness.Get<InteractionPrefabs>();
+			var button = prefabs.InstantiateInteractionPrefab(InteractionPrefabs.InteractionType.CollectButton, new Vector3(2, 0, 2), Vector3.forward);
+			var tapped = new List<IInputComponent>();
+			button.OnInputReceived += tapped.Add;
+
+			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(2, 0, 2)));
+
+			Assert.Equal(button, Assert.Single(tapped));
+			Assert.Equal(new Color(1, 0.75f, 0.3f, 1), ((Component)button).GetComponent<Renderer>().material.color);
+			button.Dispose();
+			Host.Frame();
+			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(2, 0, 2)));
+			Assert.Single(tapped);
+		}
+
+		/// <summary>
+		/// Floor at x 0..2 (the last cell lowered by the drop), the player at x 0, a box at x 1.
+		/// </summary>
+		[Theory]
+		[InlineData(0)]
+		[InlineData(-1)]
+		public void TappingTheArrowPushesTheBoxOneNodeAwayAndItsNodeMovesWithItFallingOffALedge(int drop)
+		{
+			Box box = null;
+			var game = Boot(() => {
+				GameHarness.Floor(2, 1);
+				GameHarness.Element<Surface>("Low floor", new Vector3(2, drop - 1, 0));
+				box = Animated<Box>("Box", new Vector3(1, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			var node = NodeOf(box);
+
+			Tap(game, 2, 0);
+
+			Assert.IsType<PushCommand>(Assert.Single(commands));
+			Assert.Equal(new Vector3(2, drop, 0), box.Position);
+			Assert.Equal(new Vector3(2, drop + 1, 0), node.SurfacePosition);
+			Assert.Same(node, NodeOf(box));
+			Assert.Equal(Vector3.zero, PlayerAt);
+			var push = Assert.IsType<PushEvent>(events.Find(e => e is PushEvent));
+			Assert.Same(box, push.InteractionInfo.Get<PuzzleElementInteractionInfo>().Interactable);
+
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+		}
+
+		/// <summary>
+		/// The player on the level's edge beside two boxes in a row.
+		/// </summary>
+		[Fact]
+		public void NoPushIsOfferedIntoAnotherBoxNorAPullWithNoFloorBehindThePlayer()
+		{
+			Boot(() => {
+				GameHarness.Floor(4, 2);
+				Animated<Box>("Box", new Vector3(1, 0, 0));
+				Animated<Box>("Second box", new Vector3(2, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			Assert.DoesNotContain(GameHarness.Player.Inputs, i => i is PushInput || i is PullInput);
+		}
+
+		[Fact]
+		public void TappingTheArrowBehindThePlayerPullsTheBoxOntoThePlayersNode()
+		{
+			Box box = null;
+			var game = Boot(() => {
+				GameHarness.Floor(3, 1);
+				box = Animated<Box>("Box", new Vector3(2, 0, 0));
+				GameHarness.PlayerStart(new Vector3(1, 0, 0));
+			});
+
+			Tap(game, 0, 0);
+
+			Assert.IsType<PullCommand>(Assert.Single(commands));
+			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), box.Position);
+			Assert.Equal(new Vector3(1, 1, 0), NodeOf(box).SurfacePosition);
+			Assert.Same(box, Assert.IsType<PullEvent>(events.Find(e => e is PullEvent)).InteractionInfo.Get<PuzzleElementInteractionInfo>().Interactable);
+		}
+
+		/// <summary>
+		/// The hammer beside the player, an item on the block above (0, 0, 1).
+		/// </summary>
+		[Fact]
+		public void TappingCollectButtonsPutsTheHammerAndAnItemInTheInventoryOutOfTheGraphAndEndsTheirHighlight()
+		{
+			Hammer hammer = null;
+			Collectible item = null;
+			var game = Boot(() => {
+				GameHarness.Floor(3, 2);
+				hammer = Item<Hammer>("Hammer", new Vector3(1, 0, 0));
+				item = Item<Collectible>("Item", new Vector3(0, 1, 1));
+				GameHarness.Element<Surface>("Block", new Vector3(0, 0, 1));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			var highlight = hammer.transform.Find("highlight").gameObject;
+			Assert.True(highlight.activeInHierarchy);
+
+			Tap(game, 1, 0);
+
+			Assert.IsType<PickUpCommand>(Assert.Single(commands));
+			Assert.True(GameHarness.Player.Inventory.Has<Hammer>());
+			Assert.True(hammer.IsCollected);
+			Assert.Null(NodeOf(hammer));
+			Assert.False(highlight.activeInHierarchy);
+			Assert.Same(hammer, Assert.IsType<PickupToolEvent>(events.Find(e => e is PickupToolEvent)).InteractionInfo.Get<ToolInfo>().Tool);
+			Assert.DoesNotContain(events, e => e is ItemCollectedEvent);
+
+			Tap(game, 0, 1);
+
+			Assert.True(item.IsCollected);
+			Assert.Null(NodeOf(item));
+			Assert.Single(events, e => e is ItemCollectedEvent);
+			Assert.Single(events, e => e is PickupToolEvent);
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+		}
+
+		/// <summary>
+		/// Floor at x 0 and 2 with a gap at x 1, a thin plank lying at (0, 0, 1).
+		/// </summary>
+		[Fact]
+		public void APlankDroppedAcrossAGapBecomesANodeThatIsWalkedOver()
+		{
+			Plank plank = null;
+			var game = Boot(() => {
+				GameHarness.Element<Surface>("Floor", new Vector3(0, -1, 0));
+				GameHarness.Element<Surface>("Under plank", new Vector3(0, -1, 1));
+				GameHarness.Element<Surface>("Far floor", new Vector3(2, -1, 0));
+				plank = Item<Plank>("Plank", new Vector3(0, 0, 1));
+				JsonUtility.FromJsonOverwrite("{\"height\":0}", plank);
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			Tap(game, 0, 1);
+			Assert.Single(Object.FindObjectsOfType<DropQuad>());
+
+			Tap(game, 1, 0);
+
+			Assert.IsType<DropItemCommand>(commands[1]);
+			Assert.False(GameHarness.Player.Inventory.Has<Plank>());
+			Assert.Equal(new Vector3(1, 0, 0), NodeOf(plank).SurfacePosition);
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(2, 0, 0), PlayerAt);
+		}
+
+		[Fact]
+		public void TheHeldHammerBreaksAGlassWallWhichLeavesTheGraph()
+		{
+			BreakableSurface wall = null;
+			var game = Boot(() => {
+				GameHarness.Floor(3, 1);
+				Item<Hammer>("Hammer", new Vector3(0, 0, 1));
+				GameHarness.Element<Surface>("Under hammer", new Vector3(0, -1, 1));
+				wall = Animated<BreakableSurface>("Glass", new Vector3(1, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			Assert.DoesNotContain(GameHarness.Player.Inputs, i => i is HitInput);
+			Tap(game, 0, 1);
+
+			Tap(game, 1, 0);
+
+			Assert.IsType<HitCommand>(commands[1]);
+			Assert.Null(NodeOf(wall));
+			var info = Assert.IsType<BreakSurfaceEvent>(events.Find(e => e is BreakSurfaceEvent)).InteractionInfo.Get<BreakableInfo>();
+			Assert.Same(wall, info.Breakable);
+			Assert.Equal(SurfaceIdentifiers.Glass, info.SurfaceType);
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+		}
+	}
+}
