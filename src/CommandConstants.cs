@@ -13,5 +13,10 @@ namespace Game {
 		public const string ENTER_VEHICLE_COMMAND = "enter_vehicle";
 		public const string SWITCH_LEFT_COMMAND = "switch_left";
 		public const string SWITCH_RIGHT_COMMAND = "switch_right";
+		public const string SWITCH_COMMAND = "switch";
+		public const string MOVE_VEHICLE_COMMAND = "move_vehicle";
+		public const string EXIT_VEHICLE_COMMAND = "exit_vehicle";
+		public const string IGNITE_COMMAND = "ignite";
+		public const string GATHER_DATA_COMMAND = "gather_data";
 	}
 }

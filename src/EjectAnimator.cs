@@ -1,9 +1,12 @@
+using Game.Animation;
 using Sticky.Utils.Animations;
 using Sticky.Utils.Actors;
+using Swizzle;
 
 namespace Game {
 	/// <summary>
-	/// Plays the ejection of a charger from a battery bay.
+	/// Plays the ejection of a charger from a battery bay: the player uses the control and the bay
+	/// opens; done when both have ended.
 	/// </summary>
 	public class EjectAnimator : IAnimator {
 		private readonly Player player;
@@ -19,7 +22,9 @@ namespace Game {
 		}
 
 		public void Animate(System.Action finishedCallback) {
-			throw new System.NotImplementedException();
+			player.Model.transform.forward = (bayNode.Position - player.CurrentNode.SurfacePosition).xoz().normalized;
+			var bayData = new AnimatorParamData(bayAnimator, bayStateHandler, AnimationConstants.DEACTIVATE_HASH);
+			new AnimationHelper(player, AnimationConstants.USE_SWITCH_HASH, bayData).Animate(() => { }, finishedCallback);
 		}
 	}
 }

@@ -1,8 +1,10 @@
 using Sticky.Utils.Animations;
+using Swizzle;
 
 namespace Game {
 	/// <summary>
-	/// Plays the player's entry into a vehicle through the door on the given side.
+	/// Plays the player's entry into a vehicle through the door on the given side, then sets the
+	/// player's model at the entrance.
 	/// </summary>
 	public class EnterVehicleAnimator : IAnimator {
 		private readonly Player player;
@@ -18,7 +20,12 @@ namespace Game {
 		}
 
 		public void Animate(System.Action finishedCallback) {
-			throw new System.NotImplementedException();
+			player.Model.transform.forward = (entranceNode.Position - player.CurrentNode.SurfacePosition).xoz().normalized;
+			var hash = side == DirectionCommand.Left ? AnimationConstants.ENTER_VEHICLE_LEFT_HASH : AnimationConstants.ENTER_VEHICLE_RIGHT_HASH;
+			new AnimationHelper(player, hash, entranceAnimator).Animate(() => {
+				player.SetAnimatedPosition(entranceNode.SurfacePosition);
+				finishedCallback();
+			});
 		}
 	}
 }

@@ -30,6 +30,7 @@ namespace Game
                 player.CurrentNode.SurfacePosition, gizmoPosition: gizmoPosition, targetPosition: entranceNode.SurfacePosition));
             
             InteractionInfo.AddInfoComponent(new EnterVehicleInteractionInfo(entrance));
+            GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new EnterVehicleEvent(InteractionInfo));
 
             vehicleEnterAnimator.Animate(() =>
             {

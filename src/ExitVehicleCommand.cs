@@ -1,3 +1,7 @@
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+using Swizzle;
+
 namespace Game {
 	/// <summary>
 	/// Takes the player out of the vehicle through an exit onto the target node.
@@ -20,7 +24,20 @@ namespace Game {
 		public bool Completed { get; private set; }
 
 		public void Perform() {
-			throw new System.NotImplementedException();
+			var exit = (IVehicleEntrance)vehicleExit.SourceElement;
+			var events = GlobalServiceLocator.Instance.Get<GlobalEvents>();
+			events.Invoke(new HintEntry(CommandConstants.EXIT_VEHICLE_COMMAND, player.CurrentNode.SurfacePosition,
+				target.SurfacePosition, exit.GizmoPosition()));
+			InteractionInfo.AddInfoComponent(new ExitVehicleInteractionInfo(exit));
+
+			player.Model.transform.forward = (target.SurfacePosition - vehicleExit.Position).xoz().normalized;
+			var hash = exit.Side == DirectionCommand.Left ? AnimationConstants.EXIT_VEHICLE_LEFT_HASH : AnimationConstants.EXIT_VEHICLE_RIGHT_HASH;
+			new AnimationHelper(player, hash, exit.AnimatorWrapper).Animate(() => {
+				player.CurrentVehicle = null;
+				player.SetCurrentNode(target, false, true);
+				events.Invoke(new ExitVehicleEvent(InteractionInfo));
+				Completed = true;
+			});
 		}
 	}
 }

@@ -1,7 +1,7 @@
 namespace Game {
 	/// <summary>
-	/// Gas from a pipe that burns.
+	/// Gas from a pipe that burns; the pipe keeps it burning.
 	/// </summary>
-	public class Gas : PuzzleElement, IFlammable {
+	public class Gas : Flammable {
 	}
 }

@@ -1,3 +1,7 @@
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+using Swizzle;
+
 namespace Game {
 	/// <summary>
 	/// Gathers the data of a data node.
@@ -18,7 +22,16 @@ namespace Game {
 		public bool Completed { get; private set; }
 
 		public void Perform() {
-			throw new System.NotImplementedException();
+			var dataPoint = (IDataPoint)dataNode.SourceElement;
+			GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new HintEntry(CommandConstants.GATHER_DATA_COMMAND,
+				player.CurrentNode.SurfacePosition, dataNode.SurfacePosition, ((IGizmo)dataPoint).GizmoPosition()));
+			InteractionInfo.AddInfoComponent(new GatherDataInteractionInfo(dataPoint));
+
+			player.Model.transform.forward = (dataNode.Position - player.CurrentNode.SurfacePosition).xoz().normalized;
+			new AnimationHelper(player, AnimationConstants.GATHER_DATA_HASH).Animate(() => {
+				dataPoint.Gathered = true;
+				Completed = true;
+			});
 		}
 	}
 }

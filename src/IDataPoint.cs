@@ -1,7 +1,8 @@
 namespace Game {
 	/// <summary>
-	/// A place where the player gathers data.
+	/// A place where the player gathers data, once.
 	/// </summary>
 	public interface IDataPoint {
+		bool Gathered { get; set; }
 	}
 }

@@ -5,7 +5,7 @@ namespace Game {
 	/// A source of current, live at its contact point while on.
 	/// </summary>
 	public interface IElectrifier {
-		bool IsOn { get; }
+		bool IsOn { get; set; }
 		Vector3 ContactPoint { get; }
 	}
 }

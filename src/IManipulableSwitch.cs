@@ -3,7 +3,7 @@ namespace Game {
 	/// A switch the player turns by hand.
 	/// </summary>
 	public interface IManipulableSwitch {
-		bool IsOn { get; }
+		bool IsOn { get; set; }
 		bool FirstTimeUse { get; set; }
 	}
 }

@@ -1,6 +1,12 @@
+using Game.Animation;
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+using Swizzle;
+
 namespace Game {
 	/// <summary>
-	/// Sets a flammable node on fire.
+	/// Sets a flammable node on fire: the player throws the held lantern, which is used up, while
+	/// the flammable plays its fire. One that burns out goes out when its fire ends.
 	/// </summary>
 	public class IgniteCommand : IPuzzleCommand {
 		private readonly Player player;
@@ -16,7 +22,26 @@ namespace Game {
 		public bool Completed { get; private set; }
 
 		public void Perform() {
-			throw new System.NotImplementedException();
+			var element = (IFlammable)flammable.SourceElement;
+			var fire = (IAnimated)element;
+			var events = GlobalServiceLocator.Instance.Get<GlobalEvents>();
+			events.Invoke(new HintEntry(CommandConstants.IGNITE_COMMAND, player.CurrentNode.SurfacePosition,
+				flammable.SurfacePosition, ((IGizmo)element).GizmoPosition()));
+			InteractionInfo.AddInfoComponent(new PuzzleElementInteractionInfo(flammable.SourceElement));
+
+			player.Model.transform.forward = (flammable.Position - player.CurrentNode.SurfacePosition).xoz().normalized;
+			var fireData = new AnimatorParamData(fire.AnimatorWrapper, fire.StateHandler, AnimationConstants.BURN_HASH);
+			new AnimationHelper(player, AnimationConstants.LANTERN_THROW_HASH, fireData).Animate(() => {
+				player.Inventory.Lose<Lantern>();
+				element.IsBurning = true;
+				events.Invoke(new FlamesStartEvent(element));
+				Completed = true;
+			}, () => {
+				if (element.BurnsOut) {
+					element.IsBurning = false;
+					events.Invoke(new FlamesStopEvent(element));
+				}
+			});
 		}
 	}
 }

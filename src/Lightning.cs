@@ -20,6 +20,7 @@ namespace Game {
 
 		public bool IsOn {
 			get { throw new System.NotImplementedException(); }
+			set { throw new System.NotImplementedException(); }
 		}
 
 		public Vector3 ContactPoint {

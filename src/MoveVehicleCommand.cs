@@ -1,6 +1,10 @@
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
+
 namespace Game {
 	/// <summary>
-	/// Drives the player's vehicle to the target node, forward or backward.
+	/// Drives the player's vehicle to the target node, forward or backward; the vehicle's nodes, its
+	/// doors' among them, and the player inside move with it.
 	/// </summary>
 	public class MoveVehicleCommand : IPuzzleCommand {
 		private readonly Player player;
@@ -20,7 +24,21 @@ namespace Game {
 		public bool Completed { get; private set; }
 
 		public void Perform() {
-			throw new System.NotImplementedException();
+			var vehicle = player.CurrentVehicle;
+			var element = (PuzzleElement)vehicle;
+			GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new HintEntry(CommandConstants.MOVE_VEHICLE_COMMAND,
+				player.CurrentNode.SurfacePosition, targetNode.SurfacePosition));
+			InteractionInfo.AddInfoComponent(new PuzzleElementInteractionInfo(element));
+
+			var hash = forward ? AnimationConstants.DRIVE_FORWARD_HASH : AnimationConstants.DRIVE_BACKWARD_HASH;
+			new MoveElementAnimator(element, hash, targetNode.SurfacePosition).Animate(() => {
+				foreach (var node in graph.GetNodes<PuzzleElement>(part => part.GetComponentInParent<IVehicle>() == vehicle)) {
+					node.UpdatePosition();
+					graph.MarkSurroundingDirty(node);
+				}
+				player.SetCurrentNode(player.CurrentNode, false, true);
+				Completed = true;
+			});
 		}
 	}
 }

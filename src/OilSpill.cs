@@ -1,7 +1,8 @@
 namespace Game {
 	/// <summary>
-	/// Spilt oil that burns.
+	/// Spilt oil that burns, then goes out.
 	/// </summary>
-	public class OilSpill : PuzzleElement, IFlammable {
+	public class OilSpill : Flammable {
+		public override bool BurnsOut => true;
 	}
 }

@@ -2,6 +2,6 @@ namespace Game {
 	/// <summary>
 	/// A lift whose top is a surface to stand on.
 	/// </summary>
-	public class SurfaceLift : PuzzleElement, ISurface {
+	public class SurfaceLift : Lift, ISurface {
 	}
 }
