@@ -2,7 +2,8 @@ using UnityEngine;
 
 namespace Game {
 	/// <summary>
-	/// A source of current, live at its contact point while on.
+	/// A source of current, live at its contact point while on; a switch turns it on and off
+	/// through IsOn.
 	/// </summary>
 	public interface IElectrifier {
 		bool IsOn { get; set; }

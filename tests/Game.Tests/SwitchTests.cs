@@ -1,0 +1,243 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Game;
+using Sticky.Utils.Actors;
+using Sticky.Utils.Events;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Jobs 14 to 19 through the game as the start runs it: switches, the directional switch, the
+	/// battery, the bus, fire and data, each used by tapping its button.
+	/// </summary>
+	public class SwitchTests
+	{
+		/// <summary>
+		/// An electrifier a switch powers, standing in for the level's wiring.
+		/// </summary>
+		public class Wire : PuzzleElement, IElectrifier
+		{
+			public bool IsOn { get; set; }
+			public Vector3 ContactPoint => Position;
+		}
+
+		private readonly List<string> hints = new List<string>();
+		private readonly List<object> events = new List<object>();
+		private GameHarness game;
+
+		private void Boot(System.Action level)
+		{
+			game = GameHarness.Boot(level);
+			Assert.True(game.RunUntilTurnEnds());
+			var globalEvents = GameHarness.Get<GlobalEvents>();
+			globalEvents.Subscribe<HintEntry>(e => hints.Add(e.Command));
+			globalEvents.SubscribeToAnyEvent(e => events.Add(e));
+		}
+
+		private void Tap(Vector3 world)
+		{
+			game.Waiting = false;
+			Host.Tap(Camera.main.WorldToScreenPoint(world));
+			Assert.True(game.RunUntilTurnEnds());
+		}
+
+		private static void Set(object target, string field, object value)
+		{
+			for (var type = target.GetType(); type != null; type = type.BaseType) {
+				var info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (info != null) {
+					info.SetValue(target, value);
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// An element with an animator and its gizmo half a unit above its base.
+		/// </summary>
+		private static T Element<T>(Vector3 position, Transform parent = null) where T : PuzzleElement
+		{
+			var go = new GameObject(typeof(T).Name);
+			go.transform.SetParent(parent, false);
+			go.transform.position = position;
+			go.AddComponent<Animator>();
+			go.AddComponent<BiomechanicStateHandler>();
+			var gizmo = new GameObject("Gizmo");
+			gizmo.transform.SetParent(go.transform, false);
+			gizmo.transform.position = position + Vector3.up * 0.5f;
+			var element = go.AddComponent<T>();
+			Set(element, "gizmoRoot", gizmo.transform);
+			return element;
+		}
+
+		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
+
+		[Fact]
+		public void ATappedSwitchTurnsOnWithItsElectrifierAndBackOff()
+		{
+			ElectricalSwitch powerSwitch = null;
+			Wire wire = null;
+			Boot(() => {
+				GameHarness.Floor(2, 1);
+				powerSwitch = Element<ElectricalSwitch>(new Vector3(1, 0, 0));
+				wire = GameHarness.Element<Wire>("Wire", new Vector3(3, 0, 3));
+				Set(powerSwitch, "electrifiers", new List<PuzzleElement> { wire });
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			Tap(new Vector3(1, 0.5f, 0));
+			Assert.True(powerSwitch.IsOn);
+			Assert.True(wire.IsOn);
+			Assert.Single(events.FindAll(e => e is SwitchOnEvent));
+
+			Tap(new Vector3(1, 0.5f, 0));
+			Assert.False(powerSwitch.IsOn);
+			Assert.False(wire.IsOn);
+			var off = (SwitchOffEvent)events.Find(e => e is SwitchOffEvent);
+			Assert.Same(powerSwitch, off.InteractionInfo.Get<PuzzleElementInteractionInfo>().Interactable);
+			Assert.Equal(new[] { CommandConstants.SWITCH_COMMAND, CommandConstants.SWITCH_COMMAND }, hints);
+		}
+
+		[Fact]
+		public void ADirectionalSwitchMovesItsLiftLeftAndRightAndABlockedLiftStays()
+		{
+			DirectionalSurfaceLift lift = null;
+			Boot(() => {
+				GameHarness.Floor(2, 1);
+				Element<DirectionalSwitch>(new Vector3(1, 0, 0));
+				lift = Element<DirectionalSurfaceLift>(new Vector3(3, -1, 0));
+				GameHarness.Element<Surface>("Wall", new Vector3(4, -1, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			// The gizmo faces +z, so the left button sits 0.35 toward +x and the right one toward -x.
+			var left = new Vector3(1.35f, 0.5f, 0);
+			var right = new Vector3(0.65f, 0.5f, 0);
+
+			Tap(left);
+			Assert.Equal(new Vector3(2, -1, 0), lift.Position);
+			Assert.Equal(new Vector3(2, 0, 0), GameHarness.Get<World>().Graph.GetNode(lift).SurfacePosition);
+			Assert.Contains(events, e => e is LiftStopEvent);
+
+			Tap(right);
+			Assert.Equal(new Vector3(3, -1, 0), lift.Position);
+
+			Tap(right);
+			Assert.Equal(new Vector3(3, -1, 0), lift.Position);
+			Assert.Equal(DirectionCommand.None, Object.FindObjectOfType<DirectionalSwitch>().PendingCommand);
+			Assert.Equal(new[] { "switch_left", "switch_right", "switch_right" }, hints);
+		}
+
+		[Fact(Skip = "The environment's turn shows current through ElectrifyService, which issue 10 writes")]
+		public void APushedBatteryDocksInItsBayAndIsEjectedAtTheControl()
+		{
+			Battery battery = null;
+			BatteryBay bay = null;
+			Boot(() => {
+				GameHarness.Floor(2, 2);
+				battery = Element<Battery>(new Vector3(1, 0, 0));
+				Set(battery, "graphic", battery.transform.Find("Gizmo"));
+				bay = Element<BatteryBay>(new Vector3(2, -1, 0));
+				Set(Element<BatteryBayControl>(new Vector3(1, 0, 1)), "bay", bay);
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			// Moved as a push moves it: one node on, still moving when the environment runs.
+			battery.transform.position = new Vector3(2, 0, 0);
+			battery.Momentum = Vector3.right;
+			GameHarness.Get<World>().Graph.GetNode(battery).UpdatePosition();
+
+			game.Swipe(0, 1);
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.True(bay.IsOn);
+			Assert.Same(battery, bay.Charger);
+			Assert.False(battery.CanBePulled);
+			battery.Momentum = Vector3.zero;
+
+			Tap(new Vector3(1, 0.5f, 1));
+			Assert.False(bay.IsOn);
+			Assert.Null(bay.Charger);
+			Assert.True(battery.CanBePulled);
+			Assert.Contains(CommandConstants.EJECT_COMMAND, hints);
+		}
+
+		[Fact]
+		public void ThePlayerEntersTheBusDrivesItOneNodeAndGetsOut()
+		{
+			Bus bus = null;
+			Boot(() => {
+				GameHarness.Floor(3, 2);
+				bus = Element<Bus>(new Vector3(0, 0, 1));
+				bus.transform.forward = Vector3.right;
+				Element<VehicleEntrance>(new Vector3(0, 0, 1), bus.transform);
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			var player = GameHarness.Player;
+
+			Tap(new Vector3(0, 0.5f, 1));
+			Assert.Same(bus, player.CurrentVehicle);
+			Assert.IsType<VehicleEntrance>(player.CurrentNode.SourceElement);
+			var enter = (EnterVehicleEvent)events.Find(e => e is EnterVehicleEvent);
+			Assert.Same(player.CurrentNode.SourceElement, enter.InteractionInfo.Get<EnterVehicleInteractionInfo>().Entrance);
+
+			Tap(new Vector3(1, 0, 1));
+			Assert.Equal(new Vector3(1, 0, 1), bus.Position);
+			Assert.Equal(new Vector3(1, 1, 1), PlayerAt);
+
+			Tap(new Vector3(1, 0.5f, 1));
+			Assert.Null(player.CurrentVehicle);
+			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), player.Model.transform.position);
+			Assert.Contains(events, e => e is ExitVehicleEvent exit && exit.InteractionInfo.Get<ExitVehicleInteractionInfo>() != null);
+			Assert.Equal(new[] { "enter_vehicle", "move_vehicle", "exit_vehicle" }, hints);
+		}
+
+		[Fact]
+		public void TheHeldLanternSetsATappedGasPipeAlightAndIsUsedUp()
+		{
+			Gas gas = null;
+			Lantern lantern = null;
+			Boot(() => {
+				GameHarness.Floor(2, 1);
+				gas = Element<Gas>(new Vector3(2, 0, 0));
+				lantern = Element<Lantern>(new Vector3(5, 0, 5));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			GameHarness.Player.Inventory.Gain(GameHarness.Get<World>().Graph.GetNode(lantern));
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
+
+			Tap(new Vector3(2, 0.5f, 0));
+			Assert.True(gas.IsBurning);
+			Assert.Same(gas, ((FlamesStartEvent)events.Find(e => e is FlamesStartEvent)).Flammable);
+			Assert.DoesNotContain(events, e => e is FlamesStopEvent);
+			Assert.False(GameHarness.Player.Inventory.Has<Lantern>());
+			Assert.Equal(new[] { "walk", CommandConstants.IGNITE_COMMAND }, hints);
+		}
+
+		[Fact]
+		public void ADataPointIsGatheredOnceThroughItsButton()
+		{
+			DataPoint data = null;
+			var commands = new List<IPuzzleCommand>();
+			Boot(() => {
+				GameHarness.Floor(2, 1);
+				data = Element<DataPoint>(new Vector3(0, 0, 1));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			GameHarness.Get<GlobalEvents>().Subscribe<PerformCommandEvent>(e => commands.Add(GameHarness.Player.Command));
+
+			Tap(new Vector3(0, 0.5f, 1));
+			Assert.True(data.Gathered);
+			Assert.Same(data, Assert.Single(commands).InteractionInfo.Get<GatherDataInteractionInfo>().DataPoint);
+
+			game.Waiting = false;
+			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(0, 0.5f, 1)));
+			for (int i = 0; i < 30; i++) {
+				Host.Frame();
+			}
+			Assert.Single(commands);
+			Assert.Equal(new[] { CommandConstants.GATHER_DATA_COMMAND }, hints);
+		}
+	}
+}
