@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Sticky.Utils.Actors;
-using Sticky.Utils.Animations;
 using UnityEngine;
 
 namespace Game {
@@ -8,10 +6,7 @@ namespace Game {
 	/// An electrical switch the player turns by hand; it turns the electrifiers it powers on and off
 	/// with it.
 	/// </summary>
-	public class ElectricalSwitch : PuzzleElement, IManipulableSwitch, IGizmo, IAnimated {
-		[SerializeField]
-		private Transform gizmoRoot;
-
+	public class ElectricalSwitch : InteractiveElement, IManipulableSwitch {
 		/// <summary>
 		/// The powered elements; each is an IElectrifier.
 		/// </summary>
@@ -31,22 +26,5 @@ namespace Game {
 		}
 
 		public bool FirstTimeUse { get; set; } = true;
-
-		public AnimatorWrapper AnimatorWrapper { get; private set; }
-
-		public BiomechanicStateHandler StateHandler { get; private set; }
-
-		protected void Awake() {
-			AnimatorWrapper = new AnimatorWrapper(GetComponentInChildren<Animator>());
-			StateHandler = GetComponentInChildren<BiomechanicStateHandler>();
-		}
-
-		public Vector3 GizmoPosition() {
-			return gizmoRoot.position;
-		}
-
-		public Vector3 GizmoForward() {
-			return gizmoRoot.forward;
-		}
 	}
 }
