@@ -193,26 +193,35 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheHeldLanternSetsATappedGasPipeAlightAndIsUsedUp()
+		public void HeldLanternsSetATappedGasPipeAlightForGoodAndAnOilSpillUntilItBurnsOut()
 		{
 			Gas gas = null;
-			Lantern lantern = null;
+			OilSpill oil = null;
+			var lanterns = new List<Lantern>();
 			Boot(() => {
 				GameHarness.Floor(2, 1);
 				gas = Element<Gas>(new Vector3(2, 0, 0));
-				lantern = Element<Lantern>(new Vector3(5, 0, 5));
+				oil = Element<OilSpill>(new Vector3(1, 0, 1));
+				lanterns.Add(Element<Lantern>(new Vector3(5, 0, 5)));
+				lanterns.Add(Element<Lantern>(new Vector3(6, 0, 5)));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
-			GameHarness.Player.Inventory.Gain(GameHarness.Get<World>().Graph.GetNode(lantern));
+			var inventory = GameHarness.Player.Inventory;
+			lanterns.ForEach(lantern => inventory.Gain(GameHarness.Get<World>().Graph.GetNode(lantern)));
 			game.Swipe(1, 0);
 			Assert.True(game.RunUntilTurnEnds());
 
 			Tap(new Vector3(2, 0.5f, 0));
 			Assert.True(gas.IsBurning);
 			Assert.Same(gas, ((FlamesStartEvent)events.Find(e => e is FlamesStartEvent)).Flammable);
-			Assert.DoesNotContain(events, e => e is FlamesStopEvent);
-			Assert.False(GameHarness.Player.Inventory.Has<Lantern>());
-			Assert.Equal(new[] { "walk", CommandConstants.IGNITE_COMMAND }, hints);
+			Assert.True(inventory.Has<Lantern>());
+
+			Tap(new Vector3(1, 0.5f, 1));
+			Assert.False(oil.IsBurning);
+			Assert.True(gas.IsBurning);
+			Assert.Same(oil, ((FlamesStopEvent)Assert.Single(events, e => e is FlamesStopEvent)).Flammable);
+			Assert.False(inventory.Has<Lantern>());
+			Assert.Equal(new[] { "walk", CommandConstants.IGNITE_COMMAND, CommandConstants.IGNITE_COMMAND }, hints);
 		}
 
 		[Fact]
