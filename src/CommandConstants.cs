@@ -21,5 +21,10 @@ namespace Game {
 		public const string PULL_COMMAND = "pull";
 		public const string PICK_UP_COMMAND = "pick_up";
 		public const string HIT_COMMAND = "hit";
+		public const string SWITCH_COMMAND = "switch";
+		public const string MOVE_VEHICLE_COMMAND = "move_vehicle";
+		public const string EXIT_VEHICLE_COMMAND = "exit_vehicle";
+		public const string IGNITE_COMMAND = "ignite";
+		public const string GATHER_DATA_COMMAND = "gather_data";
 	}
 }

@@ -1,23 +1,30 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Game {
 	/// <summary>
-	/// An electrical switch the player turns by hand.
+	/// An electrical switch the player turns by hand; it turns the electrifiers it powers on and off
+	/// with it.
 	/// </summary>
-	public class ElectricalSwitch : PuzzleElement, IManipulableSwitch, IGizmo {
+	public class ElectricalSwitch : InteractiveElement, IManipulableSwitch {
+		/// <summary>
+		/// The powered elements; each is an IElectrifier.
+		/// </summary>
 		[SerializeField]
-		private Transform gizmoRoot;
+		private List<PuzzleElement> electrifiers = new List<PuzzleElement>();
 
-		public bool IsOn { get; set; }
+		private bool isOn;
+
+		public bool IsOn {
+			get { return isOn; }
+			set {
+				isOn = value;
+				foreach (var electrifier in electrifiers) {
+					((IElectrifier)electrifier).IsOn = value;
+				}
+			}
+		}
 
 		public bool FirstTimeUse { get; set; } = true;
-
-		public Vector3 GizmoPosition() {
-			return gizmoRoot.position;
-		}
-
-		public Vector3 GizmoForward() {
-			return gizmoRoot.forward;
-		}
 	}
 }
