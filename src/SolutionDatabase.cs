@@ -26,6 +26,11 @@ namespace Game
             return chapterDB.AllSolutionFor(missionIdentifier);
         }
 
+        public void SetSolutionFor(MissionChapter missionChapter, string missionIdentifier, string objectiveIdentifier, List<HintEntry> solution)
+        {
+            GetDatabase(missionChapter).SetSolutionFor(missionIdentifier, objectiveIdentifier, solution);
+        }
+
         private AreaSolutionDatabase GetDatabase(MissionChapter missionChapter)
         {
             for (int index = 0; index < areaSolutions.Count; ++index)

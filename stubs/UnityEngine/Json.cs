@@ -69,7 +69,7 @@ namespace UnityEngine {
 		static Type Concrete(JsonElement e, Type t) =>
 			e.ValueKind == JsonValueKind.Object && e.TryGetProperty("$type", out JsonElement n) ? FindType(n.GetString()) : t;
 
-		// { "name", "active"?, "components": [ { "type", "fields" } ], "children": [ ... ] } as an asset (no lifecycle until instantiated).
+		// { "name", "active"?, "tag"?, "components": [ { "type", "fields" } ], "children": [ ... ] } as an asset (no lifecycle until instantiated).
 		internal static GameObject Prefab(JsonElement json, Action<GameObject> created) {
 			var fills = new List<(JsonElement, Component)>();
 			GameObject root = Build(json, null, fills);
@@ -81,6 +81,7 @@ namespace UnityEngine {
 		static GameObject Build(JsonElement json, Transform parent, List<(JsonElement, Component)> fills) {
 			var go = new GameObject(json.TryGetProperty("name", out JsonElement n) ? n.GetString() : "GameObject", true);
 			if (json.TryGetProperty("active", out JsonElement active)) go.m_Active = active.GetBoolean();
+			if (json.TryGetProperty("tag", out JsonElement tag)) go.tag = tag.GetString();
 			if (parent != null) {
 				go.transform.m_Parent = parent;
 				parent.children.Add(go.transform);

@@ -34,7 +34,12 @@ namespace UnityEngine {
 					return loaded[path] = blank;
 				}
 			string file = Path.Combine(Root, path + ".json");
-			if (!File.Exists(file)) return null;
+			if (!File.Exists(file)) {
+				// "prefab/child" names an object inside a prefab, as the prefab's own references do.
+				int cut = path.LastIndexOf('/');
+				while (cut > 0 && !File.Exists(Path.Combine(Root, path.Substring(0, cut) + ".json"))) cut = path.LastIndexOf('/', cut - 1);
+				return cut > 0 ? (LoadAsset(path.Substring(0, cut), typeof(GameObject)) as GameObject)?.transform.Find(path.Substring(cut + 1))?.gameObject : null;
+			}
 			using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file));
 			JsonElement json = doc.RootElement;
 			Object asset;

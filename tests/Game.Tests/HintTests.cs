@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using Sticky.Utils;
+using Sticky.Utils.Events;
+using Sticky.Utils.NodeRuntime;
+using Sticky.Utils.Services;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Jobs 27, 28 and 36: recording a solution, picking and playing it back through the HUD's
+	/// popups, the developers' solution menu, and the yes/no popups.
+	/// </summary>
+	public class HintTests
+	{
+		/// <summary>
+		/// Floor at x 0..1, z 0..1 whose tiles log their highlights, the exit at (2, 0); the player
+		/// at the origin.
+		/// </summary>
+		private static void Level()
+		{
+			for (int x = 0; x < 2; x++) {
+				for (int z = 0; z < 2; z++) {
+					GameHarness.Element<HintFloor>(x + "," + z, new Vector3(x, -1, z));
+				}
+			}
+			GameHarness.Element<LevelExit>("Exit", new Vector3(2, -1, 0));
+			GameHarness.PlayerStart(Vector3.zero);
+		}
+
+		/// <summary>
+		/// Boots to the first wait. The replay's quick-load flow (Flow/QuickLoadPopup) ships with
+		/// the retry issue, so the replay service is built here on a test flow.
+		/// </summary>
+		private static GameHarness Boot(Action buildLevel = null)
+		{
+			var game = GameHarness.Boot(buildLevel ?? Level);
+			GlobalServiceLocator.Instance.Register(new ReplayService(GameHarness.Player, GameHarness.Get<GlobalEvents>(), Resources.Load<StateMachineData>("Tests/Popup"),
+				GameHarness.Get<FlowLayerService>(), GameHarness.Get<CoroutineService>(), GameHarness.Get<MissionLoaderService>(),
+				GameHarness.Get<MissionActivatorService>(), GameHarness.Get<MissionSelectionService>()));
+			Assert.True(game.RunUntilTurnEnds());
+			HintFloor.Highlighted.Clear();
+			return game;
+		}
+
+		/// <summary>
+		/// Swipes given as x, z pairs, each played to the end of its turn.
+		/// </summary>
+		private static void Play(GameHarness game, params int[] swipes)
+		{
+			for (int i = 0; i < swipes.Length; i += 2) {
+				game.Swipe(swipes[i], swipes[i + 1]);
+				Assert.True(game.RunUntilTurnEnds());
+			}
+		}
+
+		private static void Click(string name)
+		{
+			GameObject.Find(name).GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData());
+		}
+
+		private static void Frames(int count)
+		{
+			for (int i = 0; i < count; i++) {
+				Host.Frame();
+			}
+		}
+
+		private static LayerActivator TopLayer
+		{
+			get { var layers = GameHarness.Get<FlowLayerService>().Stack.Layers; return layers[layers.Count - 1]; }
+		}
+
+		[Fact]
+		public void AWonRunIsStoredForTheArmedObjectiveThenPickedPlayedBackMoveByMoveAndQuit()
+		{
+			var game = Boot();
+			GameHarness.Get<HintRecordingService>().RecordForObjective("Route");
+			Play(game, 0, 1, 1, 0, 0, -1, 1, 0);
+			Assert.True(game.Won);
+			Frames(5);
+
+			var stored = GameHarness.Get<SolutionDatabase>().GetSolutionFor(MissionChapter.Dubai, "1-1", "Route");
+			Assert.Equal(new[] { new Vector3(0, 0, 1), new Vector3(1, 0, 1), new Vector3(1, 0, 0), new Vector3(2, 0, 0) }, stored.ConvertAll(e => e.TargetPosition));
+
+			game.Won = false;
+			GameHarness.Get<GlobalEvents>().Invoke(new PlayEvent());
+			Assert.True(game.RunUntilTurnEnds());
+			var playback = GameHarness.Get<HintPlaybackService>();
+			Click("HintButton");
+			Frames(1);
+			// The shipped solution of the mission is listed first; the recorded one is picked.
+			GUI.PressNext("Route");
+			Frames(1);
+			game.Waiting = false;
+			Click("Yes");
+			Assert.True(game.RunUntilTurnEnds());
+
+			Assert.True(playback.PlaybackRunning);
+			Assert.Null(GameObject.Find("StartSolution"));
+			Play(game, 0, 1, 1, 0);
+			Assert.Equal(new[] { "0,1", "1,1", "1,0" }, HintFloor.Highlighted);
+
+			Click("HintButton");
+			Frames(1);
+			Click("Yes");
+			Frames(20);
+			Assert.False(playback.PlaybackRunning);
+			Assert.NotNull(GameObject.Find("StartSolution"));
+			Play(game, 0, -1);
+			Assert.Equal(3, HintFloor.Highlighted.Count);
+		}
+
+		[Fact(Skip = "Waits for issue 11: MissionObjectiveService is not registered, and GetCollection and Objective.TypeIdentifier throw NotImplementedException.")]
+		public void TheSolutionMenuListsTheMissionsAndStartsThePickedOneWithRecordingArmed()
+		{
+			var game = GameHarness.Boot(Level);
+			var stack = GameHarness.Get<FlowLayerService>().Stack;
+			// The developers' start: the solution menu's flow instead of the main flow.
+			stack.Layers[0].Deactivate();
+			stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Flow/SolutionMenu"));
+			Frames(2);
+			Assert.Equal(4, GUI.Drawn.Count);
+			Assert.Contains("1-1\nDemo", GUI.Drawn[0].Text);
+
+			GUI.PressNext(GUI.Drawn[0].Text);
+			Frames(2);
+			GUI.PressNext(GUI.Drawn[0].Text);
+			Assert.True(game.RunUntilTurnEnds());
+			Play(game, 1, 0, 1, 0);
+			Assert.True(game.Won);
+			Assert.NotEmpty(GameHarness.Get<SolutionDatabase>().AllSolutionFor(MissionChapter.Dubai, "1-1"));
+		}
+
+		[Fact]
+		public void APopupsYesAndNoEachRaiseTheirEventAfterTheOutro()
+		{
+			var game = Boot();
+			var raised = new List<string>();
+			foreach (var answer in new[] { "No", "Yes" }) {
+				Click("HintButton");
+				var channel = TopLayer.Channel;
+				channel.Subscribe<NoEvent>(e => raised.Add("No"));
+				channel.Subscribe<YesEvent>(e => raised.Add("Yes"));
+				Frames(1);
+				game.Waiting = false;
+				Click(answer);
+				Frames(10);
+				Assert.Equal(answer == "No" ? 0 : 1, raised.Count);
+				Frames(10);
+				Assert.Equal(answer, raised[raised.Count - 1]);
+			}
+			Assert.True(game.RunUntilTurnEnds());
+		}
+
+		/// <summary>
+		/// A floor tile that logs its highlights by name.
+		/// </summary>
+		public class HintFloor : Surface, IHighlighted
+		{
+			public static readonly List<string> Highlighted = new List<string>();
+
+			public void SetHighlightActive()
+			{
+				Highlighted.Add(name);
+			}
+
+			public void SetHighlightInactive()
+			{
+			}
+		}
+	}
+}
