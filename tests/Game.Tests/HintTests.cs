@@ -62,6 +62,14 @@ namespace Game.Tests
 			GameObject.Find(name).GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData());
 		}
 
+		/// <summary>
+		/// The HUD's hint button, in the screen's top right corner.
+		/// </summary>
+		private static void TapHintButton()
+		{
+			Host.Tap(new Vector2(Screen.width, Screen.height));
+		}
+
 		private static void Frames(int count)
 		{
 			for (int i = 0; i < count; i++) {
@@ -90,7 +98,7 @@ namespace Game.Tests
 			GameHarness.Get<GlobalEvents>().Invoke(new PlayEvent());
 			Assert.True(game.RunUntilTurnEnds());
 			var playback = GameHarness.Get<HintPlaybackService>();
-			Click("HintButton");
+			TapHintButton();
 			Frames(1);
 			// The shipped solution of the mission is listed first; the recorded one is picked.
 			GUI.PressNext("Route");
@@ -104,7 +112,7 @@ namespace Game.Tests
 			Play(game, 0, 1, 1, 0);
 			Assert.Equal(new[] { "0,1", "1,1", "1,0" }, HintFloor.Highlighted);
 
-			Click("HintButton");
+			TapHintButton();
 			Frames(1);
 			Click("Yes");
 			Frames(20);
@@ -123,16 +131,32 @@ namespace Game.Tests
 			stack.Layers[0].Deactivate();
 			stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Flow/SolutionMenu"));
 			Frames(2);
-			Assert.Equal(4, GUI.Drawn.Count);
-			Assert.Contains("1-1\nDemo", GUI.Drawn[0].Text);
-
-			GUI.PressNext(GUI.Drawn[0].Text);
+			Assert.Equal(4, Labels().Count);
+			GUI.PressNext(Labels().Find(label => label.Contains("1-1\nDemo")));
 			Frames(2);
-			GUI.PressNext(GUI.Drawn[0].Text);
+			var objective = Labels()[0];
+			GUI.PressNext(objective);
 			Assert.True(game.RunUntilTurnEnds());
 			Play(game, 1, 0, 1, 0);
 			Assert.True(game.Won);
-			Assert.NotEmpty(GameHarness.Get<SolutionDatabase>().AllSolutionFor(MissionChapter.Dubai, "1-1"));
+			Frames(5);
+
+			var stored = GameHarness.Get<SolutionDatabase>().GetSolutionFor(MissionChapter.Dubai, "1-1", objective.Split('<', '>')[2]);
+			Assert.Equal(2, stored.Count);
+		}
+
+		/// <summary>
+		/// The coloured entries of the solution menu's latest pass.
+		/// </summary>
+		private static List<string> Labels()
+		{
+			var labels = new List<string>();
+			foreach (var control in GUI.Drawn) {
+				if (control.Text.Contains("<color=")) {
+					labels.Add(control.Text);
+				}
+			}
+			return labels;
 		}
 
 		[Fact]
@@ -141,7 +165,7 @@ namespace Game.Tests
 			var game = Boot();
 			var raised = new List<string>();
 			foreach (var answer in new[] { "No", "Yes" }) {
-				Click("HintButton");
+				TapHintButton();
 				var channel = TopLayer.Channel;
 				channel.Subscribe<NoEvent>(e => raised.Add("No"));
 				channel.Subscribe<YesEvent>(e => raised.Add("Yes"));
