@@ -120,6 +120,13 @@ namespace Game.Tests
 			Assert.NotNull(GameObject.Find("StartSolution"));
 			Play(game, 0, -1);
 			Assert.Equal(3, HintFloor.Highlighted.Count);
+
+			// A death highlights the replay button.
+			var highlights = new List<HighlightUIAction.Element>();
+			GameHarness.Get<GlobalEvents>().Subscribe<HighlightUIAction.HighlightButtonEvent>(e => highlights.Add(e.Element));
+			GameHarness.Player.Kill();
+			Frames(5);
+			Assert.Equal(new[] { HighlightUIAction.Element.Replay }, highlights);
 		}
 
 		[Fact(Skip = "Waits for issue 11: MissionObjectiveService is not registered, and GetCollection and Objective.TypeIdentifier throw NotImplementedException.")]
