@@ -57,16 +57,16 @@ namespace Game
 			locator.Register(missionActivator);
 			locator.Register(new GameService(missionActivator, missionLoader));
 			locator.Register(new ElectrifyService());
-			locator.Register(new LocalTransitionManagerService());
-			var solutionDatabase = locator.RegisterResource<SolutionDatabase>("SolutionDatabase");
 
 			// Scoped services start in this order when a mission's scope begins.
 			locator.Register(player);
 			locator.Register(world);
 			locator.Register(new ValidateInputService());
 			locator.Register(new BlockGameInputService());
+			var solutionDatabase = locator.RegisterResource<SolutionDatabase>("SolutionDatabase");
 			locator.Register(new HintRecordingService(globalEvents, missionSelection, solutionDatabase));
 			locator.Register(new HintPlaybackService(world));
+			locator.Register(new LocalTransitionManagerService());
 
 			locator.RegisterFactory(new AdTimerServiceFactory());
 			locator.RegisterFactory(new CharacterDescriptionTableFactory());

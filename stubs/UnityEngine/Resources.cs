@@ -35,10 +35,11 @@ namespace UnityEngine {
 				}
 			string file = Path.Combine(Root, path + ".json");
 			if (!File.Exists(file)) {
-				// "prefab/child" names an object inside a prefab, as the prefab's own references do.
-				int cut = path.LastIndexOf('/');
-				while (cut > 0 && !File.Exists(Path.Combine(Root, path.Substring(0, cut) + ".json"))) cut = path.LastIndexOf('/', cut - 1);
-				return cut > 0 ? (LoadAsset(path.Substring(0, cut), typeof(GameObject)) as GameObject)?.transform.Find(path.Substring(cut + 1))?.gameObject : null;
+				// "Prefab/Child/..." names a child of a loaded prefab, so that a prefab's fields can refer into it.
+				for (int slash = path.IndexOf('/'); slash > 0; slash = path.IndexOf('/', slash + 1))
+					if (loaded.TryGetValue(path.Substring(0, slash), out Object prefab) && prefab is GameObject go)
+						return go.transform.Find(path.Substring(slash + 1))?.gameObject;
+				return null;
 			}
 			using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file));
 			JsonElement json = doc.RootElement;

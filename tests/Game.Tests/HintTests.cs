@@ -138,7 +138,7 @@ namespace Game.Tests
 			stack.Layers[0].Deactivate();
 			stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Flow/SolutionMenu"));
 			Frames(2);
-			Assert.Equal(4, Labels().Count);
+			Assert.Equal(GameHarness.Get<MissionDatabase>().GetMissions().Count, Labels().Count);
 			GUI.PressNext(Labels().Find(label => label.Contains("1-1\nDemo")));
 			Frames(2);
 			var objective = Labels()[0];
