@@ -57,9 +57,12 @@ namespace Game.Tests
 			}
 		}
 
-		private static void Click(string name)
+		/// <summary>
+		/// Clicks a button of an open popup.
+		/// </summary>
+		private static void Click(string popup, string button)
 		{
-			GameObject.Find(name).GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData());
+			GameObject.Find(popup + "(Clone)").transform.Find(button).GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData());
 		}
 
 		/// <summary>
@@ -104,7 +107,7 @@ namespace Game.Tests
 			GUI.PressNext("Route");
 			Frames(1);
 			game.Waiting = false;
-			Click("Yes");
+			Click("SolutionSelectPopup", "Yes");
 			Assert.True(game.RunUntilTurnEnds());
 
 			Assert.True(playback.PlaybackRunning);
@@ -114,7 +117,7 @@ namespace Game.Tests
 
 			TapHintButton();
 			Frames(1);
-			Click("Yes");
+			Click("QuitSolutionConfirmPopup", "Yes");
 			Frames(20);
 			Assert.False(playback.PlaybackRunning);
 			Assert.NotNull(GameObject.Find("StartSolution"));
@@ -178,7 +181,7 @@ namespace Game.Tests
 				channel.Subscribe<YesEvent>(e => raised.Add("Yes"));
 				Frames(1);
 				game.Waiting = false;
-				Click(answer);
+				Click("SolutionSelectPopup", answer);
 				Frames(10);
 				Assert.Equal(answer == "No" ? 0 : 1, raised.Count);
 				Frames(10);
