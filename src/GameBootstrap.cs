@@ -91,6 +91,10 @@ namespace Game
 			locator.Register(world);
 			locator.Register(new ValidateInputService());
 			locator.Register(new BlockGameInputService());
+			var solutionDatabase = locator.RegisterResource<SolutionDatabase>("SolutionDatabase");
+			locator.Register(new HintRecordingService(globalEvents, missionSelection, solutionDatabase));
+			locator.Register(new HintPlaybackService(world));
+			locator.Register(new LocalTransitionManagerService());
 
 			locator.RegisterFactory(new AdTimerServiceFactory());
 			locator.RegisterFactory(new CharacterDescriptionTableFactory());

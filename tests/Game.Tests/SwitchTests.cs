@@ -129,7 +129,7 @@ namespace Game.Tests
 			Assert.Equal(new[] { "switch_left", "switch_right", "switch_right" }, hints);
 		}
 
-		[Fact(Skip = "The environment's turn shows current through ElectrifyService, which issue 10 writes")]
+		[Fact]
 		public void APushedBatteryDocksInItsBayAndIsEjectedAtTheControl()
 		{
 			Battery battery = null;
