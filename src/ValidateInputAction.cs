@@ -27,6 +27,10 @@ namespace Game
         {
             base.OnActivate ();
             
+            for (int i = 0; i < player.Inputs.Count; i++) {
+                player.Inputs [i].Dispose ();
+            }
+            player.ConsumeInput ();
             var list = new List<IPuzzleInput> ();
             for (int i = 0; i < inputService.Rules.Count; i++) {
                 var iList = inputService.Rules [i].GetInput ();

@@ -46,6 +46,8 @@ namespace Game.Tests
 		{
 			var commands = new List<IPuzzleCommand>();
 			var game = BootCorridor(commands);
+			// The scope's start validated the input too: the first turn replaces it.
+			Assert.IsType<WalkInput>(Assert.Single(GameHarness.Player.Inputs));
 			var recomputed = 0;
 			GameHarness.Get<World>().Graph.OnRecomputeComplete += () => recomputed++;
 
