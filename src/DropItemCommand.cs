@@ -30,6 +30,7 @@ namespace Game
 
             GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new HintEntry(CommandConstants.DROP_ITEM_COMMAND,
                 player.CurrentNode.SurfacePosition, gizmoPosition: dropPosition));
+            GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new ItemUsedEvent());
 
             dropItemAnimator.Animate(() =>
             {

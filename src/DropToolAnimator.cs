@@ -1,3 +1,5 @@
+using Sticky.Utils.Services;
+
 namespace Game {
 	/// <summary>
 	/// Plays the drop of a held tool.
@@ -12,12 +14,13 @@ namespace Game {
 		}
 
 		/// <summary>
-		/// The tool is put down on the surface the player stands on.
+		/// The tool is put down on the surface the player stands on, back in the level's graph.
 		/// </summary>
 		public void Animate(System.Action finishedCallback) {
 			new AnimationHelper(player, AnimationConstants.DROP_TOOL_HASH).Animate(() => {
+				tool.SourceElement.transform.SetParent(null);
 				tool.SourceElement.BaseTransform.position = player.CurrentNode.SurfacePosition;
-				tool.UpdatePosition();
+				GlobalServiceLocator.Instance.Get<World>().Graph.AddNode(tool.SourceElement);
 				finishedCallback();
 			});
 		}

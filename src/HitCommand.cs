@@ -28,6 +28,7 @@ namespace Game
 			var element = hittable.SourceElement;
 			var events = GlobalServiceLocator.Instance.Get<GlobalEvents>();
 			events.Invoke(new HintEntry(CommandConstants.HIT_COMMAND, player.CurrentNode.SurfacePosition, hittable.Position));
+			events.Invoke(new ItemUsedEvent());
 
 			var surfaceType = ((ISurfaceIdentifiable)element).SurfaceIdentifier;
 			var hammer = (ICollectible)player.Inventory.Get<Hammer>().SourceElement;

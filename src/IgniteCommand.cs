@@ -27,6 +27,7 @@ namespace Game {
 			var events = GlobalServiceLocator.Instance.Get<GlobalEvents>();
 			events.Invoke(new HintEntry(CommandConstants.IGNITE_COMMAND, player.CurrentNode.SurfacePosition,
 				flammable.SurfacePosition, ((IGizmo)element).GizmoPosition()));
+			events.Invoke(new ItemUsedEvent());
 			InteractionInfo.AddInfoComponent(new PuzzleElementInteractionInfo(flammable.SourceElement));
 
 			player.Model.transform.forward = (flammable.Position - player.CurrentNode.SurfacePosition).xoz().normalized;

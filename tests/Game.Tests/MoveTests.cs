@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Game;
 using Sticky.Utils.Events;
 using UnityEngine;
@@ -120,22 +121,29 @@ namespace Game.Tests
 				GameHarness.Element<Water>("Water 1", new Vector3(1, -2, 0));
 				GameHarness.Element<Water>("Water 2", new Vector3(2, -2, 0));
 				GameHarness.Element<Surface>("Far bank", new Vector3(3, -1, 0));
-				GameHarness.Element<Hammer>("Hammer", new Vector3(5, 0, 5));
+				GameHarness.Element<Surface>("Under hammer", new Vector3(0, -1, 1));
+				var tool = GameHarness.Element<Hammer>("Hammer", new Vector3(0, 0, 1));
+				typeof(Collectible).GetField("gizmoRoot", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tool, tool.transform);
 				GameHarness.PlayerStart(Vector3.zero);
 			});
-			var hammer = GameHarness.Get<World>().Graph.GetNode(UnityEngine.Object.FindObjectOfType<Hammer>());
-			GameHarness.Player.Inventory.Gain(hammer);
+			game.Waiting = false;
+			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(0, 0, 1)));
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.True(GameHarness.Player.Inventory.Has<Hammer>());
+			states.Clear();
 
 			Move(game, 1, 0);
 			Assert.Equal(new Vector3(1, -1, 0), PlayerAt);
 			Assert.False(GameHarness.Player.Inventory.Has<Hammer>());
-			Assert.Equal(Vector3.zero, hammer.Position);
+			var hammer = UnityEngine.Object.FindObjectOfType<Hammer>();
+			Assert.Null(hammer.transform.parent);
+			Assert.Equal(Vector3.zero, GameHarness.Get<World>().Graph.GetNode(hammer).Position);
 			Assert.Equal(new[] { AnimationConstants.DROP_TOOL_HASH, AnimationConstants.ENTER_WATER_HASH }, states);
 
 			Move(game, 1, 0);
 			Move(game, 1, 0);
 			Assert.Equal(new Vector3(3, 0, 0), PlayerAt);
-			AssertCommands(typeof(EnterWaterCommand), typeof(SwimCommand), typeof(ExitWaterCommand));
+			AssertCommands(typeof(PickUpCommand), typeof(EnterWaterCommand), typeof(SwimCommand), typeof(ExitWaterCommand));
 		}
 
 		/// <summary>

@@ -248,6 +248,7 @@ namespace Game.Tests
 			var info = Assert.IsType<BreakSurfaceEvent>(events.Find(e => e is BreakSurfaceEvent)).InteractionInfo.Get<BreakableInfo>();
 			Assert.Same(wall, info.Breakable);
 			Assert.Equal(SurfaceIdentifiers.Glass, info.SurfaceType);
+			Assert.Single(events, e => e is ItemUsedEvent);
 			game.Swipe(1, 0);
 			Assert.True(game.RunUntilTurnEnds());
 			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
