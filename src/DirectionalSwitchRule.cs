@@ -8,7 +8,7 @@ namespace Game {
 		public DirectionalSwitchRule(Player player, LevelGraph graph) : base(player, graph) {
 		}
 
-		protected override void AddInputs(Node node, List<IPuzzleInput> inputs) {
+		protected override void AddButtons(Node node, List<IPuzzleInput> inputs) {
 			inputs.Add(new DirectionalSwitchInput(player, graph, node, DirectionCommand.Left));
 			inputs.Add(new DirectionalSwitchInput(player, graph, node, DirectionCommand.Right));
 		}

@@ -12,7 +12,7 @@ namespace Game {
 			return control.Bay.IsOn;
 		}
 
-		protected override void AddInputs(Node node, List<IPuzzleInput> inputs) {
+		protected override void AddButtons(Node node, List<IPuzzleInput> inputs) {
 			inputs.Add(new EjectBatteryInput(player, graph, node));
 		}
 	}

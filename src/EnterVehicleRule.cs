@@ -13,7 +13,7 @@ namespace Game {
 			return (entrance.OutsidePosition - player.CurrentNode.SurfacePosition).sqrMagnitude < 0.25f;
 		}
 
-		protected override void AddInputs(Node node, List<IPuzzleInput> inputs) {
+		protected override void AddButtons(Node node, List<IPuzzleInput> inputs) {
 			inputs.Add(new EnterVehicleInput(player, graph, node));
 		}
 	}

@@ -12,7 +12,7 @@ namespace Game {
 			return !dataPoint.Gathered;
 		}
 
-		protected override void AddInputs(Node node, List<IPuzzleInput> inputs) {
+		protected override void AddButtons(Node node, List<IPuzzleInput> inputs) {
 			inputs.Add(new GatherDataInput(player, graph, node));
 		}
 	}

@@ -13,7 +13,7 @@ namespace Game {
 			return !flammable.IsBurning && player.Inventory.Has<Lantern>();
 		}
 
-		protected override void AddInputs(Node node, List<IPuzzleInput> inputs) {
+		protected override void AddButtons(Node node, List<IPuzzleInput> inputs) {
 			var lantern = (ICollectible)player.Inventory.Get<Lantern>().SourceElement;
 			inputs.Add(new IgniteInput(player, lantern, new[] { node }, graph));
 		}

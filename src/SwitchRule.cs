@@ -8,7 +8,7 @@ namespace Game {
 		public SwitchRule(Player player, LevelGraph graph) : base(player, graph) {
 		}
 
-		protected override void AddInputs(Node node, List<IPuzzleInput> inputs) {
+		protected override void AddButtons(Node node, List<IPuzzleInput> inputs) {
 			inputs.Add(new SwitchInput(player, node));
 		}
 	}
