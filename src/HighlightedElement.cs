@@ -2,8 +2,8 @@ using UnityEngine;
 
 namespace Game {
 	/// <summary>
-	/// An element that shows its highlight object while its button is offered; a level may leave
-	/// the object out.
+	/// An element that shows its highlight object while its button is offered or a hint points at
+	/// it; a level may leave the object out.
 	/// </summary>
 	public class HighlightedElement : PuzzleElement, IHighlighted {
 		[SerializeField]

@@ -4,7 +4,7 @@ namespace Game {
 	/// <summary>
 	/// A floor tile or block top to stand on. An ice surface is slippery.
 	/// </summary>
-	public class Surface : PuzzleElement, ISurface, ISurfaceIdentifiable, ISlippery {
+	public class Surface : HighlightedElement, ISurface, ISurfaceIdentifiable, ISlippery {
 		[SerializeField]
 		private SurfaceIdentifiers surfaceIdentifier;
 

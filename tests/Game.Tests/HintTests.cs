@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Sticky.Utils;
 using Sticky.Utils.Events;
 using Sticky.Utils.NodeRuntime;
@@ -16,15 +16,22 @@ namespace Game.Tests
 	/// </summary>
 	public class HintTests
 	{
+		private static readonly List<GameObject> highlights = new List<GameObject>();
+
 		/// <summary>
-		/// Floor at x 0..1, z 0..1 whose tiles log their highlights, the exit at (2, 0); the player
-		/// at the origin.
+		/// Floor at x 0..1, z 0..1 with highlight objects set as a scene sets them, the exit at
+		/// (2, 0); the player at the origin.
 		/// </summary>
 		private static void Level()
 		{
+			highlights.Clear();
 			for (int x = 0; x < 2; x++) {
 				for (int z = 0; z < 2; z++) {
-					GameHarness.Element<HintFloor>(x + "," + z, new Vector3(x, -1, z));
+					var tile = GameHarness.Element<Surface>(x + "," + z, new Vector3(x, -1, z));
+					var highlight = new GameObject("highlight");
+					highlight.transform.SetParent(tile.transform, false);
+					typeof(HighlightedElement).GetField("highlight", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tile, highlight);
+					highlights.Add(highlight);
 				}
 			}
 			GameHarness.Element<LevelExit>("Exit", new Vector3(2, -1, 0));
@@ -32,18 +39,21 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Boots to the first wait. The replay's quick-load flow (Flow/QuickLoadPopup) ships with
-		/// the retry issue, so the replay service is built here on a test flow.
+		/// Boots to the first wait.
 		/// </summary>
-		private static GameHarness Boot(Action buildLevel = null)
+		private static GameHarness Boot()
 		{
-			var game = GameHarness.Boot(buildLevel ?? Level);
-			GlobalServiceLocator.Instance.Register(new ReplayService(GameHarness.Player, GameHarness.Get<GlobalEvents>(), Resources.Load<StateMachineData>("Tests/Popup"),
-				GameHarness.Get<FlowLayerService>(), GameHarness.Get<CoroutineService>(), GameHarness.Get<MissionLoaderService>(),
-				GameHarness.Get<MissionActivatorService>(), GameHarness.Get<MissionSelectionService>()));
+			var game = GameHarness.Boot(Level);
 			Assert.True(game.RunUntilTurnEnds());
-			HintFloor.Highlighted.Clear();
 			return game;
+		}
+
+		/// <summary>
+		/// The names of the floor tiles whose highlight is on.
+		/// </summary>
+		private static List<string> Lit()
+		{
+			return highlights.FindAll(h => h.activeInHierarchy).ConvertAll(h => h.transform.parent.name);
 		}
 
 		/// <summary>
@@ -112,8 +122,12 @@ namespace Game.Tests
 
 			Assert.True(playback.PlaybackRunning);
 			Assert.Null(GameObject.Find("StartSolution"));
-			Play(game, 0, 1, 1, 0);
-			Assert.Equal(new[] { "0,1", "1,1", "1,0" }, HintFloor.Highlighted);
+			// Each turn lights only the tile of the solution's next move.
+			Assert.Equal(new[] { "0,1" }, Lit());
+			Play(game, 0, 1);
+			Assert.Equal(new[] { "1,1" }, Lit());
+			Play(game, 1, 0);
+			Assert.Equal(new[] { "1,0" }, Lit());
 
 			TapHintButton();
 			Frames(1);
@@ -122,7 +136,7 @@ namespace Game.Tests
 			Assert.False(playback.PlaybackRunning);
 			Assert.NotNull(GameObject.Find("StartSolution"));
 			Play(game, 0, -1);
-			Assert.Equal(3, HintFloor.Highlighted.Count);
+			Assert.Empty(Lit());
 
 			// A death highlights the replay button.
 			var highlights = new List<HighlightUIAction.Element>();
@@ -188,23 +202,6 @@ namespace Game.Tests
 				Assert.Equal(answer, raised[raised.Count - 1]);
 			}
 			Assert.True(game.RunUntilTurnEnds());
-		}
-
-		/// <summary>
-		/// A floor tile that logs its highlights by name.
-		/// </summary>
-		public class HintFloor : Surface, IHighlighted
-		{
-			public static readonly List<string> Highlighted = new List<string>();
-
-			public void SetHighlightActive()
-			{
-				Highlighted.Add(name);
-			}
-
-			public void SetHighlightInactive()
-			{
-			}
 		}
 	}
 }
