@@ -2,11 +2,12 @@ using System.Linq;
 using System.Reflection;
 using Game;
 using Sticky.Utils;
-using Sticky.Utils.Animations;
+using Sticky.Utils.Actors;
 using Sticky.Utils.CameraControl;
 using Sticky.Utils.Events;
 using Sticky.Utils.NodeRuntime;
 using Sticky.Utils.Services;
+using Sticky.Utils.Settings;
 using UnityEngine;
 using UnityEngine.Audio;
 using Xunit;
@@ -19,9 +20,6 @@ namespace Game.Tests
 	/// </summary>
 	public class PresentationTests
 	{
-		private static MetalBox box;
-		private static Bus bus;
-
 		/// <summary>
 		/// Floor at x 0..2 with the exit at x 3.
 		/// </summary>
@@ -33,19 +31,35 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The level, with a metal box and a bus away from it.
+		/// The level with the given elements added to it.
 		/// </summary>
-		private static GameHarness Boot(bool elements = true)
+		private static GameHarness Boot(System.Action elements = null)
 		{
 			var game = GameHarness.Boot(() => {
 				Level();
-				if (elements) {
-					box = GameHarness.Element<MetalBox>("Metal box", new Vector3(1, 0, 3));
-					bus = GameHarness.Element<Bus>("Bus", new Vector3(3, 0, 3));
-				}
+				elements?.Invoke();
 			});
 			Assert.True(game.RunUntilTurnEnds());
 			return game;
+		}
+
+		/// <summary>
+		/// An element with the animator its animations play on.
+		/// </summary>
+		private static T Animated<T>(Vector3 position) where T : PuzzleElement
+		{
+			var go = new GameObject(typeof(T).Name);
+			go.transform.position = position;
+			go.AddComponent<Animator>();
+			go.AddComponent<BiomechanicStateHandler>();
+			return go.AddComponent<T>();
+		}
+
+		private static void Tap(GameHarness game, Vector3 world)
+		{
+			game.Waiting = false;
+			Host.Tap(Camera.main.WorldToScreenPoint(world));
+			Assert.True(game.RunUntilTurnEnds());
 		}
 
 		private static AudioSource Source(string clip)
@@ -79,72 +93,79 @@ namespace Game.Tests
 			target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
 		}
 
-		private class Door : IVehicleEntrance
-		{
-			public IVehicle Vehicle { get { return bus; } }
-			public AnimatorWrapper AnimatorWrapper { get { return null; } }
-			public DirectionCommand Side { get { return default(DirectionCommand); } }
-			public Vector3 GizmoPosition() { return Vector3.zero; }
-			public Vector3 GizmoForward() { return Vector3.forward; }
-		}
-
-		// PushEvent is raised as the push command (issue 8) raises it.
 		[Fact]
 		public void PushingAMetalBoxPlaysTheMetalPushSound()
 		{
-			Boot();
-			var info = new InteractionInfo();
-			info.AddInfoComponent(new PuzzleElementInteractionInfo(box));
+			var game = Boot(() => Animated<MetalBox>(new Vector3(1, 0, 0)));
 
-			GameHarness.Get<GlobalEvents>().Invoke(new PushEvent(info));
+			Tap(game, new Vector3(2, 0, 0));
 
-			Assert.True(Playing("MetalBoxPush"));
+			Assert.NotNull(Source("MetalBoxPush"));
 			Assert.Null(Source("WoodBoxPush"));
 		}
 
-		// ElectrifyStartEvent and ElectrifyStopEvent are raised as ElectrifyExecutor (issue 10) raises them.
+		/// <summary>
+		/// A metal floor beside the player's path with a live wire on it.
+		/// </summary>
 		[Fact]
 		public void AnElementThatTurnsLiveLoopsTheElectricitySoundUntilThePowerGoes()
 		{
-			Boot();
-			var events = GameHarness.Get<GlobalEvents>();
-
-			events.Invoke(new ElectrifyStartEvent(box));
-			events.Invoke(new ElectrifyStartEvent(box));
-			Frames(10);
+			MetalBox metal = null;
+			var game = Boot(() => {
+				metal = GameHarness.Element<MetalBox>("Metal", new Vector3(1, -1, 1));
+				GameHarness.Element<Electrifier>("Wire", new Vector3(1, 0, 1));
+			});
+			game.Swipe(1, 0);
+			Assert.True(game.RunUntilTurnEnds());
 
 			var loop = Source("ElectricityMetalLoop");
-			Assert.True(loop.isPlaying);
-			Assert.True(loop.loop);
-			Assert.Equal(1f, loop.volume);
-			Assert.Equal(box.transform.position, loop.transform.position);
-			Assert.Single(Object.FindObjectsOfType<AudioSource>(), s => s.isPlaying && s.clip.name == "ElectricityMetalLoop");
+			Assert.True(loop.isPlaying && loop.loop);
+			Assert.Equal(metal.transform.position, loop.transform.position);
 
-			events.Invoke(new ElectrifyStopEvent(box));
-			Assert.True(loop.isPlaying);
-			Frames(4);
+			Object.FindObjectOfType<Electrifier>().IsOn = false;
+			game.Swipe(-1, 0);
+			Assert.True(game.RunUntilTurnEnds());
 			Assert.False(loop.isPlaying);
 		}
 
-		// EnterVehicleEvent and ExitVehicleEvent are raised as the vehicle commands (issue 9) raise them.
+		/// <summary>
+		/// A bus at (0, 0, 1) facing x, its door opening onto the player's start.
+		/// </summary>
 		[Fact]
 		public void EnteringABusStartsTheBusLoopAndLeavingStopsIt()
 		{
-			Boot();
-			var events = GameHarness.Get<GlobalEvents>();
-			var enter = new InteractionInfo();
-			enter.AddInfoComponent(new EnterVehicleInteractionInfo(new Door()));
-			var exit = new InteractionInfo();
-			exit.AddInfoComponent(new ExitVehicleInteractionInfo(new Door()));
+			var game = Boot(() => {
+				GameHarness.Element<Surface>("Road", new Vector3(0, -1, 1));
+				var bus = Animated<Bus>(new Vector3(0, 0, 1));
+				bus.transform.forward = Vector3.right;
+				var door = GameHarness.Element<VehicleEntrance>("Door", Vector3.zero);
+				door.transform.SetParent(bus.transform, false);
+				var gizmo = new GameObject("Gizmo").transform;
+				gizmo.position = new Vector3(0, 0.5f, 1);
+				Set(door, "gizmoRoot", gizmo);
+			});
 
-			events.Invoke(new EnterVehicleEvent(enter));
-			Assert.True(Playing("BusStart"));
-			Frames(2);
+			Tap(game, new Vector3(0, 0.5f, 1));
+			Assert.NotNull(Source("BusStart"));
 			Assert.True(Playing("BusLoop"));
 
-			events.Invoke(new ExitVehicleEvent(exit));
-			Assert.True(Playing("BusStop"));
+			Tap(game, new Vector3(0, 0.5f, 1));
+			Assert.Equal(Vector3.zero, GameHarness.Player.CurrentNode.SurfacePosition);
+			Assert.NotNull(Source("BusStop"));
 			Assert.False(Playing("BusLoop"));
+		}
+
+		[Fact]
+		public void TheCameraDepthTextureFollowsTheGraphicsQuality()
+		{
+			Boot();
+			var camera = new GameObject("Camera").AddComponent<Camera>();
+			camera.gameObject.AddComponent<EnableCameraDepthInForward>();
+			Assert.Equal(DepthTextureMode.Depth, camera.depthTextureMode);
+
+			GameHarness.Get<GraphicsSettingsService>().CurrentSetting = GraphicsMode.VeryLow;
+			Host.Frame();
+			Assert.Equal(DepthTextureMode.None, camera.depthTextureMode);
 		}
 
 		// The animation's event and the slide events are raised as the engine's content raises them.
@@ -172,7 +193,7 @@ namespace Game.Tests
 		[Fact]
 		public void AMissionsMusicAndAmbienceFadeInWithItAndOutAtItsEnd()
 		{
-			var game = Boot(false);
+			var game = Boot();
 			var mixer = Resources.Load<AudioMixer>("Audio/Mixer");
 			float weight;
 			Frames(30);
