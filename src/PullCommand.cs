@@ -44,6 +44,7 @@ namespace Game {
 			animated.AnimatorWrapper.SetBool(AnimationConstants.FLIP_PUSH_PULL_DIRECTION_HASH, flip);
 
 			new AnimationHelper(player, hash, new AnimatorParamData(animated.AnimatorWrapper, animated.StateHandler, hash)).Animate(() => { }, () => {
+				((IMovable)objectToPull.SourceElement).Momentum = source.SurfacePosition - objectToPull.Position;
 				objectToPull.SourceElement.BaseTransform.position = source.SurfacePosition;
 				objectToPull.UpdatePosition();
 				objectToPull.Dirty = true;

@@ -39,6 +39,7 @@ namespace Game
 			var animator = new PushAnimator(player, player.CurrentNode, pushableSource, destination, pushable);
 			animator.Animate(() =>
 			{
+				((IMovable)pushable.SourceElement).Momentum = destination.SurfacePosition - pushable.Position;
 				pushable.SourceElement.BaseTransform.position = destination.SurfacePosition;
 				pushable.UpdatePosition();
 				pushable.Dirty = true;

@@ -139,22 +139,18 @@ namespace Game.Tests
 				battery = Element<Battery>(new Vector3(1, 0, 0));
 				Set(battery, "graphic", battery.transform.Find("Gizmo"));
 				bay = Element<BatteryBay>(new Vector3(2, -1, 0));
-				Set(Element<BatteryBayControl>(new Vector3(1, 0, 1)), "bay", bay);
+				Set(Element<BatteryBayControl>(new Vector3(0, 0, 1)), "bay", bay);
 				GameHarness.PlayerStart(Vector3.zero);
 			});
-			// Moved as a push moves it: one node on, still moving when the environment runs.
-			battery.transform.position = new Vector3(2, 0, 0);
-			battery.Momentum = Vector3.right;
-			GameHarness.Get<World>().Graph.GetNode(battery).UpdatePosition();
 
-			game.Swipe(0, 1);
-			Assert.True(game.RunUntilTurnEnds());
+			Tap(new Vector3(2, 0, 0));
+			Assert.Equal(new Vector3(2, 0, 0), battery.Position);
 			Assert.True(bay.IsOn);
 			Assert.Same(battery, bay.Charger);
 			Assert.False(battery.CanBePulled);
-			battery.Momentum = Vector3.zero;
+			Assert.False(battery.HasMomentum);
 
-			Tap(new Vector3(1, 0.5f, 1));
+			Tap(new Vector3(0, 0.5f, 1));
 			Assert.False(bay.IsOn);
 			Assert.Null(bay.Charger);
 			Assert.True(battery.CanBePulled);
