@@ -123,6 +123,43 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// Row z 0: floor at x 0..1, ice at x 2..5, a second box at x 5. Row z 1: floor at x 0..3.
+		/// </summary>
+		[Fact]
+		public void ABoxPushedOntoIceSlidesOnUntilBlockedAndAPushedCartRollsToTheEdge()
+		{
+			Box box = null;
+			ShoppingCart cart = null;
+			var game = Boot(() => {
+				for (int x = 0; x < 6; x++) {
+					var floor = GameHarness.Element<Surface>("Floor " + x, new Vector3(x, -1, 0));
+					JsonUtility.FromJsonOverwrite("{\"surfaceIdentifier\":" + (int)(x < 2 ? SurfaceIdentifiers.None : SurfaceIdentifiers.Ice) + "}", floor);
+					if (x < 4) {
+						GameHarness.Element<Surface>("Back " + x, new Vector3(x, -1, 1));
+					}
+				}
+				box = Animated<Box>("Box", new Vector3(1, 0, 0));
+				Animated<Box>("Blocker", new Vector3(5, 0, 0));
+				cart = Animated<ShoppingCart>("Cart", new Vector3(1, 0, 1));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			Tap(game, 2, 0);
+
+			Assert.Equal(new Vector3(4, 0, 0), box.Position);
+			Assert.Equal(new Vector3(4, 1, 0), NodeOf(box).SurfacePosition);
+			Assert.False(box.HasMomentum);
+			game.Swipe(0, 1);
+			Assert.True(game.RunUntilTurnEnds());
+
+			Tap(game, 2, 1);
+
+			Assert.Equal(new Vector3(3, 0, 1), cart.Position);
+			Assert.False(cart.HasMomentum);
+			Assert.Equal(new Vector3(0, 0, 1), PlayerAt);
+		}
+
+		/// <summary>
 		/// The player on the level's edge beside two boxes in a row.
 		/// </summary>
 		[Fact]
