@@ -21,13 +21,6 @@ namespace Game.Tests
 			get { return GameHarness.Get<FlowLayerService>().Stack.Layers[1].StateMachine.CurrentState; }
 		}
 
-		private static GameHarness Boot(System.Action buildLevel)
-		{
-			var game = GameHarness.Boot(buildLevel);
-			Assert.True(game.RunUntilTurnEnds());
-			return game;
-		}
-
 		private static void Turn(GameHarness game, int x, int z)
 		{
 			game.Swipe(x, z);
@@ -37,7 +30,7 @@ namespace Game.Tests
 		[Fact]
 		public void ABoxOnARunningConveyorIsCarriedOneNodeATurnAndStopsAtTheEndOfTheBelt()
 		{
-			var game = Boot(() => {
+			var game = GameHarness.BootToWait(() => {
 				GameHarness.Floor(1, 2);
 				GameHarness.Element<Conveyor>("Belt 0", new Vector3(2, -1, 0));
 				GameHarness.Element<Conveyor>("Belt 1", new Vector3(2, -1, 1));
@@ -74,7 +67,7 @@ namespace Game.Tests
 		[Fact]
 		public void SteppingOntoALiveMetalFloorKillsAndTheRetryReloadsTheMissionWithThePlayerAtItsStart()
 		{
-			var game = Boot(LiveMetalLevel);
+			var game = GameHarness.BootToWait(LiveMetalLevel);
 			var events = GameHarness.Get<GlobalEvents>();
 			var log = new List<string>();
 			events.Subscribe<ElectrifyStartEvent>(e => log.Add("electrify"));
@@ -104,7 +97,7 @@ namespace Game.Tests
 		[Fact]
 		public void AWireTurnedOffLeavesTheMetalDeadAndSafeToStepOn()
 		{
-			var game = Boot(LiveMetalLevel);
+			var game = GameHarness.BootToWait(LiveMetalLevel);
 			var log = new List<string>();
 			var events = GameHarness.Get<GlobalEvents>();
 			events.Subscribe<ElectrifierStopEvent>(e => log.Add("wire off"));
@@ -125,7 +118,7 @@ namespace Game.Tests
 		[Fact]
 		public void EnteringADeathBoxKillsAndWithoutACheckpointTheFlowStaysDead()
 		{
-			var game = Boot(() => {
+			var game = GameHarness.BootToWait(() => {
 				GameHarness.Floor(2, 1);
 				GameHarness.Element<DeathBox>("Pit", new Vector3(1, 0, 0));
 				GameHarness.PlayerStart(Vector3.zero);
@@ -144,7 +137,7 @@ namespace Game.Tests
 		[Fact]
 		public void HasCheckpointRuleHoldsOnceACheckpointWasEnteredAndDuringAReplay()
 		{
-			var game = Boot(LiveMetalLevel);
+			var game = GameHarness.BootToWait(LiveMetalLevel);
 			var rule = new HasCheckpointRule();
 			var replay = GameHarness.Get<ReplayService>();
 			rule.InjectDependencies(GameHarness.Player, replay);

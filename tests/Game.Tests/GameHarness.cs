@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using Game;
 using Sticky.Utils.Actors;
 using Sticky.Utils.Events;
@@ -54,6 +55,16 @@ namespace Game.Tests
 			return harness;
 		}
 
+		/// <summary>
+		/// Boots and runs to the first wait for input.
+		/// </summary>
+		public static GameHarness BootToWait(Action buildLevel, string dataFolder = null)
+		{
+			var game = Boot(buildLevel, dataFolder);
+			Assert.True(game.RunUntilTurnEnds());
+			return game;
+		}
+
 		public static T Get<T>()
 		{
 			return GlobalServiceLocator.Instance.Get<T>();
@@ -92,11 +103,59 @@ namespace Game.Tests
 			Host.Frame();
 		}
 
+		/// <summary>
+		/// A tap on screen over a world point.
+		/// </summary>
+		public static void TapAt(Vector3 world)
+		{
+			Host.Tap(Camera.main.WorldToScreenPoint(world));
+		}
+
+		/// <summary>
+		/// A tap over a world point, run to the end of the turn it starts.
+		/// </summary>
+		public void Tap(float x, float y, float z)
+		{
+			Waiting = false;
+			TapAt(new Vector3(x, y, z));
+			Assert.True(RunUntilTurnEnds());
+		}
+
 		public static T Element<T>(string name, Vector3 position) where T : PuzzleElement
 		{
 			var element = new GameObject(name);
 			element.transform.position = position;
 			return element.AddComponent<T>();
+		}
+
+		/// <summary>
+		/// An element, named after its type, with the animator and state handler its animations
+		/// need on a child.
+		/// </summary>
+		public static T Animated<T>(Vector3 position) where T : PuzzleElement
+		{
+			var element = new GameObject(typeof(T).Name);
+			element.transform.position = position;
+			var graphic = new GameObject("Graphic");
+			graphic.transform.SetParent(element.transform, false);
+			graphic.AddComponent<Animator>();
+			graphic.AddComponent<BiomechanicStateHandler>();
+			return element.AddComponent<T>();
+		}
+
+		/// <summary>
+		/// Sets a field, private or serialized, where the target's type or a base type declares it;
+		/// nothing when none does.
+		/// </summary>
+		public static void SetField(object target, string field, object value)
+		{
+			for (var type = target.GetType(); type != null; type = type.BaseType) {
+				var info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (info != null) {
+					info.SetValue(target, value);
+					return;
+				}
+			}
 		}
 
 		/// <summary>

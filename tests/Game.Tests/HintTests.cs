@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Sticky.Utils;
 using Sticky.Utils.Events;
 using Sticky.Utils.NodeRuntime;
@@ -30,22 +29,12 @@ namespace Game.Tests
 					var tile = GameHarness.Element<Surface>(x + "," + z, new Vector3(x, -1, z));
 					var highlight = new GameObject("highlight");
 					highlight.transform.SetParent(tile.transform, false);
-					typeof(HighlightedElement).GetField("highlight", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tile, highlight);
+					GameHarness.SetField(tile, "highlight", highlight);
 					highlights.Add(highlight);
 				}
 			}
 			GameHarness.Element<LevelExit>("Exit", new Vector3(2, -1, 0));
 			GameHarness.PlayerStart(Vector3.zero);
-		}
-
-		/// <summary>
-		/// Boots to the first wait.
-		/// </summary>
-		private static GameHarness Boot()
-		{
-			var game = GameHarness.Boot(Level);
-			Assert.True(game.RunUntilTurnEnds());
-			return game;
 		}
 
 		/// <summary>
@@ -98,7 +87,7 @@ namespace Game.Tests
 		[Fact]
 		public void AWonRunIsStoredForTheArmedObjectiveThenPickedPlayedBackMoveByMoveAndQuit()
 		{
-			var game = Boot();
+			var game = GameHarness.BootToWait(Level);
 			GameHarness.Get<HintRecordingService>().RecordForObjective("Route");
 			Play(game, 0, 1, 1, 0, 0, -1, 1, 0);
 			Assert.True(game.Won);
@@ -186,7 +175,7 @@ namespace Game.Tests
 		[Fact]
 		public void APopupsYesAndNoEachRaiseTheirEventAfterTheOutro()
 		{
-			var game = Boot();
+			var game = GameHarness.BootToWait(Level);
 			var raised = new List<string>();
 			foreach (var answer in new[] { "No", "Yes" }) {
 				TapHintButton();

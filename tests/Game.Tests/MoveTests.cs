@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using Game;
 using Sticky.Utils.Events;
 using UnityEngine;
@@ -22,8 +21,7 @@ namespace Game.Tests
 		/// </summary>
 		private GameHarness Boot(Action buildLevel)
 		{
-			var game = GameHarness.Boot(buildLevel);
-			Assert.True(game.RunUntilTurnEnds());
+			var game = GameHarness.BootToWait(buildLevel);
 			GameHarness.Get<GlobalEvents>().Subscribe<PerformCommandEvent>(e => commands.Add(GameHarness.Player.Command));
 			GameHarness.Player.Model.GetComponentInChildren<Animator>().StateEntered += (layer, hash) => states.Add(hash);
 			return game;
@@ -123,12 +121,10 @@ namespace Game.Tests
 				GameHarness.Element<Surface>("Far bank", new Vector3(3, -1, 0));
 				GameHarness.Element<Surface>("Under hammer", new Vector3(0, -1, 1));
 				var tool = GameHarness.Element<Hammer>("Hammer", new Vector3(0, 0, 1));
-				typeof(Collectible).GetField("gizmoRoot", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(tool, tool.transform);
+				GameHarness.SetField(tool, "gizmoRoot", tool.transform);
 				GameHarness.PlayerStart(Vector3.zero);
 			});
-			game.Waiting = false;
-			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(0, 0, 1)));
-			Assert.True(game.RunUntilTurnEnds());
+			game.Tap(0, 0, 1);
 			Assert.True(GameHarness.Player.Inventory.Has<Hammer>());
 			states.Clear();
 

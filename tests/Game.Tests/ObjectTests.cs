@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Game;
-using Sticky.Utils.Actors;
 using Sticky.Utils.Events;
 using UnityEngine;
 using Xunit;
@@ -20,50 +18,26 @@ namespace Game.Tests
 		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
 
 		/// <summary>
-		/// An element with the animator and state handler that its animations need.
-		/// </summary>
-		private static T Animated<T>(string name, Vector3 position) where T : PuzzleElement
-		{
-			var element = new GameObject(name);
-			element.transform.position = position;
-			var graphic = new GameObject("Graphic");
-			graphic.transform.SetParent(element.transform, false);
-			graphic.AddComponent<Animator>();
-			graphic.AddComponent<BiomechanicStateHandler>();
-			return element.AddComponent<T>();
-		}
-
-		/// <summary>
-		/// A collectible with its gizmo and highlight children wired as a scene would.
+		/// A collectible with its gizmo and highlight wired as a scene would.
 		/// </summary>
 		private static T Item<T>(string name, Vector3 position) where T : PuzzleElement
 		{
 			var item = GameHarness.Element<T>(name, position);
-			foreach (var field in new[] { "gizmoRoot", "highlight" }) {
-				var child = new GameObject(field);
-				child.transform.SetParent(item.transform, false);
-				child.SetActive(field != "highlight");
-				var owner = field == "highlight" ? typeof(HighlightedElement) : typeof(Collectible);
-				owner.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(item, field == "highlight" ? (object)child : child.transform);
-			}
+			var highlight = new GameObject("highlight");
+			highlight.transform.SetParent(item.transform, false);
+			highlight.SetActive(false);
+			GameHarness.SetField(item, "highlight", highlight);
+			GameHarness.SetField(item, "gizmoRoot", item.transform);
 			return item;
 		}
 
 		private GameHarness Boot(System.Action level)
 		{
-			var game = GameHarness.Boot(level);
-			Assert.True(game.RunUntilTurnEnds());
+			var game = GameHarness.BootToWait(level);
 			var globalEvents = GameHarness.Get<GlobalEvents>();
 			globalEvents.SubscribeToAnyEvent(events.Add);
 			globalEvents.Subscribe<PerformCommandEvent>(e => commands.Add(GameHarness.Player.Command));
 			return game;
-		}
-
-		private static void Tap(GameHarness game, float x, float z)
-		{
-			game.Waiting = false;
-			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(x, 0, z)));
-			Assert.True(game.RunUntilTurnEnds());
 		}
 
 		private static Node NodeOf(PuzzleElement element)
@@ -80,13 +54,13 @@ namespace Game.Tests
 			var tapped = new List<IInputComponent>();
 			button.OnInputReceived += tapped.Add;
 
-			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(2, 0, 2)));
+			GameHarness.TapAt(new Vector3(2, 0, 2));
 
 			Assert.Equal(button, Assert.Single(tapped));
 			Assert.Equal(new Color(1, 0.75f, 0.3f, 1), ((Component)button).GetComponent<Renderer>().material.color);
 			button.Dispose();
 			Host.Frame();
-			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(2, 0, 2)));
+			GameHarness.TapAt(new Vector3(2, 0, 2));
 			Assert.Single(tapped);
 		}
 
@@ -102,12 +76,12 @@ namespace Game.Tests
 			var game = Boot(() => {
 				GameHarness.Floor(2, 1);
 				GameHarness.Element<Surface>("Low floor", new Vector3(2, drop - 1, 0));
-				box = Animated<Box>("Box", new Vector3(1, 0, 0));
+				box = GameHarness.Animated<Box>(new Vector3(1, 0, 0));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 			var node = NodeOf(box);
 
-			Tap(game, 2, 0);
+			game.Tap(2, 0, 0);
 
 			Assert.IsType<PushCommand>(Assert.Single(commands));
 			Assert.Equal(new Vector3(2, drop, 0), box.Position);
@@ -138,13 +112,13 @@ namespace Game.Tests
 						GameHarness.Element<Surface>("Back " + x, new Vector3(x, -1, 1));
 					}
 				}
-				box = Animated<Box>("Box", new Vector3(1, 0, 0));
-				Animated<Box>("Blocker", new Vector3(5, 0, 0));
-				cart = Animated<ShoppingCart>("Cart", new Vector3(1, 0, 1));
+				box = GameHarness.Animated<Box>(new Vector3(1, 0, 0));
+				GameHarness.Animated<Box>(new Vector3(5, 0, 0));
+				cart = GameHarness.Animated<ShoppingCart>(new Vector3(1, 0, 1));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 
-			Tap(game, 2, 0);
+			game.Tap(2, 0, 0);
 
 			Assert.Equal(new Vector3(4, 0, 0), box.Position);
 			Assert.Equal(new Vector3(4, 1, 0), NodeOf(box).SurfacePosition);
@@ -152,7 +126,7 @@ namespace Game.Tests
 			game.Swipe(0, 1);
 			Assert.True(game.RunUntilTurnEnds());
 
-			Tap(game, 2, 1);
+			game.Tap(2, 0, 1);
 
 			Assert.Equal(new Vector3(3, 0, 1), cart.Position);
 			Assert.False(cart.HasMomentum);
@@ -167,8 +141,8 @@ namespace Game.Tests
 		{
 			Boot(() => {
 				GameHarness.Floor(4, 2);
-				Animated<Box>("Box", new Vector3(1, 0, 0));
-				Animated<Box>("Second box", new Vector3(2, 0, 0));
+				GameHarness.Animated<Box>(new Vector3(1, 0, 0));
+				GameHarness.Animated<Box>(new Vector3(2, 0, 0));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 
@@ -181,11 +155,11 @@ namespace Game.Tests
 			Box box = null;
 			var game = Boot(() => {
 				GameHarness.Floor(3, 1);
-				box = Animated<Box>("Box", new Vector3(2, 0, 0));
+				box = GameHarness.Animated<Box>(new Vector3(2, 0, 0));
 				GameHarness.PlayerStart(new Vector3(1, 0, 0));
 			});
 
-			Tap(game, 0, 0);
+			game.Tap(0, 0, 0);
 
 			Assert.IsType<PullCommand>(Assert.Single(commands));
 			Assert.Equal(Vector3.zero, PlayerAt);
@@ -212,7 +186,7 @@ namespace Game.Tests
 			var highlight = hammer.transform.Find("highlight").gameObject;
 			Assert.True(highlight.activeInHierarchy);
 
-			Tap(game, 1, 0);
+			game.Tap(1, 0, 0);
 
 			Assert.IsType<PickUpCommand>(Assert.Single(commands));
 			Assert.True(GameHarness.Player.Inventory.Has<Hammer>());
@@ -222,7 +196,7 @@ namespace Game.Tests
 			Assert.Same(hammer, Assert.IsType<PickupToolEvent>(events.Find(e => e is PickupToolEvent)).InteractionInfo.Get<ToolInfo>().Tool);
 			Assert.DoesNotContain(events, e => e is ItemCollectedEvent);
 
-			Tap(game, 0, 1);
+			game.Tap(0, 0, 1);
 
 			Assert.True(item.IsCollected);
 			Assert.Null(NodeOf(item));
@@ -248,10 +222,10 @@ namespace Game.Tests
 				JsonUtility.FromJsonOverwrite("{\"height\":0}", plank);
 				GameHarness.PlayerStart(Vector3.zero);
 			});
-			Tap(game, 0, 1);
+			game.Tap(0, 0, 1);
 			Assert.Single(Object.FindObjectsOfType<DropQuad>());
 
-			Tap(game, 1, 0);
+			game.Tap(1, 0, 0);
 
 			Assert.IsType<DropItemCommand>(commands[1]);
 			Assert.False(GameHarness.Player.Inventory.Has<Plank>());
@@ -272,13 +246,13 @@ namespace Game.Tests
 				GameHarness.Floor(3, 1);
 				Item<Hammer>("Hammer", new Vector3(0, 0, 1));
 				GameHarness.Element<Surface>("Under hammer", new Vector3(0, -1, 1));
-				wall = Animated<BreakableSurface>("Glass", new Vector3(1, 0, 0));
+				wall = GameHarness.Animated<BreakableSurface>(new Vector3(1, 0, 0));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 			Assert.DoesNotContain(GameHarness.Player.Inputs, i => i is HitInput);
-			Tap(game, 0, 1);
+			game.Tap(0, 0, 1);
 
-			Tap(game, 1, 0);
+			game.Tap(1, 0, 0);
 
 			Assert.IsType<HitCommand>(commands[1]);
 			Assert.Null(NodeOf(wall));

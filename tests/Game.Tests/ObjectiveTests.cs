@@ -28,9 +28,7 @@ namespace Game.Tests
 
 		private static GameHarness Boot(string folder = null)
 		{
-			var game = GameHarness.Boot(Corridor, folder);
-			Assert.True(game.RunUntilTurnEnds());
-			return game;
+			return GameHarness.BootToWait(Corridor, folder);
 		}
 
 		private static LayerActivator MainLayer { get { return GameHarness.Get<FlowLayerService>().Stack.Layers[0]; } }
@@ -201,7 +199,7 @@ namespace Game.Tests
 			var nexts = 0;
 			MainLayer.Channel.Subscribe<NextEvent>(e => nexts++);
 
-			Host.Tap(Camera.main.WorldToScreenPoint(button.transform.position));
+			GameHarness.TapAt(button.transform.position);
 			MainLayer.InterfaceInjector.GetModule<Sticky.Utils.Injection.IDependencyInjector>().InjectGameObject(screen);
 
 			Assert.Equal("Dubai 2", screen.transform.Find("AreaName").GetComponent<Text>().text);

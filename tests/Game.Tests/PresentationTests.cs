@@ -1,8 +1,6 @@
 using System.Linq;
-using System.Reflection;
 using Game;
 using Sticky.Utils;
-using Sticky.Utils.Actors;
 using Sticky.Utils.CameraControl;
 using Sticky.Utils.Events;
 using Sticky.Utils.NodeRuntime;
@@ -35,31 +33,10 @@ namespace Game.Tests
 		/// </summary>
 		private static GameHarness Boot(System.Action elements = null)
 		{
-			var game = GameHarness.Boot(() => {
+			return GameHarness.BootToWait(() => {
 				Level();
 				elements?.Invoke();
 			});
-			Assert.True(game.RunUntilTurnEnds());
-			return game;
-		}
-
-		/// <summary>
-		/// An element with the animator its animations play on.
-		/// </summary>
-		private static T Animated<T>(Vector3 position) where T : PuzzleElement
-		{
-			var go = new GameObject(typeof(T).Name);
-			go.transform.position = position;
-			go.AddComponent<Animator>();
-			go.AddComponent<BiomechanicStateHandler>();
-			return go.AddComponent<T>();
-		}
-
-		private static void Tap(GameHarness game, Vector3 world)
-		{
-			game.Waiting = false;
-			Host.Tap(Camera.main.WorldToScreenPoint(world));
-			Assert.True(game.RunUntilTurnEnds());
 		}
 
 		private static AudioSource Source(string clip)
@@ -88,17 +65,12 @@ namespace Game.Tests
 			return (LayerActivator)GameHarness.Get<FlowLayerService>().Stack.Activator.PushStateMachine(data, false, true);
 		}
 
-		private static void Set(object target, string field, object value)
-		{
-			target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
-		}
-
 		[Fact]
 		public void PushingAMetalBoxPlaysTheMetalPushSound()
 		{
-			var game = Boot(() => Animated<MetalBox>(new Vector3(1, 0, 0)));
+			var game = Boot(() => GameHarness.Animated<MetalBox>(new Vector3(1, 0, 0)));
 
-			Tap(game, new Vector3(2, 0, 0));
+			game.Tap(2, 0, 0);
 
 			Assert.NotNull(Source("MetalBoxPush"));
 			Assert.Null(Source("WoodBoxPush"));
@@ -136,20 +108,20 @@ namespace Game.Tests
 		{
 			var game = Boot(() => {
 				GameHarness.Element<Surface>("Road", new Vector3(0, -1, 1));
-				var bus = Animated<Bus>(new Vector3(0, 0, 1));
+				var bus = GameHarness.Animated<Bus>(new Vector3(0, 0, 1));
 				bus.transform.forward = Vector3.right;
 				var door = GameHarness.Element<VehicleEntrance>("Door", Vector3.zero);
 				door.transform.SetParent(bus.transform, false);
 				var gizmo = new GameObject("Gizmo").transform;
 				gizmo.position = new Vector3(0, 0.5f, 1);
-				Set(door, "gizmoRoot", gizmo);
+				GameHarness.SetField(door, "gizmoRoot", gizmo);
 			});
 
-			Tap(game, new Vector3(0, 0.5f, 1));
+			game.Tap(0, 0.5f, 1);
 			Assert.NotNull(Source("BusStart"));
 			Assert.True(Playing("BusLoop"));
 
-			Tap(game, new Vector3(0, 0.5f, 1));
+			game.Tap(0, 0.5f, 1);
 			Assert.Equal(Vector3.zero, GameHarness.Player.CurrentNode.SurfacePosition);
 			Assert.NotNull(Source("BusStop"));
 			Assert.False(Playing("BusLoop"));
@@ -239,16 +211,14 @@ namespace Game.Tests
 		public void APositionInsideARegisteredCameraAreaFindsThatArea()
 		{
 			GameObject area = null;
-			var game = GameHarness.Boot(() => {
-				Level();
+			Boot(() => {
 				area = new GameObject("Area");
 				area.SetActive(false);
 				var bounds = area.AddComponent<BoxCollider>();
 				bounds.size = new Vector3(3, 2, 2);
-				Set(area.AddComponent<CameraArea>(), "playerBounds", bounds);
+				GameHarness.SetField(area.AddComponent<CameraArea>(), "playerBounds", bounds);
 				area.SetActive(true);
 			});
-			Assert.True(game.RunUntilTurnEnds());
 			var areas = GameHarness.Get<CameraAreaService>();
 
 			Assert.Same(area.GetComponent<CameraArea>(), areas.GetAreaForPosition(new Vector3(1, 0, 0.5f)));
@@ -311,8 +281,8 @@ namespace Game.Tests
 			var go = new GameObject("Orbit");
 			go.SetActive(false);
 			var creator = go.AddComponent<ISSLineCreator>();
-			Set(creator, "ISSOrbitCenter", center.transform);
-			Set(creator, "ISS", station.transform);
+			GameHarness.SetField(creator, "ISSOrbitCenter", center.transform);
+			GameHarness.SetField(creator, "ISS", station.transform);
 
 			go.SetActive(true);
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Sticky.Utils;
 using Sticky.Utils.Data;
 using Sticky.Utils.Notifications;
@@ -25,7 +24,7 @@ namespace Game.Tests
 			Boot(() => {
 				var button = new GameObject("Purchase button").AddComponent<InAppPurchaseButtonUI>();
 				root[0] = new GameObject("Purchase prompt");
-				typeof(InAppPurchaseButtonUI).GetField("purchaseRoot", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(button, root[0]);
+				GameHarness.SetField(button, "purchaseRoot", root[0]);
 			});
 			var purchases = GameHarness.Get<GameInAppPurchaseService>();
 			var started = new List<string>();
@@ -189,14 +188,13 @@ namespace Game.Tests
 
 		private static void Boot(System.Action addToLevel)
 		{
-			var harness = GameHarness.Boot(() => {
+			GameHarness.BootToWait(() => {
 				GameHarness.Floor(2, 1);
 				GameHarness.PlayerStart(new Vector3(1, 0, 0));
 				if (addToLevel != null) {
 					addToLevel();
 				}
 			});
-			Assert.True(harness.RunUntilTurnEnds());
 		}
 
 		/// <summary>

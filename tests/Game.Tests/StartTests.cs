@@ -48,8 +48,7 @@ namespace Game.Tests
 		[Fact]
 		public void AFactoryBuildsItsServiceOnceWhenFirstAskedAndStartsItInARunningScope()
 		{
-			var harness = GameHarness.Boot(SmallLevel);
-			Assert.True(harness.RunUntilTurnEnds());
+			var harness = GameHarness.BootToWait(SmallLevel);
 			var log = new List<string>();
 			var factory = new RecorderFactory(log);
 			GlobalServiceLocator.Instance.RegisterFactory(factory);
@@ -65,8 +64,7 @@ namespace Game.Tests
 		[Fact]
 		public void APopupLayersComponentsGetThatLayersChannel()
 		{
-			var harness = GameHarness.Boot(SmallLevel);
-			Assert.True(harness.RunUntilTurnEnds());
+			var harness = GameHarness.BootToWait(SmallLevel);
 			var stack = GameHarness.Get<FlowLayerService>().Stack;
 
 			var layer = (LayerActivator)stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Tests/Popup"), false, true);
@@ -117,8 +115,7 @@ namespace Game.Tests
 		[Fact]
 		public void AfterADeathReloadLeavesTheLevelAndLoadsTheMissionAgain()
 		{
-			var harness = GameHarness.Boot(SmallLevel);
-			Assert.True(harness.RunUntilTurnEnds());
+			var harness = GameHarness.BootToWait(SmallLevel);
 			harness.Swipe(-1, 0);
 			Assert.True(harness.RunUntilTurnEnds());
 
@@ -140,15 +137,13 @@ namespace Game.Tests
 		public void AFirstTimeUserWhoWaitsWithAWalkAvailableIsHintedAndTheHintTakesTheSwipe()
 		{
 			var folder = GameHarness.NewDataFolder();
-			var harness = GameHarness.Boot(SmallLevel, folder);
-			Assert.True(harness.RunUntilTurnEnds());
+			var harness = GameHarness.BootToWait(SmallLevel, folder);
 			Assert.True(RunUntilState(MissionLayer, "Hint"));
 			harness.Swipe(-1, 0);
 			Assert.True(harness.RunUntilTurnEnds());
 			Assert.Equal(new Vector3(0, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
 
-			var returning = GameHarness.Boot(SmallLevel, folder);
-			Assert.True(returning.RunUntilTurnEnds());
+			var returning = GameHarness.BootToWait(SmallLevel, folder);
 			Assert.False(RunUntilState(MissionLayer, "Hint"));
 		}
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Game;
-using Sticky.Utils.Actors;
 using Sticky.Utils.Events;
 using UnityEngine;
 using Xunit;
@@ -29,46 +27,24 @@ namespace Game.Tests
 
 		private void Boot(System.Action level)
 		{
-			game = GameHarness.Boot(level);
-			Assert.True(game.RunUntilTurnEnds());
+			game = GameHarness.BootToWait(level);
 			var globalEvents = GameHarness.Get<GlobalEvents>();
 			globalEvents.Subscribe<HintEntry>(e => hints.Add(e.Command));
 			globalEvents.SubscribeToAnyEvent(e => events.Add(e));
 		}
 
-		private void Tap(Vector3 world)
-		{
-			game.Waiting = false;
-			Host.Tap(Camera.main.WorldToScreenPoint(world));
-			Assert.True(game.RunUntilTurnEnds());
-		}
-
-		private static void Set(object target, string field, object value)
-		{
-			for (var type = target.GetType(); type != null; type = type.BaseType) {
-				var info = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-				if (info != null) {
-					info.SetValue(target, value);
-					return;
-				}
-			}
-		}
-
 		/// <summary>
-		/// An element with an animator and its gizmo half a unit above its base.
+		/// An animated element with its gizmo half a unit above its base.
 		/// </summary>
 		private static T Element<T>(Vector3 position, Transform parent = null) where T : PuzzleElement
 		{
-			var go = new GameObject(typeof(T).Name);
-			go.transform.SetParent(parent, false);
-			go.transform.position = position;
-			go.AddComponent<Animator>();
-			go.AddComponent<BiomechanicStateHandler>();
+			var element = GameHarness.Animated<T>(position);
+			element.transform.SetParent(parent, false);
+			element.transform.position = position;
 			var gizmo = new GameObject("Gizmo");
-			gizmo.transform.SetParent(go.transform, false);
+			gizmo.transform.SetParent(element.transform, false);
 			gizmo.transform.position = position + Vector3.up * 0.5f;
-			var element = go.AddComponent<T>();
-			Set(element, "gizmoRoot", gizmo.transform);
+			GameHarness.SetField(element, "gizmoRoot", gizmo.transform);
 			return element;
 		}
 
@@ -83,16 +59,16 @@ namespace Game.Tests
 				GameHarness.Floor(2, 1);
 				powerSwitch = Element<ElectricalSwitch>(new Vector3(1, 0, 0));
 				wire = GameHarness.Element<Wire>("Wire", new Vector3(3, 0, 3));
-				Set(powerSwitch, "electrifiers", new List<PuzzleElement> { wire });
+				GameHarness.SetField(powerSwitch, "electrifiers", new List<PuzzleElement> { wire });
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 
-			Tap(new Vector3(1, 0.5f, 0));
+			game.Tap(1, 0.5f, 0);
 			Assert.True(powerSwitch.IsOn);
 			Assert.True(wire.IsOn);
 			Assert.Single(events.FindAll(e => e is SwitchOnEvent));
 
-			Tap(new Vector3(1, 0.5f, 0));
+			game.Tap(1, 0.5f, 0);
 			Assert.False(powerSwitch.IsOn);
 			Assert.False(wire.IsOn);
 			var off = (SwitchOffEvent)events.Find(e => e is SwitchOffEvent);
@@ -111,19 +87,16 @@ namespace Game.Tests
 				GameHarness.Element<Surface>("Wall", new Vector3(4, -1, 0));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
-			// The gizmo faces +z, so the left button sits 0.35 toward +x and the right one toward -x.
-			var left = new Vector3(1.35f, 0.5f, 0);
-			var right = new Vector3(0.65f, 0.5f, 0);
-
-			Tap(left);
+			// The gizmo faces +z, so the left button sits 0.35 toward +x (1.35) and the right one toward -x (0.65).
+			game.Tap(1.35f, 0.5f, 0);
 			Assert.Equal(new Vector3(2, -1, 0), lift.Position);
 			Assert.Equal(new Vector3(2, 0, 0), GameHarness.Get<World>().Graph.GetNode(lift).SurfacePosition);
 			Assert.Contains(events, e => e is LiftStopEvent);
 
-			Tap(right);
+			game.Tap(0.65f, 0.5f, 0);
 			Assert.Equal(new Vector3(3, -1, 0), lift.Position);
 
-			Tap(right);
+			game.Tap(0.65f, 0.5f, 0);
 			Assert.Equal(new Vector3(3, -1, 0), lift.Position);
 			Assert.Equal(DirectionCommand.None, Object.FindObjectOfType<DirectionalSwitch>().PendingCommand);
 			Assert.Equal(new[] { "switch_left", "switch_right", "switch_right" }, hints);
@@ -137,20 +110,20 @@ namespace Game.Tests
 			Boot(() => {
 				GameHarness.Floor(2, 2);
 				battery = Element<Battery>(new Vector3(1, 0, 0));
-				Set(battery, "graphic", battery.transform.Find("Gizmo"));
+				GameHarness.SetField(battery, "graphic", battery.transform.Find("Gizmo"));
 				bay = Element<BatteryBay>(new Vector3(2, -1, 0));
-				Set(Element<BatteryBayControl>(new Vector3(0, 0, 1)), "bay", bay);
+				GameHarness.SetField(Element<BatteryBayControl>(new Vector3(0, 0, 1)), "bay", bay);
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 
-			Tap(new Vector3(2, 0, 0));
+			game.Tap(2, 0, 0);
 			Assert.Equal(new Vector3(2, 0, 0), battery.Position);
 			Assert.True(bay.IsOn);
 			Assert.Same(battery, bay.Charger);
 			Assert.False(battery.CanBePulled);
 			Assert.False(battery.HasMomentum);
 
-			Tap(new Vector3(0, 0.5f, 1));
+			game.Tap(0, 0.5f, 1);
 			Assert.False(bay.IsOn);
 			Assert.Null(bay.Charger);
 			Assert.True(battery.CanBePulled);
@@ -170,17 +143,17 @@ namespace Game.Tests
 			});
 			var player = GameHarness.Player;
 
-			Tap(new Vector3(0, 0.5f, 1));
+			game.Tap(0, 0.5f, 1);
 			Assert.Same(bus, player.CurrentVehicle);
 			Assert.IsType<VehicleEntrance>(player.CurrentNode.SourceElement);
 			var enter = (EnterVehicleEvent)events.Find(e => e is EnterVehicleEvent);
 			Assert.Same(player.CurrentNode.SourceElement, enter.InteractionInfo.Get<EnterVehicleInteractionInfo>().Entrance);
 
-			Tap(new Vector3(1, 0, 1));
+			game.Tap(1, 0, 1);
 			Assert.Equal(new Vector3(1, 0, 1), bus.Position);
 			Assert.Equal(new Vector3(1, 1, 1), PlayerAt);
 
-			Tap(new Vector3(1, 0.5f, 1));
+			game.Tap(1, 0.5f, 1);
 			Assert.Null(player.CurrentVehicle);
 			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
 			Assert.Equal(new Vector3(1, 0, 0), player.Model.transform.position);
@@ -207,12 +180,12 @@ namespace Game.Tests
 			game.Swipe(1, 0);
 			Assert.True(game.RunUntilTurnEnds());
 
-			Tap(new Vector3(2, 0.5f, 0));
+			game.Tap(2, 0.5f, 0);
 			Assert.True(gas.IsBurning);
 			Assert.Same(gas, ((FlamesStartEvent)events.Find(e => e is FlamesStartEvent)).Flammable);
 			Assert.True(inventory.Has<Lantern>());
 
-			Tap(new Vector3(1, 0.5f, 1));
+			game.Tap(1, 0.5f, 1);
 			Assert.False(oil.IsBurning);
 			Assert.True(gas.IsBurning);
 			Assert.Same(oil, ((FlamesStopEvent)Assert.Single(events, e => e is FlamesStopEvent)).Flammable);
@@ -232,12 +205,12 @@ namespace Game.Tests
 			});
 			GameHarness.Get<GlobalEvents>().Subscribe<PerformCommandEvent>(e => commands.Add(GameHarness.Player.Command));
 
-			Tap(new Vector3(0, 0.5f, 1));
+			game.Tap(0, 0.5f, 1);
 			Assert.True(data.Gathered);
 			Assert.Same(data, Assert.Single(commands).InteractionInfo.Get<GatherDataInteractionInfo>().DataPoint);
 
 			game.Waiting = false;
-			Host.Tap(Camera.main.WorldToScreenPoint(new Vector3(0, 0.5f, 1)));
+			GameHarness.TapAt(new Vector3(0, 0.5f, 1));
 			for (int i = 0; i < 30; i++) {
 				Host.Frame();
 			}

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Game;
-using Sticky.Utils.Actors;
 using Sticky.Utils.Events;
 using Sticky.Utils.InputHandling;
 using UnityEngine;
@@ -31,8 +30,7 @@ namespace Game.Tests
 		/// </summary>
 		private static GameHarness BootCorridor(List<IPuzzleCommand> commands = null)
 		{
-			var game = GameHarness.Boot(Corridor);
-			Assert.True(game.RunUntilTurnEnds());
+			var game = GameHarness.BootToWait(Corridor);
 			if (commands != null) {
 				GameHarness.Get<GlobalEvents>().Subscribe<PerformCommandEvent>(e => commands.Add(GameHarness.Player.Command));
 			}
@@ -125,18 +123,11 @@ namespace Game.Tests
 		[Fact]
 		public void WalkingOntoAndOffAFloatingBoxDrivesTheBoxsAnimator()
 		{
-			var game = GameHarness.Boot(() => {
+			var game = GameHarness.BootToWait(() => {
 				GameHarness.Floor(1, 1);
-				var raft = new GameObject("Raft");
-				raft.transform.position = new Vector3(0, -1, 1);
-				var graphic = new GameObject("Graphic");
-				graphic.transform.SetParent(raft.transform, false);
-				graphic.AddComponent<Animator>();
-				graphic.AddComponent<BiomechanicStateHandler>();
-				raft.AddComponent<Box>().IsFloating = true;
+				GameHarness.Animated<Box>(new Vector3(0, -1, 1)).IsFloating = true;
 				GameHarness.PlayerStart(Vector3.zero);
 			});
-			Assert.True(game.RunUntilTurnEnds());
 			var raftStates = new List<int>();
 			Object.FindObjectOfType<Box>().GetComponentInChildren<Animator>().StateEntered += (layer, hash) => raftStates.Add(hash);
 
