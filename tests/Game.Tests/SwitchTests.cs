@@ -12,15 +12,6 @@ namespace Game.Tests
 	/// </summary>
 	public class SwitchTests
 	{
-		/// <summary>
-		/// An electrifier a switch powers, standing in for the level's wiring.
-		/// </summary>
-		public class Wire : PuzzleElement, IElectrifier
-		{
-			public bool IsOn { get; set; }
-			public Vector3 ContactPoint => Position;
-		}
-
 		private readonly List<string> hints = new List<string>();
 		private readonly List<object> events = new List<object>();
 		private GameHarness game;
@@ -54,11 +45,12 @@ namespace Game.Tests
 		public void ATappedSwitchTurnsOnWithItsElectrifierAndBackOff()
 		{
 			ElectricalSwitch powerSwitch = null;
-			Wire wire = null;
+			Electrifier wire = null;
 			Boot(() => {
 				GameHarness.Floor(2, 1);
 				powerSwitch = Element<ElectricalSwitch>(new Vector3(1, 0, 0));
-				wire = GameHarness.Element<Wire>("Wire", new Vector3(3, 0, 3));
+				wire = GameHarness.Element<Electrifier>("Wire", new Vector3(3, 0, 3));
+				GameHarness.SetField(wire, "isOn", false);
 				GameHarness.SetField(powerSwitch, "electrifiers", new List<PuzzleElement> { wire });
 				GameHarness.PlayerStart(Vector3.zero);
 			});
