@@ -14,17 +14,9 @@ namespace Game.Tests
 	/// </summary>
 	public class EnvironmentTests
 	{
-		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
-
 		private static string MissionState
 		{
 			get { return GameHarness.Get<FlowLayerService>().Stack.Layers[1].StateMachine.CurrentState; }
-		}
-
-		private static void Turn(GameHarness game, int x, int z)
-		{
-			game.Swipe(x, z);
-			Assert.True(game.RunUntilTurnEnds());
 		}
 
 		[Fact]
@@ -41,12 +33,12 @@ namespace Game.Tests
 			GameHarness.Get<GlobalEvents>().Subscribe<ConveyorTurnEvent>(e => turns++);
 			var box = Object.FindObjectOfType<Box>();
 
-			Turn(game, 0, 1);
+			game.Turn(0, 1);
 			Assert.Equal(new Vector3(2, 0, 1), box.Position);
 			Assert.Equal(new Vector3(2, 0, 1), GameHarness.Get<World>().Graph.GetNode(box).Position);
 			Assert.Equal(2, turns);
 
-			Turn(game, 0, -1);
+			game.Turn(0, -1);
 			Assert.Equal(new Vector3(2, 0, 1), box.Position);
 			Assert.True(game.Waiting);
 		}
@@ -74,10 +66,10 @@ namespace Game.Tests
 			events.Subscribe<RetryEvent>(e => log.Add("retry"));
 			var metal = Object.FindObjectOfType<MetalBox>();
 
-			Turn(game, 0, 1);
+			game.Turn(0, 1);
 			Assert.True(metal.Electrified);
 			Assert.NotNull(metal.transform.Find("Current"));
-			Turn(game, 1, 0);
+			game.Turn(1, 0);
 			Assert.True(game.Died);
 			Assert.False(GameHarness.Player.Alive);
 
@@ -87,7 +79,7 @@ namespace Game.Tests
 
 			Assert.Equal(new[] { "electrify", "retry" }, log);
 			Assert.True(GameHarness.Player.Alive);
-			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.Equal("Interpret", MissionState);
 			Assert.Equal(2, GameHarness.Get<FlowLayerService>().Stack.Layers.Count);
 			Assert.False(metal);
@@ -103,14 +95,14 @@ namespace Game.Tests
 			events.Subscribe<ElectrifierStopEvent>(e => log.Add("wire off"));
 			events.Subscribe<ElectrifyStopEvent>(e => log.Add("metal off"));
 			var metal = Object.FindObjectOfType<MetalBox>();
-			Turn(game, 0, 1);
+			game.Turn(0, 1);
 
 			Object.FindObjectOfType<Electrifier>().IsOn = false;
-			Turn(game, 1, 0);
+			game.Turn(1, 0);
 
 			Assert.Equal(new[] { "wire off", "metal off" }, log);
 			Assert.False(game.Died);
-			Assert.Equal(new Vector3(1, 0, 1), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 1), GameHarness.PlayerAt);
 			Assert.False(metal.Electrified);
 			Assert.Null(metal.transform.Find("Current"));
 		}
@@ -124,13 +116,11 @@ namespace Game.Tests
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 
-			Turn(game, 1, 0);
-			for (int i = 0; i < 30; i++) {
-				Host.Frame();
-			}
+			game.Turn(1, 0);
+			GameHarness.Frames(30);
 
 			Assert.True(game.Died);
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Equal("Dead", MissionState);
 		}
 
@@ -148,9 +138,9 @@ namespace Game.Tests
 			events.Subscribe<RetryEvent>(e => validOnRetry.Add(rule.Valid));
 			Assert.False(rule.Valid);
 
-			Turn(game, 0, 1);
-			Turn(game, 0, -1);
-			Turn(game, 0, 1);
+			game.Turn(0, 1);
+			game.Turn(0, -1);
+			game.Turn(0, 1);
 			Assert.True(rule.Valid);
 			Assert.Equal(new Vector3(0, 0, 1), Assert.Single(activated).SurfacePosition);
 
@@ -162,7 +152,7 @@ namespace Game.Tests
 
 			Assert.Equal(new[] { true }, validOnRetry);
 			Assert.False(rule.Valid);
-			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 		}
 	}
 }

@@ -72,6 +72,15 @@ namespace Game.Tests
 
 		public static Player Player { get { return Get<Player>(); } }
 
+		public static Vector3 PlayerAt { get { return Player.CurrentNode.SurfacePosition; } }
+
+		public static void Frames(int count)
+		{
+			for (int i = 0; i < count; i++) {
+				Host.Frame();
+			}
+		}
+
 		/// <summary>
 		/// Runs frames until the game has waited for input for a few frames in a row, or has won
 		/// or died. False when none of these came; fails on an error the game logged.
@@ -101,6 +110,15 @@ namespace Game.Tests
 			Host.Frame();
 			Host.SetPointer(to, false);
 			Host.Frame();
+		}
+
+		/// <summary>
+		/// A swipe run to the end of the turn it starts.
+		/// </summary>
+		public void Turn(int x, int z)
+		{
+			Swipe(x, z);
+			Assert.True(RunUntilTurnEnds());
 		}
 
 		/// <summary>
@@ -168,6 +186,16 @@ namespace Game.Tests
 					Element<Surface>("Floor " + x + "," + z, new Vector3(x, -1, z));
 				}
 			}
+		}
+
+		/// <summary>
+		/// Floor at x 0..2 (z 0), the exit at x 3 and the player on the first tile.
+		/// </summary>
+		public static void Corridor()
+		{
+			Floor(3, 1);
+			Element<LevelExit>("Exit", new Vector3(3, -1, 0));
+			PlayerStart(Vector3.zero);
 		}
 
 		/// <summary>

@@ -51,8 +51,7 @@ namespace Game.Tests
 		private static void Play(GameHarness game, params int[] swipes)
 		{
 			for (int i = 0; i < swipes.Length; i += 2) {
-				game.Swipe(swipes[i], swipes[i + 1]);
-				Assert.True(game.RunUntilTurnEnds());
+				game.Turn(swipes[i], swipes[i + 1]);
 			}
 		}
 
@@ -72,13 +71,6 @@ namespace Game.Tests
 			Host.Tap(new Vector2(Screen.width, Screen.height));
 		}
 
-		private static void Frames(int count)
-		{
-			for (int i = 0; i < count; i++) {
-				Host.Frame();
-			}
-		}
-
 		private static LayerActivator TopLayer
 		{
 			get { var layers = GameHarness.Get<FlowLayerService>().Stack.Layers; return layers[layers.Count - 1]; }
@@ -91,7 +83,7 @@ namespace Game.Tests
 			GameHarness.Get<HintRecordingService>().RecordForObjective("Route");
 			Play(game, 0, 1, 1, 0, 0, -1, 1, 0);
 			Assert.True(game.Won);
-			Frames(5);
+			GameHarness.Frames(5);
 
 			var stored = GameHarness.Get<SolutionDatabase>().GetSolutionFor(MissionChapter.Dubai, "1-1", "Route");
 			Assert.Equal(new[] { new Vector3(0, 0, 1), new Vector3(1, 0, 1), new Vector3(1, 0, 0), new Vector3(2, 0, 0) }, stored.ConvertAll(e => e.TargetPosition));
@@ -101,10 +93,10 @@ namespace Game.Tests
 			Assert.True(game.RunUntilTurnEnds());
 			var playback = GameHarness.Get<HintPlaybackService>();
 			TapHintButton();
-			Frames(1);
+			GameHarness.Frames(1);
 			// The shipped solution of the mission is listed first; the recorded one is picked.
 			GUI.PressNext("Route");
-			Frames(1);
+			GameHarness.Frames(1);
 			game.Waiting = false;
 			Click("SolutionSelectPopup", "Yes");
 			Assert.True(game.RunUntilTurnEnds());
@@ -119,9 +111,9 @@ namespace Game.Tests
 			Assert.Equal(new[] { "1,0" }, Lit());
 
 			TapHintButton();
-			Frames(1);
+			GameHarness.Frames(1);
 			Click("QuitSolutionConfirmPopup", "Yes");
-			Frames(20);
+			GameHarness.Frames(20);
 			Assert.False(playback.PlaybackRunning);
 			Assert.NotNull(GameObject.Find("StartSolution"));
 			Play(game, 0, -1);
@@ -131,7 +123,7 @@ namespace Game.Tests
 			var highlights = new List<HighlightUIAction.Element>();
 			GameHarness.Get<GlobalEvents>().Subscribe<HighlightUIAction.HighlightButtonEvent>(e => highlights.Add(e.Element));
 			GameHarness.Player.Kill();
-			Frames(5);
+			GameHarness.Frames(5);
 			Assert.Equal(new[] { HighlightUIAction.Element.Replay }, highlights);
 		}
 
@@ -143,16 +135,16 @@ namespace Game.Tests
 			// The developers' start: the solution menu's flow instead of the main flow.
 			stack.Layers[0].Deactivate();
 			stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Flow/SolutionMenu"));
-			Frames(2);
+			GameHarness.Frames(2);
 			Assert.Equal(GameHarness.Get<MissionDatabase>().GetMissions().Count, Labels().Count);
 			GUI.PressNext(Labels().Find(label => label.Contains("1-1\nDemo")));
-			Frames(2);
+			GameHarness.Frames(2);
 			var objective = Labels()[0];
 			GUI.PressNext(objective);
 			Assert.True(game.RunUntilTurnEnds());
 			Play(game, 1, 0, 1, 0);
 			Assert.True(game.Won);
-			Frames(5);
+			GameHarness.Frames(5);
 
 			var stored = GameHarness.Get<SolutionDatabase>().GetSolutionFor(MissionChapter.Dubai, "1-1", objective.Split('<', '>')[2]);
 			Assert.Equal(2, stored.Count);
@@ -182,12 +174,12 @@ namespace Game.Tests
 				var channel = TopLayer.Channel;
 				channel.Subscribe<NoEvent>(e => raised.Add("No"));
 				channel.Subscribe<YesEvent>(e => raised.Add("Yes"));
-				Frames(1);
+				GameHarness.Frames(1);
 				game.Waiting = false;
 				Click("SolutionSelectPopup", answer);
-				Frames(10);
+				GameHarness.Frames(10);
 				Assert.Equal(answer == "No" ? 0 : 1, raised.Count);
-				Frames(10);
+				GameHarness.Frames(10);
 				Assert.Equal(answer, raised[raised.Count - 1]);
 			}
 			Assert.True(game.RunUntilTurnEnds());

@@ -27,14 +27,6 @@ namespace Game.Tests
 			return game;
 		}
 
-		private static void Move(GameHarness game, int x, int z)
-		{
-			game.Swipe(x, z);
-			Assert.True(game.RunUntilTurnEnds());
-		}
-
-		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
-
 		/// <summary>
 		/// Commands performed, by type, each completed.
 		/// </summary>
@@ -53,11 +45,11 @@ namespace Game.Tests
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 
-			Move(game, 1, 0);
-			Assert.Equal(new Vector3(1, 1, 0), PlayerAt);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(1, 1, 0), GameHarness.PlayerAt);
 
-			Move(game, -1, 0);
-			Assert.Equal(Vector3.zero, PlayerAt);
+			game.Turn(-1, 0);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.Equal(Vector3.zero, GameHarness.Player.Model.transform.position);
 			Assert.Equal(new[] { AnimationConstants.CLIMB_WIDE_HASH, AnimationConstants.JUMP_DOWN_HASH }, states);
 			AssertCommands(typeof(ClimbCommand), typeof(ClimbCommand));
@@ -77,15 +69,12 @@ namespace Game.Tests
 			});
 			UnityEngine.Object.FindObjectOfType<MetalBox>().Electrified = true;
 
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
-			for (int i = 0; i < 60; i++) {
-				Host.Frame();
-			}
+			game.Turn(1, 0);
+			GameHarness.Frames(60);
 
 			Assert.True(game.Died);
 			Assert.False(GameHarness.Player.Alive);
-			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.Contains(AnimationConstants.ELECTROCUTE_INTERACT_HASH, states);
 			AssertCommands(typeof(ClimbCommand));
 		}
@@ -102,10 +91,10 @@ namespace Game.Tests
 			});
 
 			for (int step = 0; step < 3; step++) {
-				Move(game, 1, 0);
+				game.Turn(1, 0);
 			}
 
-			Assert.Equal(new Vector3(3, 2, 0), PlayerAt);
+			Assert.Equal(new Vector3(3, 2, 0), GameHarness.PlayerAt);
 			AssertCommands(typeof(EnterStairsCommand), typeof(TraverseStairsCommand), typeof(ExitStairsCommand));
 			Assert.Equal(new[] { AnimationConstants.CLIMB_STAIRS_UP_BOTTOM_HASH, AnimationConstants.CLIMB_STAIRS_UP_HASH, AnimationConstants.CLIMB_STAIRS_UP_TOP_HASH },
 				states);
@@ -128,17 +117,17 @@ namespace Game.Tests
 			Assert.True(GameHarness.Player.Inventory.Has<Hammer>());
 			states.Clear();
 
-			Move(game, 1, 0);
-			Assert.Equal(new Vector3(1, -1, 0), PlayerAt);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(1, -1, 0), GameHarness.PlayerAt);
 			Assert.False(GameHarness.Player.Inventory.Has<Hammer>());
 			var hammer = UnityEngine.Object.FindObjectOfType<Hammer>();
 			Assert.Null(hammer.transform.parent);
 			Assert.Equal(Vector3.zero, GameHarness.Get<World>().Graph.GetNode(hammer).Position);
 			Assert.Equal(new[] { AnimationConstants.DROP_TOOL_HASH, AnimationConstants.ENTER_WATER_HASH }, states);
 
-			Move(game, 1, 0);
-			Move(game, 1, 0);
-			Assert.Equal(new Vector3(3, 0, 0), PlayerAt);
+			game.Turn(1, 0);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(3, 0, 0), GameHarness.PlayerAt);
 			AssertCommands(typeof(PickUpCommand), typeof(EnterWaterCommand), typeof(SwimCommand), typeof(ExitWaterCommand));
 		}
 
@@ -164,9 +153,9 @@ namespace Game.Tests
 		{
 			var game = BootTower();
 
-			Move(game, 1, 0);
+			game.Turn(1, 0);
 
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			AssertCommands(typeof(FallCommand));
 		}
 
@@ -175,9 +164,9 @@ namespace Game.Tests
 		{
 			var game = BootTower();
 
-			Move(game, -1, 0);
+			game.Turn(-1, 0);
 
-			Assert.Equal(new Vector3(-1, 1, 0), PlayerAt);
+			Assert.Equal(new Vector3(-1, 1, 0), GameHarness.PlayerAt);
 			AssertCommands(typeof(FallCommand));
 		}
 	}

@@ -15,8 +15,6 @@ namespace Game.Tests
 		private readonly List<object> events = new List<object>();
 		private readonly List<IPuzzleCommand> commands = new List<IPuzzleCommand>();
 
-		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
-
 		/// <summary>
 		/// A collectible with its gizmo and highlight wired as a scene would.
 		/// </summary>
@@ -87,13 +85,12 @@ namespace Game.Tests
 			Assert.Equal(new Vector3(2, drop, 0), box.Position);
 			Assert.Equal(new Vector3(2, drop + 1, 0), node.SurfacePosition);
 			Assert.Same(node, NodeOf(box));
-			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			var push = Assert.IsType<PushEvent>(events.Find(e => e is PushEvent));
 			Assert.Same(box, push.InteractionInfo.Get<PuzzleElementInteractionInfo>().Interactable);
 
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 		}
 
 		/// <summary>
@@ -123,14 +120,13 @@ namespace Game.Tests
 			Assert.Equal(new Vector3(4, 0, 0), box.Position);
 			Assert.Equal(new Vector3(4, 1, 0), NodeOf(box).SurfacePosition);
 			Assert.False(box.HasMomentum);
-			game.Swipe(0, 1);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(0, 1);
 
 			game.Tap(2, 0, 1);
 
 			Assert.Equal(new Vector3(3, 0, 1), cart.Position);
 			Assert.False(cart.HasMomentum);
-			Assert.Equal(new Vector3(0, 0, 1), PlayerAt);
+			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
 		}
 
 		/// <summary>
@@ -162,7 +158,7 @@ namespace Game.Tests
 			game.Tap(0, 0, 0);
 
 			Assert.IsType<PullCommand>(Assert.Single(commands));
-			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.Equal(new Vector3(1, 0, 0), box.Position);
 			Assert.Equal(new Vector3(1, 1, 0), NodeOf(box).SurfacePosition);
 			Assert.Same(box, Assert.IsType<PullEvent>(events.Find(e => e is PullEvent)).InteractionInfo.Get<PuzzleElementInteractionInfo>().Interactable);
@@ -202,9 +198,8 @@ namespace Game.Tests
 			Assert.Null(NodeOf(item));
 			Assert.Single(events, e => e is ItemCollectedEvent);
 			Assert.Single(events, e => e is PickupToolEvent);
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 		}
 
 		/// <summary>
@@ -230,12 +225,10 @@ namespace Game.Tests
 			Assert.IsType<DropItemCommand>(commands[1]);
 			Assert.False(GameHarness.Player.Inventory.Has<Plank>());
 			Assert.Equal(new Vector3(1, 0, 0), NodeOf(plank).SurfacePosition);
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
-			Assert.Equal(new Vector3(2, 0, 0), PlayerAt);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(2, 0, 0), GameHarness.PlayerAt);
 		}
 
 		[Fact]
@@ -260,9 +253,8 @@ namespace Game.Tests
 			Assert.Same(wall, info.Breakable);
 			Assert.Equal(SurfaceIdentifiers.Glass, info.SurfaceType);
 			Assert.Single(events, e => e is ItemUsedEvent);
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 		}
 	}
 }

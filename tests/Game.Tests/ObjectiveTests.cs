@@ -16,19 +16,9 @@ namespace Game.Tests
 	/// </summary>
 	public class ObjectiveTests
 	{
-		/// <summary>
-		/// Floor at x 0..2, the exit at x 3, the player on the first tile.
-		/// </summary>
-		private static void Corridor()
-		{
-			GameHarness.Floor(3, 1);
-			GameHarness.Element<LevelExit>("Exit", new Vector3(3, -1, 0));
-			GameHarness.PlayerStart(Vector3.zero);
-		}
-
 		private static GameHarness Boot(string folder = null)
 		{
-			return GameHarness.BootToWait(Corridor, folder);
+			return GameHarness.BootToWait(GameHarness.Corridor, folder);
 		}
 
 		private static LayerActivator MainLayer { get { return GameHarness.Get<FlowLayerService>().Stack.Layers[0]; } }
@@ -39,13 +29,10 @@ namespace Game.Tests
 		private static void Win(GameHarness game)
 		{
 			for (int step = 0; step < 4 && !game.Won; step++) {
-				game.Swipe(1, 0);
-				Assert.True(game.RunUntilTurnEnds());
+				game.Turn(1, 0);
 			}
 			Assert.True(game.Won);
-			for (int i = 0; i < 10; i++) {
-				Host.Frame();
-			}
+			GameHarness.Frames(10);
 			Assert.Equal("ChapterSelect", MainLayer.StateMachine.CurrentState);
 		}
 
@@ -127,10 +114,8 @@ namespace Game.Tests
 			var iss = Mission("4-1");
 			Assert.Equal(MissionChapter.Dubai, GameHarness.Get<MissionUnlockedService>().GetLockingChapter(iss));
 
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
-			game.Swipe(-1, 0);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(1, 0);
+			game.Turn(-1, 0);
 			Win(game);
 
 			Assert.False(Objective<UseLessMovesObjective>().Completed);
@@ -163,8 +148,8 @@ namespace Game.Tests
 		public void WinningAChaptersLastMissionCompletesTheChapterAndAnISSMissionAsksForAllOfItsObjectivesAwarded()
 		{
 			var game = Boot();
-			Host.RegisterScene("Dubai2", Corridor);
-			Host.RegisterScene("ISS1", Corridor);
+			Host.RegisterScene("Dubai2", GameHarness.Corridor);
+			Host.RegisterScene("ISS1", GameHarness.Corridor);
 			Win(game);
 			Play(game, "1-2");
 			Win(game);
@@ -185,7 +170,7 @@ namespace Game.Tests
 		{
 			var game = Boot();
 			Win(game);
-			Host.RegisterScene("Dubai2", Corridor);
+			Host.RegisterScene("Dubai2", GameHarness.Corridor);
 			var events = GameHarness.Get<GlobalEvents>();
 			var button = Object.Instantiate(Resources.Load<LevelButton>("UI/LevelButton"));
 			button.transform.position = new Vector3(20, 0, 20);

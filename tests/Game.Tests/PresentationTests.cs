@@ -19,22 +19,12 @@ namespace Game.Tests
 	public class PresentationTests
 	{
 		/// <summary>
-		/// Floor at x 0..2 with the exit at x 3.
-		/// </summary>
-		private static void Level()
-		{
-			GameHarness.Floor(3, 1);
-			GameHarness.Element<LevelExit>("Exit", new Vector3(3, -1, 0));
-			GameHarness.PlayerStart(Vector3.zero);
-		}
-
-		/// <summary>
-		/// The level with the given elements added to it.
+		/// The corridor with the given elements added to it, booted to the first wait.
 		/// </summary>
 		private static GameHarness Boot(System.Action elements = null)
 		{
 			return GameHarness.BootToWait(() => {
-				Level();
+				GameHarness.Corridor();
 				elements?.Invoke();
 			});
 		}
@@ -48,13 +38,6 @@ namespace Game.Tests
 		{
 			var source = Source(clip);
 			return source != null && source.isPlaying;
-		}
-
-		private static void Frames(int count)
-		{
-			for (int i = 0; i < count; i++) {
-				Host.Frame();
-			}
 		}
 
 		private static LayerActivator PushFlow(string states)
@@ -87,16 +70,14 @@ namespace Game.Tests
 				metal = GameHarness.Element<MetalBox>("Metal", new Vector3(1, -1, 1));
 				GameHarness.Element<Electrifier>("Wire", new Vector3(1, 0, 1));
 			});
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(1, 0);
 
 			var loop = Source("ElectricityMetalLoop");
 			Assert.True(loop.isPlaying && loop.loop);
 			Assert.Equal(metal.transform.position, loop.transform.position);
 
 			Object.FindObjectOfType<Electrifier>().IsOn = false;
-			game.Swipe(-1, 0);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(-1, 0);
 			Assert.False(loop.isPlaying);
 		}
 
@@ -122,7 +103,7 @@ namespace Game.Tests
 			Assert.True(Playing("BusLoop"));
 
 			game.Tap(0, 0.5f, 1);
-			Assert.Equal(Vector3.zero, GameHarness.Player.CurrentNode.SurfacePosition);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.NotNull(Source("BusStop"));
 			Assert.False(Playing("BusLoop"));
 		}
@@ -153,9 +134,9 @@ namespace Game.Tests
 			events.Invoke(new AnimationEventWrapper { stringParameter = "DistantLightning" });
 			events.Invoke(new SlideStartEvent(slide));
 			Assert.True(Playing("SlidePlayerLoop"));
-			Frames(14);
+			GameHarness.Frames(14);
 			Assert.Null(Source("DistantThunder"));
-			Frames(50);
+			GameHarness.Frames(50);
 			Assert.NotNull(Source("DistantThunder"));
 
 			events.Invoke(new SlideStopEvent(slide));
@@ -168,7 +149,7 @@ namespace Game.Tests
 			var game = Boot();
 			var mixer = Resources.Load<AudioMixer>("Audio/Mixer");
 			float weight;
-			Frames(30);
+			GameHarness.Frames(30);
 			var music = Source("MusicDubai");
 			var ambience = Source("AmbienceDubai");
 			Assert.True(music.isPlaying && ambience.isPlaying);
@@ -176,13 +157,12 @@ namespace Game.Tests
 			Assert.True(mixer.GetFloat("Mission", out weight) && weight == 1f);
 
 			for (int i = 0; i < 3; i++) {
-				game.Swipe(1, 0);
-				Assert.True(game.RunUntilTurnEnds());
+				game.Turn(1, 0);
 			}
 			Assert.True(game.Won);
-			Frames(5);
+			GameHarness.Frames(5);
 			Assert.True(music.isPlaying && music.volume < 1f);
-			Frames(30);
+			GameHarness.Frames(30);
 			Assert.False(music.isPlaying || ambience.isPlaying);
 			Assert.True(mixer.GetFloat("Mission", out weight) && weight == 0f);
 		}
@@ -195,14 +175,14 @@ namespace Game.Tests
 			var layer = PushFlow("{\"$type\":\"Game.CameraFadeAction\",\"fromColor\":{\"a\":1},\"delay\":0.5,\"startDuration\":1,\"endDuration\":0.5}");
 			var stack = GameHarness.Get<FlowLayerService>().Stack;
 
-			Frames(14);
+			GameHarness.Frames(14);
 			Assert.Equal(Color.clear, fader.Color);
-			Frames(30);
+			GameHarness.Frames(30);
 			Assert.InRange(fader.Color.a, 0.9f, 1f);
 			Assert.Contains(GUI.Drawn, c => c.Kind == "Texture");
-			Frames(12);
+			GameHarness.Frames(12);
 			Assert.Contains(layer, stack.Layers);
-			Frames(8);
+			GameHarness.Frames(8);
 			Assert.DoesNotContain(layer, stack.Layers);
 			Assert.Equal(Color.clear, fader.Color);
 		}
@@ -240,7 +220,7 @@ namespace Game.Tests
 			var shot = Assert.IsType<RenderTexture>(capture.LastResult);
 			GameHarness.Get<GlobalEvents>().Invoke(new TakeScreenshotEvent());
 			layer.Channel.Invoke(new NextEvent());
-			Frames(2);
+			GameHarness.Frames(2);
 
 			Assert.Same(shot, capture.LastResult);
 			Assert.Equal(Screen.width, shot.width);

@@ -91,8 +91,7 @@ namespace Game.Tests
 			GlobalServiceLocator.Instance.Register(new Recorder("b", log));
 			Assert.True(harness.RunUntilTurnEnds());
 
-			harness.Swipe(1, 0);
-			Assert.True(harness.RunUntilTurnEnds());
+			harness.Turn(1, 0);
 			Assert.True(harness.Won);
 			Assert.True(RunUntilMainState("ChapterSelect"));
 
@@ -107,7 +106,7 @@ namespace Game.Tests
 			GameHarness.Get<GlobalEvents>().Invoke(new PlayEvent());
 			Assert.True(harness.RunUntilTurnEnds());
 			Assert.Equal("Mission", MainLayer.StateMachine.CurrentState);
-			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Single(Object.FindObjectsOfType<LevelExit>());
 			Assert.Equal(6, log.Count);
 		}
@@ -116,8 +115,7 @@ namespace Game.Tests
 		public void AfterADeathReloadLeavesTheLevelAndLoadsTheMissionAgain()
 		{
 			var harness = GameHarness.BootToWait(SmallLevel);
-			harness.Swipe(-1, 0);
-			Assert.True(harness.RunUntilTurnEnds());
+			harness.Turn(-1, 0);
 
 			GameHarness.Player.Kill();
 			Assert.True(harness.Died);
@@ -129,7 +127,7 @@ namespace Game.Tests
 
 			Assert.True(harness.Waiting);
 			Assert.True(GameHarness.Player.Alive);
-			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Single(Object.FindObjectsOfType<LevelExit>());
 		}
 
@@ -139,9 +137,8 @@ namespace Game.Tests
 			var folder = GameHarness.NewDataFolder();
 			var harness = GameHarness.BootToWait(SmallLevel, folder);
 			Assert.True(RunUntilState(MissionLayer, "Hint"));
-			harness.Swipe(-1, 0);
-			Assert.True(harness.RunUntilTurnEnds());
-			Assert.Equal(new Vector3(0, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
+			harness.Turn(-1, 0);
+			Assert.Equal(new Vector3(0, 0, 0), GameHarness.PlayerAt);
 
 			var returning = GameHarness.BootToWait(SmallLevel, folder);
 			Assert.False(RunUntilState(MissionLayer, "Hint"));

@@ -39,8 +39,6 @@ namespace Game.Tests
 			return element;
 		}
 
-		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
-
 		[Fact]
 		public void ATappedSwitchTurnsOnWithItsElectrifierAndBackOff()
 		{
@@ -143,11 +141,11 @@ namespace Game.Tests
 
 			game.Tap(1, 0, 1);
 			Assert.Equal(new Vector3(1, 0, 1), bus.Position);
-			Assert.Equal(new Vector3(1, 1, 1), PlayerAt);
+			Assert.Equal(new Vector3(1, 1, 1), GameHarness.PlayerAt);
 
 			game.Tap(1, 0.5f, 1);
 			Assert.Null(player.CurrentVehicle);
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Equal(new Vector3(1, 0, 0), player.Model.transform.position);
 			Assert.Contains(events, e => e is ExitVehicleEvent exit && exit.InteractionInfo.Get<ExitVehicleInteractionInfo>() != null);
 			Assert.Equal(new[] { "enter_vehicle", "move_vehicle", "exit_vehicle" }, hints);
@@ -169,8 +167,7 @@ namespace Game.Tests
 			});
 			var inventory = GameHarness.Player.Inventory;
 			lanterns.ForEach(lantern => inventory.Gain(GameHarness.Get<World>().Graph.GetNode(lantern)));
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(1, 0);
 
 			game.Tap(2, 0.5f, 0);
 			Assert.True(gas.IsBurning);
@@ -203,9 +200,7 @@ namespace Game.Tests
 
 			game.Waiting = false;
 			GameHarness.TapAt(new Vector3(0, 0.5f, 1));
-			for (int i = 0; i < 30; i++) {
-				Host.Frame();
-			}
+			GameHarness.Frames(30);
 			Assert.Single(commands);
 			Assert.Equal(new[] { CommandConstants.GATHER_DATA_COMMAND }, hints);
 		}

@@ -14,15 +14,13 @@ namespace Game.Tests
 	public class TurnLoopTests
 	{
 		/// <summary>
-		/// Floor at x 0..2 (z 0), ice at (1, 1), the exit at x 3; the player on the first tile.
+		/// The harness's corridor with ice at (1, 1).
 		/// </summary>
 		private static void Corridor()
 		{
-			GameHarness.Floor(3, 1);
+			GameHarness.Corridor();
 			var ice = GameHarness.Element<Surface>("Ice", new Vector3(1, -1, 1));
 			JsonUtility.FromJsonOverwrite("{\"surfaceIdentifier\":" + (int)SurfaceIdentifiers.Ice + "}", ice);
-			GameHarness.Element<LevelExit>("Exit", new Vector3(3, -1, 0));
-			GameHarness.PlayerStart(Vector3.zero);
 		}
 
 		/// <summary>
@@ -36,8 +34,6 @@ namespace Game.Tests
 			}
 			return game;
 		}
-
-		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
 
 		[Fact]
 		public void ASwipeTowardAFreeFloorWalksOneNodeThenTheLinksAreRecomputedAndTheLoopWaitsAgain()
@@ -55,7 +51,7 @@ namespace Game.Tests
 			Assert.True(game.Waiting);
 			var walk = Assert.IsType<WalkCommand>(Assert.Single(commands));
 			Assert.True(walk.Completed);
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.Model.transform.position);
 			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.Momentum);
 			Assert.Equal(1, recomputed);
@@ -68,16 +64,13 @@ namespace Game.Tests
 			var game = BootCorridor(commands);
 
 			game.Swipe(0, -1);
-			for (int i = 0; i < 60; i++) {
-				Host.Frame();
-			}
+			GameHarness.Frames(60);
 			Assert.Empty(commands);
-			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(1, 0);
 			Assert.IsType<WalkCommand>(Assert.Single(commands));
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 		}
 
 		[Fact]
@@ -89,12 +82,9 @@ namespace Game.Tests
 			GameHarness.Get<GlobalEvents>().Subscribe<GoToChapterSelectEvent>(e => chapterSelect = true);
 
 			for (int step = 0; step < 3 && !game.Won; step++) {
-				game.Swipe(1, 0);
-				Assert.True(game.RunUntilTurnEnds());
+				game.Turn(1, 0);
 			}
-			for (int i = 0; i < 10; i++) {
-				Host.Frame();
-			}
+			GameHarness.Frames(10);
 
 			Assert.True(game.Won);
 			Assert.True(chapterSelect);
@@ -106,15 +96,13 @@ namespace Game.Tests
 		public void WalkingOntoIcePlaysTheEnterIceAnimationInsteadOfTheWalk()
 		{
 			var game = BootCorridor();
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(1, 0);
 			var states = new List<int>();
 			GameHarness.Player.Model.GetComponentInChildren<Animator>().StateEntered += (layer, hash) => states.Add(hash);
 
-			game.Swipe(0, 1);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(0, 1);
 
-			Assert.Equal(new Vector3(1, 0, 1), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 1), GameHarness.PlayerAt);
 			Assert.Equal(Vector3.forward, GameHarness.Player.Model.transform.forward);
 			Assert.Contains(AnimationConstants.ENTER_ICE_HASH, states);
 			Assert.DoesNotContain(AnimationConstants.WALK_HASH, states);
@@ -131,14 +119,12 @@ namespace Game.Tests
 			var raftStates = new List<int>();
 			Object.FindObjectOfType<Box>().GetComponentInChildren<Animator>().StateEntered += (layer, hash) => raftStates.Add(hash);
 
-			game.Swipe(0, 1);
-			Assert.True(game.RunUntilTurnEnds());
-			Assert.Equal(new Vector3(0, 0, 1), PlayerAt);
+			game.Turn(0, 1);
+			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
 			Assert.Contains(raftStates, hash => hash == AnimationConstants.JUMP_FLOATING_LONG_HASH || hash == AnimationConstants.JUMP_FLOATING_WIDE_HASH);
 
-			game.Swipe(0, -1);
-			Assert.True(game.RunUntilTurnEnds());
-			Assert.Equal(Vector3.zero, PlayerAt);
+			game.Turn(0, -1);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.Contains(AnimationConstants.WALK_HASH, raftStates);
 		}
 
