@@ -14,30 +14,15 @@ namespace Game.Tests
 	/// </summary>
 	public class EnvironmentTests
 	{
-		private static Vector3 PlayerAt { get { return GameHarness.Player.CurrentNode.SurfacePosition; } }
-
 		private static string MissionState
 		{
 			get { return GameHarness.Get<FlowLayerService>().Stack.Layers[1].StateMachine.CurrentState; }
 		}
 
-		private static GameHarness Boot(System.Action buildLevel)
-		{
-			var game = GameHarness.Boot(buildLevel);
-			Assert.True(game.RunUntilTurnEnds());
-			return game;
-		}
-
-		private static void Turn(GameHarness game, int x, int z)
-		{
-			game.Swipe(x, z);
-			Assert.True(game.RunUntilTurnEnds());
-		}
-
 		[Fact]
 		public void ABoxOnARunningConveyorIsCarriedOneNodeATurnAndStopsAtTheEndOfTheBelt()
 		{
-			var game = Boot(() => {
+			var game = GameHarness.BootToWait(() => {
 				GameHarness.Floor(1, 2);
 				GameHarness.Element<Conveyor>("Belt 0", new Vector3(2, -1, 0));
 				GameHarness.Element<Conveyor>("Belt 1", new Vector3(2, -1, 1));
@@ -48,12 +33,12 @@ namespace Game.Tests
 			GameHarness.Get<GlobalEvents>().Subscribe<ConveyorTurnEvent>(e => turns++);
 			var box = Object.FindObjectOfType<Box>();
 
-			Turn(game, 0, 1);
+			game.Turn(0, 1);
 			Assert.Equal(new Vector3(2, 0, 1), box.Position);
 			Assert.Equal(new Vector3(2, 0, 1), GameHarness.Get<World>().Graph.GetNode(box).Position);
 			Assert.Equal(2, turns);
 
-			Turn(game, 0, -1);
+			game.Turn(0, -1);
 			Assert.Equal(new Vector3(2, 0, 1), box.Position);
 			Assert.True(game.Waiting);
 		}
@@ -74,17 +59,17 @@ namespace Game.Tests
 		[Fact]
 		public void SteppingOntoALiveMetalFloorKillsAndTheRetryReloadsTheMissionWithThePlayerAtItsStart()
 		{
-			var game = Boot(LiveMetalLevel);
+			var game = GameHarness.BootToWait(LiveMetalLevel);
 			var events = GameHarness.Get<GlobalEvents>();
 			var log = new List<string>();
 			events.Subscribe<ElectrifyStartEvent>(e => log.Add("electrify"));
 			events.Subscribe<RetryEvent>(e => log.Add("retry"));
 			var metal = Object.FindObjectOfType<MetalBox>();
 
-			Turn(game, 0, 1);
+			game.Turn(0, 1);
 			Assert.True(metal.Electrified);
 			Assert.NotNull(metal.transform.Find("Current"));
-			Turn(game, 1, 0);
+			game.Turn(1, 0);
 			Assert.True(game.Died);
 			Assert.False(GameHarness.Player.Alive);
 
@@ -94,7 +79,7 @@ namespace Game.Tests
 
 			Assert.Equal(new[] { "electrify", "retry" }, log);
 			Assert.True(GameHarness.Player.Alive);
-			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.Equal("Interpret", MissionState);
 			Assert.Equal(2, GameHarness.Get<FlowLayerService>().Stack.Layers.Count);
 			Assert.False(metal);
@@ -104,20 +89,20 @@ namespace Game.Tests
 		[Fact]
 		public void AWireTurnedOffLeavesTheMetalDeadAndSafeToStepOn()
 		{
-			var game = Boot(LiveMetalLevel);
+			var game = GameHarness.BootToWait(LiveMetalLevel);
 			var log = new List<string>();
 			var events = GameHarness.Get<GlobalEvents>();
 			events.Subscribe<ElectrifierStopEvent>(e => log.Add("wire off"));
 			events.Subscribe<ElectrifyStopEvent>(e => log.Add("metal off"));
 			var metal = Object.FindObjectOfType<MetalBox>();
-			Turn(game, 0, 1);
+			game.Turn(0, 1);
 
 			Object.FindObjectOfType<Electrifier>().IsOn = false;
-			Turn(game, 1, 0);
+			game.Turn(1, 0);
 
 			Assert.Equal(new[] { "wire off", "metal off" }, log);
 			Assert.False(game.Died);
-			Assert.Equal(new Vector3(1, 0, 1), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 1), GameHarness.PlayerAt);
 			Assert.False(metal.Electrified);
 			Assert.Null(metal.transform.Find("Current"));
 		}
@@ -125,26 +110,24 @@ namespace Game.Tests
 		[Fact]
 		public void EnteringADeathBoxKillsAndWithoutACheckpointTheFlowStaysDead()
 		{
-			var game = Boot(() => {
+			var game = GameHarness.BootToWait(() => {
 				GameHarness.Floor(2, 1);
 				GameHarness.Element<DeathBox>("Pit", new Vector3(1, 0, 0));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 
-			Turn(game, 1, 0);
-			for (int i = 0; i < 30; i++) {
-				Host.Frame();
-			}
+			game.Turn(1, 0);
+			GameHarness.Frames(30);
 
 			Assert.True(game.Died);
-			Assert.Equal(new Vector3(1, 0, 0), PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Equal("Dead", MissionState);
 		}
 
 		[Fact]
 		public void HasCheckpointRuleHoldsOnceACheckpointWasEnteredAndDuringAReplay()
 		{
-			var game = Boot(LiveMetalLevel);
+			var game = GameHarness.BootToWait(LiveMetalLevel);
 			var rule = new HasCheckpointRule();
 			var replay = GameHarness.Get<ReplayService>();
 			rule.InjectDependencies(GameHarness.Player, replay);
@@ -155,9 +138,9 @@ namespace Game.Tests
 			events.Subscribe<RetryEvent>(e => validOnRetry.Add(rule.Valid));
 			Assert.False(rule.Valid);
 
-			Turn(game, 0, 1);
-			Turn(game, 0, -1);
-			Turn(game, 0, 1);
+			game.Turn(0, 1);
+			game.Turn(0, -1);
+			game.Turn(0, 1);
 			Assert.True(rule.Valid);
 			Assert.Equal(new Vector3(0, 0, 1), Assert.Single(activated).SurfacePosition);
 
@@ -169,7 +152,7 @@ namespace Game.Tests
 
 			Assert.Equal(new[] { true }, validOnRetry);
 			Assert.False(rule.Valid);
-			Assert.Equal(Vector3.zero, PlayerAt);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 		}
 	}
 }

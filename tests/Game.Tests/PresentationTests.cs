@@ -1,8 +1,6 @@
 using System.Linq;
-using System.Reflection;
 using Game;
 using Sticky.Utils;
-using Sticky.Utils.Actors;
 using Sticky.Utils.CameraControl;
 using Sticky.Utils.Events;
 using Sticky.Utils.NodeRuntime;
@@ -21,45 +19,14 @@ namespace Game.Tests
 	public class PresentationTests
 	{
 		/// <summary>
-		/// Floor at x 0..2 with the exit at x 3.
-		/// </summary>
-		private static void Level()
-		{
-			GameHarness.Floor(3, 1);
-			GameHarness.Element<LevelExit>("Exit", new Vector3(3, -1, 0));
-			GameHarness.PlayerStart(Vector3.zero);
-		}
-
-		/// <summary>
-		/// The level with the given elements added to it.
+		/// The corridor with the given elements added to it, booted to the first wait.
 		/// </summary>
 		private static GameHarness Boot(System.Action elements = null)
 		{
-			var game = GameHarness.Boot(() => {
-				Level();
+			return GameHarness.BootToWait(() => {
+				GameHarness.Corridor();
 				elements?.Invoke();
 			});
-			Assert.True(game.RunUntilTurnEnds());
-			return game;
-		}
-
-		/// <summary>
-		/// An element with the animator its animations play on.
-		/// </summary>
-		private static T Animated<T>(Vector3 position) where T : PuzzleElement
-		{
-			var go = new GameObject(typeof(T).Name);
-			go.transform.position = position;
-			go.AddComponent<Animator>();
-			go.AddComponent<BiomechanicStateHandler>();
-			return go.AddComponent<T>();
-		}
-
-		private static void Tap(GameHarness game, Vector3 world)
-		{
-			game.Waiting = false;
-			Host.Tap(Camera.main.WorldToScreenPoint(world));
-			Assert.True(game.RunUntilTurnEnds());
 		}
 
 		private static AudioSource Source(string clip)
@@ -73,13 +40,6 @@ namespace Game.Tests
 			return source != null && source.isPlaying;
 		}
 
-		private static void Frames(int count)
-		{
-			for (int i = 0; i < count; i++) {
-				Host.Frame();
-			}
-		}
-
 		private static LayerActivator PushFlow(string states)
 		{
 			var data = ScriptableObject.CreateInstance<StateMachineData>();
@@ -88,17 +48,12 @@ namespace Game.Tests
 			return (LayerActivator)GameHarness.Get<FlowLayerService>().Stack.Activator.PushStateMachine(data, false, true);
 		}
 
-		private static void Set(object target, string field, object value)
-		{
-			target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
-		}
-
 		[Fact]
 		public void PushingAMetalBoxPlaysTheMetalPushSound()
 		{
-			var game = Boot(() => Animated<MetalBox>(new Vector3(1, 0, 0)));
+			var game = Boot(() => GameHarness.Animated<MetalBox>(new Vector3(1, 0, 0)));
 
-			Tap(game, new Vector3(2, 0, 0));
+			game.Tap(2, 0, 0);
 
 			Assert.NotNull(Source("MetalBoxPush"));
 			Assert.Null(Source("WoodBoxPush"));
@@ -115,16 +70,14 @@ namespace Game.Tests
 				metal = GameHarness.Element<MetalBox>("Metal", new Vector3(1, -1, 1));
 				GameHarness.Element<Electrifier>("Wire", new Vector3(1, 0, 1));
 			});
-			game.Swipe(1, 0);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(1, 0);
 
 			var loop = Source("ElectricityMetalLoop");
 			Assert.True(loop.isPlaying && loop.loop);
 			Assert.Equal(metal.transform.position, loop.transform.position);
 
 			Object.FindObjectOfType<Electrifier>().IsOn = false;
-			game.Swipe(-1, 0);
-			Assert.True(game.RunUntilTurnEnds());
+			game.Turn(-1, 0);
 			Assert.False(loop.isPlaying);
 		}
 
@@ -136,21 +89,21 @@ namespace Game.Tests
 		{
 			var game = Boot(() => {
 				GameHarness.Element<Surface>("Road", new Vector3(0, -1, 1));
-				var bus = Animated<Bus>(new Vector3(0, 0, 1));
+				var bus = GameHarness.Animated<Bus>(new Vector3(0, 0, 1));
 				bus.transform.forward = Vector3.right;
 				var door = GameHarness.Element<VehicleEntrance>("Door", Vector3.zero);
 				door.transform.SetParent(bus.transform, false);
 				var gizmo = new GameObject("Gizmo").transform;
 				gizmo.position = new Vector3(0, 0.5f, 1);
-				Set(door, "gizmoRoot", gizmo);
+				GameHarness.SetField(door, "gizmoRoot", gizmo);
 			});
 
-			Tap(game, new Vector3(0, 0.5f, 1));
+			game.Tap(0, 0.5f, 1);
 			Assert.NotNull(Source("BusStart"));
 			Assert.True(Playing("BusLoop"));
 
-			Tap(game, new Vector3(0, 0.5f, 1));
-			Assert.Equal(Vector3.zero, GameHarness.Player.CurrentNode.SurfacePosition);
+			game.Tap(0, 0.5f, 1);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.NotNull(Source("BusStop"));
 			Assert.False(Playing("BusLoop"));
 		}
@@ -181,9 +134,9 @@ namespace Game.Tests
 			events.Invoke(new AnimationEventWrapper { stringParameter = "DistantLightning" });
 			events.Invoke(new SlideStartEvent(slide));
 			Assert.True(Playing("SlidePlayerLoop"));
-			Frames(14);
+			GameHarness.Frames(14);
 			Assert.Null(Source("DistantThunder"));
-			Frames(50);
+			GameHarness.Frames(50);
 			Assert.NotNull(Source("DistantThunder"));
 
 			events.Invoke(new SlideStopEvent(slide));
@@ -196,7 +149,7 @@ namespace Game.Tests
 			var game = Boot();
 			var mixer = Resources.Load<AudioMixer>("Audio/Mixer");
 			float weight;
-			Frames(30);
+			GameHarness.Frames(30);
 			var music = Source("MusicDubai");
 			var ambience = Source("AmbienceDubai");
 			Assert.True(music.isPlaying && ambience.isPlaying);
@@ -204,13 +157,12 @@ namespace Game.Tests
 			Assert.True(mixer.GetFloat("Mission", out weight) && weight == 1f);
 
 			for (int i = 0; i < 3; i++) {
-				game.Swipe(1, 0);
-				Assert.True(game.RunUntilTurnEnds());
+				game.Turn(1, 0);
 			}
 			Assert.True(game.Won);
-			Frames(5);
+			GameHarness.Frames(5);
 			Assert.True(music.isPlaying && music.volume < 1f);
-			Frames(30);
+			GameHarness.Frames(30);
 			Assert.False(music.isPlaying || ambience.isPlaying);
 			Assert.True(mixer.GetFloat("Mission", out weight) && weight == 0f);
 		}
@@ -223,14 +175,14 @@ namespace Game.Tests
 			var layer = PushFlow("{\"$type\":\"Game.CameraFadeAction\",\"fromColor\":{\"a\":1},\"delay\":0.5,\"startDuration\":1,\"endDuration\":0.5}");
 			var stack = GameHarness.Get<FlowLayerService>().Stack;
 
-			Frames(14);
+			GameHarness.Frames(14);
 			Assert.Equal(Color.clear, fader.Color);
-			Frames(30);
+			GameHarness.Frames(30);
 			Assert.InRange(fader.Color.a, 0.9f, 1f);
 			Assert.Contains(GUI.Drawn, c => c.Kind == "Texture");
-			Frames(12);
+			GameHarness.Frames(12);
 			Assert.Contains(layer, stack.Layers);
-			Frames(8);
+			GameHarness.Frames(8);
 			Assert.DoesNotContain(layer, stack.Layers);
 			Assert.Equal(Color.clear, fader.Color);
 		}
@@ -239,16 +191,14 @@ namespace Game.Tests
 		public void APositionInsideARegisteredCameraAreaFindsThatArea()
 		{
 			GameObject area = null;
-			var game = GameHarness.Boot(() => {
-				Level();
+			Boot(() => {
 				area = new GameObject("Area");
 				area.SetActive(false);
 				var bounds = area.AddComponent<BoxCollider>();
 				bounds.size = new Vector3(3, 2, 2);
-				Set(area.AddComponent<CameraArea>(), "playerBounds", bounds);
+				GameHarness.SetField(area.AddComponent<CameraArea>(), "playerBounds", bounds);
 				area.SetActive(true);
 			});
-			Assert.True(game.RunUntilTurnEnds());
 			var areas = GameHarness.Get<CameraAreaService>();
 
 			Assert.Same(area.GetComponent<CameraArea>(), areas.GetAreaForPosition(new Vector3(1, 0, 0.5f)));
@@ -270,7 +220,7 @@ namespace Game.Tests
 			var shot = Assert.IsType<RenderTexture>(capture.LastResult);
 			GameHarness.Get<GlobalEvents>().Invoke(new TakeScreenshotEvent());
 			layer.Channel.Invoke(new NextEvent());
-			Frames(2);
+			GameHarness.Frames(2);
 
 			Assert.Same(shot, capture.LastResult);
 			Assert.Equal(Screen.width, shot.width);
@@ -311,8 +261,8 @@ namespace Game.Tests
 			var go = new GameObject("Orbit");
 			go.SetActive(false);
 			var creator = go.AddComponent<ISSLineCreator>();
-			Set(creator, "ISSOrbitCenter", center.transform);
-			Set(creator, "ISS", station.transform);
+			GameHarness.SetField(creator, "ISSOrbitCenter", center.transform);
+			GameHarness.SetField(creator, "ISS", station.transform);
 
 			go.SetActive(true);
 

@@ -48,8 +48,7 @@ namespace Game.Tests
 		[Fact]
 		public void AFactoryBuildsItsServiceOnceWhenFirstAskedAndStartsItInARunningScope()
 		{
-			var harness = GameHarness.Boot(SmallLevel);
-			Assert.True(harness.RunUntilTurnEnds());
+			var harness = GameHarness.BootToWait(SmallLevel);
 			var log = new List<string>();
 			var factory = new RecorderFactory(log);
 			GlobalServiceLocator.Instance.RegisterFactory(factory);
@@ -65,8 +64,7 @@ namespace Game.Tests
 		[Fact]
 		public void APopupLayersComponentsGetThatLayersChannel()
 		{
-			var harness = GameHarness.Boot(SmallLevel);
-			Assert.True(harness.RunUntilTurnEnds());
+			var harness = GameHarness.BootToWait(SmallLevel);
 			var stack = GameHarness.Get<FlowLayerService>().Stack;
 
 			var layer = (LayerActivator)stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Tests/Popup"), false, true);
@@ -93,8 +91,7 @@ namespace Game.Tests
 			GlobalServiceLocator.Instance.Register(new Recorder("b", log));
 			Assert.True(harness.RunUntilTurnEnds());
 
-			harness.Swipe(1, 0);
-			Assert.True(harness.RunUntilTurnEnds());
+			harness.Turn(1, 0);
 			Assert.True(harness.Won);
 			Assert.True(RunUntilMainState("ChapterSelect"));
 
@@ -109,7 +106,7 @@ namespace Game.Tests
 			GameHarness.Get<GlobalEvents>().Invoke(new PlayEvent());
 			Assert.True(harness.RunUntilTurnEnds());
 			Assert.Equal("Mission", MainLayer.StateMachine.CurrentState);
-			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Single(Object.FindObjectsOfType<LevelExit>());
 			Assert.Equal(6, log.Count);
 		}
@@ -117,10 +114,8 @@ namespace Game.Tests
 		[Fact]
 		public void AfterADeathReloadLeavesTheLevelAndLoadsTheMissionAgain()
 		{
-			var harness = GameHarness.Boot(SmallLevel);
-			Assert.True(harness.RunUntilTurnEnds());
-			harness.Swipe(-1, 0);
-			Assert.True(harness.RunUntilTurnEnds());
+			var harness = GameHarness.BootToWait(SmallLevel);
+			harness.Turn(-1, 0);
 
 			GameHarness.Player.Kill();
 			Assert.True(harness.Died);
@@ -132,7 +127,7 @@ namespace Game.Tests
 
 			Assert.True(harness.Waiting);
 			Assert.True(GameHarness.Player.Alive);
-			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
+			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Single(Object.FindObjectsOfType<LevelExit>());
 		}
 
@@ -140,15 +135,12 @@ namespace Game.Tests
 		public void AFirstTimeUserWhoWaitsWithAWalkAvailableIsHintedAndTheHintTakesTheSwipe()
 		{
 			var folder = GameHarness.NewDataFolder();
-			var harness = GameHarness.Boot(SmallLevel, folder);
-			Assert.True(harness.RunUntilTurnEnds());
+			var harness = GameHarness.BootToWait(SmallLevel, folder);
 			Assert.True(RunUntilState(MissionLayer, "Hint"));
-			harness.Swipe(-1, 0);
-			Assert.True(harness.RunUntilTurnEnds());
-			Assert.Equal(new Vector3(0, 0, 0), GameHarness.Player.CurrentNode.SurfacePosition);
+			harness.Turn(-1, 0);
+			Assert.Equal(new Vector3(0, 0, 0), GameHarness.PlayerAt);
 
-			var returning = GameHarness.Boot(SmallLevel, folder);
-			Assert.True(returning.RunUntilTurnEnds());
+			var returning = GameHarness.BootToWait(SmallLevel, folder);
 			Assert.False(RunUntilState(MissionLayer, "Hint"));
 		}
 
