@@ -123,7 +123,11 @@ namespace Game.Tests
 			Assert.Equal(2, GameHarness.Get<MissionUnlockedService>().GetObjectiveProgression(MissionChapter.Dubai).completedObjectives);
 			Assert.False(GameHarness.Get<MissionUnlockedService>().IsMissionUnlockedByData(iss));
 			// Chapter select shows the ISS popup once on this device.
-			Assert.NotNull(Object.FindObjectOfType<NewLocationPopup>());
+			var popup = Object.FindObjectOfType<NewLocationPopup>();
+			popup.transform.Find("Yes").GetComponent<Button>().onClick.Invoke();
+			GameHarness.Frames(20);
+			Assert.Equal(MissionChapter.ISS, GameHarness.Get<ChapterSelectionService>().Chapter);
+			Assert.False(popup);
 
 			game = Boot(folder);
 			Win(game);
