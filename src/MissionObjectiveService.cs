@@ -14,7 +14,7 @@ namespace Game
 	/// </summary>
 	public class MissionObjectiveService : IService, IScopedService
 	{
-		public const string SAVE_DATA_PREFIX = "Objectives";
+		private const string SAVE_DATA_PREFIX = "Objectives";
 
 		private readonly Dictionary<string, IObjectiveCollection> collections = new Dictionary<string, IObjectiveCollection>();
 		private readonly LocalDataManager localDataManager;

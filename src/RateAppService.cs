@@ -3,15 +3,13 @@ using Sticky.Utils.Services;
 namespace Game
 {
 	/// <summary>
-	/// Asks the player to review the app and reports whether a review was given.
+	/// Asks the player to review the app through the native prompt, which does not tell whether a
+	/// review was given: the callback always hears that none was.
 	/// </summary>
 	public class RateAppService : IService
 	{
 		public delegate void AppRatedHandler(bool didReview);
 
-		/// <summary>
-		/// The native prompt does not tell whether the player reviewed, so none is reported.
-		/// </summary>
 		public void RateApp(AppRatedHandler onRated)
 		{
 			NativeReviewRequest.RequestReview();

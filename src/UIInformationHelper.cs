@@ -10,7 +10,7 @@ namespace Game
 	/// </summary>
 	public static class UIInformationHelper
 	{
-		public const string AREA_TERM_PREFIX = "Areas/";
+		private const string AREA_TERM_PREFIX = "Areas/";
 
 		/// <summary>
 		/// The chapter's area and the mission's number within the chapter, e.g. "Dubai 2".

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 
 namespace Sticky.Utils {
 	/// <summary>
@@ -12,6 +15,15 @@ namespace Sticky.Utils {
 		public ConstantTagAttribute(Type valueType, Type constantsType) {
 			ValueType = valueType;
 			ConstantsType = constantsType;
+		}
+
+		/// <summary>
+		/// The values of the string constants that a constants type declares.
+		/// </summary>
+		public static IEnumerable<string> ValuesOf(Type constantsType) {
+			return constantsType.GetFields(BindingFlags.Public | BindingFlags.Static)
+				.Where(field => field.IsLiteral && field.FieldType == typeof(string))
+				.Select(field => (string)field.GetRawConstantValue());
 		}
 	}
 }

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 
 namespace Sticky.Utils {
 	/// <summary>
@@ -15,9 +13,7 @@ namespace Sticky.Utils {
 		/// The values of the constants declared here.
 		/// </summary>
 		public static IEnumerable<string> GetAvailableTypes() {
-			return typeof(LogTag).GetFields(BindingFlags.Public | BindingFlags.Static)
-				.Where(field => field.IsLiteral && field.FieldType == typeof(string))
-				.Select(field => (string)field.GetRawConstantValue());
+			return ConstantTagAttribute.ValuesOf(typeof(LogTag));
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace Sticky.Utils.Ads
 	/// </summary>
 	public class AdService : IService
 	{
-		public const string PROVIDER = "HeyZap";
+		private const string PROVIDER = "HeyZap";
 
 		private Dictionary<string, bool> rewardBasedZones = new Dictionary<string, bool>();
 		private HeyZapAdDisplayer videoDisplayer = new HeyZapAdDisplayer(false);

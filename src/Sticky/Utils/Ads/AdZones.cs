@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 
 namespace Sticky.Utils.Ads
 {
@@ -17,9 +15,7 @@ namespace Sticky.Utils.Ads
 		/// </summary>
 		public static IEnumerable<string> GetAvailableTypes()
 		{
-			return typeof(AdZones).GetFields(BindingFlags.Public | BindingFlags.Static)
-				.Where(field => field.IsLiteral && field.FieldType == typeof(string))
-				.Select(field => (string)field.GetRawConstantValue());
+			return ConstantTagAttribute.ValuesOf(typeof(AdZones));
 		}
 	}
 }

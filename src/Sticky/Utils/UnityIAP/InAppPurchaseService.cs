@@ -10,7 +10,7 @@ namespace Sticky.Utils.UnityIAP
 	/// </summary>
 	public class InAppPurchaseService : IService
 	{
-		public const string PRODUCT_UNAVAILABLE = "ProductUnavailable";
+		private const string PRODUCT_UNAVAILABLE = "ProductUnavailable";
 
 		private ConfigurationBuilder builder;
 		private LocalDataManager localDataManager;
