@@ -181,6 +181,13 @@ namespace Game {
 		}
 
 		/// <summary>
+		/// The surface node whose top is at the position and can be stood on, or null.
+		/// </summary>
+		public Node FreeSurfaceAt(Vector3 position) {
+			return nodes.Find(node => node.SourceElement is ISurface && IsNear(node.SurfacePosition, position) && CanStandOn(node));
+		}
+
+		/// <summary>
 		/// T nodes on the straight lines in x and z through the centre node, up to range cells away,
 		/// the centre's column included; with sameHeightOnly, only those with the centre's surface
 		/// height.

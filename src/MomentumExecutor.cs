@@ -39,7 +39,8 @@ namespace Game
             {
                 var movable = (IMovable)node.SourceElement;
                 var target = node.Position + movable.Momentum;
-                if(!KeepsMoving(node, movable) || !IsFree(target))
+                if(!KeepsMoving(node, movable) || graph.FreeSurfaceAt(target) == null
+                    || (player.CurrentNode.SurfacePosition - target).sqrMagnitude <= TOLERANCE * TOLERANCE)
                 {
                     movable.Momentum = Vector3.zero;
                     continue;
@@ -65,17 +66,6 @@ namespace Game
             // A step with a drop, such as a fall off a ledge, ends the motion.
             return Mathf.Abs(movable.Momentum.y) < TOLERANCE && (movable is IKeepMotionable
                 || graph.GetNodesAtPosition<ISurface>(node.Position, TOLERANCE).Exists(n => n.SourceElement.IsSlippery()));
-        }
-
-        /// <summary>
-        /// A linkable surface at the target with neither the player nor a blocking element on it.
-        /// </summary>
-        private bool IsFree(Vector3 target)
-        {
-            return graph.GetNodesAtPosition<ISurface>(target, TOLERANCE).Exists(n => n.SourceElement.IsLinkable)
-                && (player.CurrentNode.SurfacePosition - target).sqrMagnitude > TOLERANCE * TOLERANCE
-                && !graph.Nodes.Exists(n => n.SourceElement.IsBlocking && (n.Position - target).sqrMagnitude < TOLERANCE * TOLERANCE
-                    && n.SurfacePosition.y > target.y + TOLERANCE);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Game {
 			AddDrive(inputs, vehicle.Position + vehicle.transform.forward, true);
 			AddDrive(inputs, vehicle.Position - vehicle.transform.forward, false);
 			foreach (var exit in graph.GetNodes<VehicleEntrance>(entrance => entrance.Vehicle == player.CurrentVehicle)) {
-				var target = FreeSurfaceAt(((VehicleEntrance)exit.SourceElement).OutsidePosition);
+				var target = graph.FreeSurfaceAt(((VehicleEntrance)exit.SourceElement).OutsidePosition);
 				if (target != null) {
 					inputs.Add(new ExitVehicleInput(player, graph, exit, target));
 				}
@@ -36,27 +36,10 @@ namespace Game {
 		}
 
 		private void AddDrive(List<IPuzzleInput> inputs, Vector3 position, bool forward) {
-			var target = FreeSurfaceAt(position);
+			var target = graph.FreeSurfaceAt(position);
 			if (target != null) {
 				inputs.Add(new MoveVehicleInput(player, graph, target, forward));
 			}
-		}
-
-		/// <summary>
-		/// The linkable surface node whose top is at the position, or null when there is none or a
-		/// blocking element stands on it.
-		/// </summary>
-		private Node FreeSurfaceAt(Vector3 position) {
-			Node found = null;
-			foreach (var node in graph.Nodes) {
-				if (node.SourceElement.IsBlocking && (node.Position - position).sqrMagnitude < 0.25f) {
-					return null;
-				}
-				if (node.SourceElement is ISurface && node.SourceElement.IsLinkable && (node.SurfacePosition - position).sqrMagnitude < 0.25f) {
-					found = node;
-				}
-			}
-			return found;
 		}
 	}
 }
