@@ -8,11 +8,6 @@ namespace Game {
 	/// the player. The graph links nothing that far apart, so the rule makes the links itself.
 	/// </summary>
 	public class FallRule : IPuzzleRule {
-		/// <summary>
-		/// The greatest height difference the graph links, with its slack.
-		/// </summary>
-		private const float STEP_HEIGHT = 1.1f;
-
 		private const float TOLERANCE = 0.1f;
 
 		private readonly Player player;
@@ -34,7 +29,7 @@ namespace Game {
 			for (int i = 0; i < nearby.Count; i++) {
 				var destination = nearby[i];
 				var offset = destination.SurfacePosition - source.SurfacePosition;
-				if (destination.SourceElement is ISurface && destination.SourceElement.IsLinkable && -offset.y > STEP_HEIGHT
+				if (destination.SourceElement is ISurface && destination.SourceElement.IsLinkable && -offset.y > LevelGraph.MAX_LINK_HEIGHT + LevelGraph.TOLERANCE
 					&& offset.xoz().sqrMagnitude > 0.25f && !nearby.Exists(other => IsOnTop(other, destination))) {
 					links.Add(new Link(source, destination));
 				}

@@ -11,12 +11,12 @@ namespace Game {
 	/// asked for.
 	/// </summary>
 	public class LevelGraph : IDisposable {
-		private const float MAX_LINK_HEIGHT = 1f;
+		public const float MAX_LINK_HEIGHT = 1f;
 
 		/// <summary>
 		/// Slack for positions that sit on the grid up to float error.
 		/// </summary>
-		private const float TOLERANCE = 0.1f;
+		public const float TOLERANCE = 0.1f;
 
 		private readonly List<Node> nodes = new List<Node>();
 		private readonly Dictionary<Node, List<Link>> links = new Dictionary<Node, List<Link>>();
