@@ -2,7 +2,6 @@ namespace Game {
 	/// <summary>
 	/// A lantern to carry and throw to set flammables alight.
 	/// </summary>
-	public class Lantern : InteractiveElement, ICollectible {
-		public bool IsCollected { get; set; }
+	public class Lantern : Collectible {
 	}
 }
