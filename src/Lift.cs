@@ -1,4 +1,3 @@
-using Sticky.Utils.Actors;
 using Sticky.Utils.Animations;
 using Sticky.Utils.Events;
 using Sticky.Utils.Services;
@@ -9,25 +8,16 @@ namespace Game {
 	/// A lift that moves up and down: a right turn of its switch moves it one step up, a left turn
 	/// one step down, unless another element stands where it would go.
 	/// </summary>
-	public class Lift : PuzzleElement, IDirectionalReceiver, IAnimated {
+	public class Lift : AnimatedElement, IDirectionalReceiver {
 		[SerializeField]
 		private int id;
 
 		public int ID => id;
 
-		public AnimatorWrapper AnimatorWrapper { get; private set; }
-
-		public BiomechanicStateHandler StateHandler { get; private set; }
-
 		/// <summary>
 		/// The step of a right turn; a left turn goes the other way.
 		/// </summary>
 		protected virtual Vector3 Step => Vector3.up;
-
-		protected void Awake() {
-			AnimatorWrapper = new AnimatorWrapper(GetComponentInChildren<Animator>());
-			StateHandler = GetComponentInChildren<BiomechanicStateHandler>();
-		}
 
 		public bool IsDirectionBlocked(LevelGraph graph, DirectionCommand direction) {
 			if (direction == DirectionCommand.None) {
