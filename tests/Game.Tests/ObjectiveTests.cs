@@ -71,13 +71,18 @@ namespace Game.Tests
 		[Fact]
 		public void ACollectObjectiveCountsTwoCollectedItemsAndCompletesOnTheWin()
 		{
-			var game = Boot();
-			var events = GameHarness.Get<GlobalEvents>();
+			var game = GameHarness.BootToWait(() => {
+				GameHarness.Corridor();
+				for (int x = 0; x < 2; x++) {
+					var item = GameHarness.Element<Collectible>("Item", new Vector3(x, 0, 1));
+					GameHarness.SetField(item, "gizmoRoot", item.transform);
+				}
+			});
 			var collect = Objective<CollectItemObjective>();
 
-			// Raised as PickUpCommand raises it when an item goes into the inventory.
-			events.Invoke(new ItemCollectedEvent());
-			events.Invoke(new ItemCollectedEvent());
+			game.Tap(0, 0, 1);
+			game.Turn(1, 0);
+			game.Tap(1, 0, 1);
 
 			Assert.Equal(2f, collect.CurrentValue);
 			Assert.False(collect.Completed);
