@@ -117,6 +117,8 @@ namespace Game
                 HandleConduction(conductor);
                 yield return null;
             }
+            // Once more where the cart came to rest, which the last frame's pass has not seen.
+            HandleConduction(conductor);
             this.trackedConductors.Remove(conductor);
             this.Completed = this.trackedConductors.Count == 0;
         }

@@ -108,6 +108,55 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SwimmingIntoWaterThatAWireMakesLiveKills()
+		{
+			var game = GameHarness.BootToWait(() => {
+				GameHarness.Floor(1, 1);
+				GameHarness.Element<Water>("Water", new Vector3(1, -2, 0));
+				GameHarness.Element<Electrifier>("Wire", new Vector3(1, -1, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			game.Turn(1, 0);
+
+			Assert.True(game.Died);
+			Assert.True(Object.FindObjectOfType<Water>().Electrified);
+			Assert.Equal(new Vector3(1, -1, 0), GameHarness.PlayerAt);
+		}
+
+		/// <summary>
+		/// Floor at x 0..3 (z 0) and at (0, 0, 1), where the player starts; a cart at x 1 and
+		/// lightning two cells behind it, in its line.
+		/// </summary>
+		[Fact]
+		public void LightningIsAnchoredToACartInReachAndRollsOnWithItWhenPushed()
+		{
+			var game = GameHarness.BootToWait(() => {
+				GameHarness.Floor(4, 1);
+				GameHarness.Element<Surface>("Start", new Vector3(0, -1, 1));
+				GameHarness.Animated<ShoppingCart>(new Vector3(1, 0, 0));
+				GameHarness.Element<Lightning>("Lightning", new Vector3(1, 0, 2));
+				GameHarness.PlayerStart(new Vector3(0, 0, 1));
+			});
+			var strikes = 0;
+			GameHarness.Get<GlobalEvents>().Subscribe<LightningEvent>(e => strikes++);
+			var cart = Object.FindObjectOfType<ShoppingCart>();
+			var lightning = Object.FindObjectOfType<Lightning>();
+
+			game.Turn(0, -1);
+			Assert.Equal(1, strikes);
+			Assert.Same(cart.transform, lightning.transform.parent);
+			Assert.Equal(new Vector3(1, 1, 0), lightning.Position);
+
+			game.Tap(2, 0, 0);
+			Assert.Equal(new Vector3(3, 0, 0), cart.Position);
+			Assert.Equal(new Vector3(3, 1, 0), lightning.Position);
+			Assert.Equal(new Vector3(3, 1, 0), GameHarness.Get<World>().Graph.GetNode(lightning).Position);
+			Assert.Equal(1, strikes);
+			Assert.False(game.Died);
+		}
+
+		[Fact]
 		public void EnteringADeathBoxKillsAndWithoutACheckpointTheFlowStaysDead()
 		{
 			var game = GameHarness.BootToWait(() => {
