@@ -56,18 +56,21 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Electrifying through an electrifier is another part's job; the test sets the box's own
-		/// flag before the climb.
+		/// A wire lies on the box; the player's first step, onto the floor beside it, gives the
+		/// environment a turn to make the box live.
 		/// </summary>
 		[Fact]
 		public void AClimbOntoAnElectrifiedBoxKillsAndLeavesThePlayerOffIt()
 		{
 			var game = Boot(() => {
-				GameHarness.Floor(1, 1);
+				GameHarness.Floor(1, 2);
 				GameHarness.Element<MetalBox>("Metal box", new Vector3(1, 0, 0));
-				GameHarness.PlayerStart(Vector3.zero);
+				GameHarness.Element<Electrifier>("Wire", new Vector3(1, 1, 0));
+				GameHarness.PlayerStart(new Vector3(0, 0, 1));
 			});
-			UnityEngine.Object.FindObjectOfType<MetalBox>().Electrified = true;
+			game.Turn(0, -1);
+			Assert.True(UnityEngine.Object.FindObjectOfType<MetalBox>().Electrified);
+			commands.Clear();
 
 			game.Turn(1, 0);
 			GameHarness.Frames(60);
