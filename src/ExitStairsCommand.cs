@@ -1,35 +1,15 @@
-using Sticky.Utils.Events;
-using Sticky.Utils.Services;
-
 namespace Game {
 	/// <summary>
 	/// Moves the player across a link from the stairs onto a surface.
 	/// </summary>
-	public class ExitStairsCommand : IPuzzleCommand {
-		private readonly Player player;
-		private readonly Link link;
-
-		public ExitStairsCommand(Player player, Link link) {
-			this.player = player;
-			this.link = link;
-			InteractionInfo = new InteractionInfo();
+	public class ExitStairsCommand : LinkMoveCommand {
+		public ExitStairsCommand(Player player, Link link) : base(player, link) {
 		}
 
-		public InteractionInfo InteractionInfo { get; private set; }
-		public bool Completed { get; private set; }
+		protected override string Hint => CommandConstants.EXIT_STAIRS_COMMAND;
 
-		public void Perform() {
-			var source = link.NodeA == player.CurrentNode ? link.NodeA : link.NodeB;
-			var destination = link.Other(source);
-
-			GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new HintEntry(CommandConstants.EXIT_STAIRS_COMMAND,
-				source.SurfacePosition, destination.SurfacePosition));
-			InteractionInfo.AddInfoComponent(new SurfaceNavigationInfo(source.SourceElement, destination.SourceElement));
-
-			new StairsAnimator(player, source, destination).Animate(() => {
-				player.SetCurrentNode(destination, true, true);
-				Completed = true;
-			});
+		protected override IAnimator CreateAnimator(Node source, Node destination) {
+			return new StairsAnimator(player, source, destination);
 		}
 	}
 }
