@@ -12,7 +12,7 @@ namespace Game.Tests
 	/// Jobs 20 to 23 through the game as the start runs it: conveyors, electricity, death boxes,
 	/// and the retry after a death.
 	/// </summary>
-	public class EnvironmentTests
+	public class EnvironmentTests : GameTest
 	{
 		private static string MissionState
 		{

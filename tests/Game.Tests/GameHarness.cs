@@ -25,7 +25,23 @@ namespace Game.Tests
 		public bool Waiting;
 		public bool Won;
 		public bool Died;
-		public readonly List<string> Errors = new List<string>();
+
+		/// <summary>
+		/// The errors and exceptions logged since the test began; a <see cref="GameTest"/> fails on any.
+		/// </summary>
+		public static readonly List<string> Errors = new List<string>();
+
+		/// <summary>
+		/// Collects what is logged from now on; the engine's reset drops the listener.
+		/// </summary>
+		public static void Listen()
+		{
+			Application.logMessageReceivedThreaded += (message, stackTrace, type) => {
+				if (type == LogType.Error || type == LogType.Exception) {
+					Errors.Add(message + "\n" + stackTrace);
+				}
+			};
+		}
 
 		public static string NewDataFolder()
 		{
@@ -40,13 +56,9 @@ namespace Game.Tests
 			Host.Reset();
 			Host.DataFolder = dataFolder ?? NewDataFolder();
 			Host.RegisterScene("Demo", buildLevel);
+			Listen();
 			new GameObject("Game").AddComponent<GameBootstrap>();
 			var harness = new GameHarness();
-			Application.logMessageReceivedThreaded += (message, stackTrace, type) => {
-				if (type == LogType.Error || type == LogType.Exception) {
-					harness.Errors.Add(message + "\n" + stackTrace);
-				}
-			};
 			var events = Get<GlobalEvents>();
 			events.Subscribe<WaitingForInputEvent>(e => harness.Waiting = true);
 			events.Subscribe<PerformCommandEvent>(e => harness.Waiting = false);
@@ -211,6 +223,23 @@ namespace Game.Tests
 			model.AddComponent<Animator>();
 			model.AddComponent<BiomechanicStateHandler>();
 			model.AddComponent<TransformRootMotionApplier>();
+		}
+	}
+
+	/// <summary>
+	/// A test that fails on an error logged at any point of its run.
+	/// </summary>
+	public abstract class GameTest : IDisposable
+	{
+		protected GameTest()
+		{
+			GameHarness.Errors.Clear();
+			GameHarness.Listen();
+		}
+
+		public void Dispose()
+		{
+			Assert.True(GameHarness.Errors.Count == 0, string.Join("\n", GameHarness.Errors));
 		}
 	}
 }

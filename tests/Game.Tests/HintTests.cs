@@ -13,7 +13,7 @@ namespace Game.Tests
 	/// Jobs 27, 28 and 36: recording a solution, picking and playing it back through the HUD's
 	/// popups, the developers' solution menu, and the yes/no popups.
 	/// </summary>
-	public class HintTests
+	public class HintTests : GameTest
 	{
 		private static readonly List<GameObject> highlights = new List<GameObject>();
 

@@ -12,13 +12,14 @@ namespace Game.Tests
 	/// The level graph and the player's rules that the turn loop rests on, on graphs built
 	/// directly from elements.
 	/// </summary>
-	public class LevelTests
+	public class LevelTests : GameTest
 	{
 		private readonly GlobalEvents events = new GlobalEvents();
 
 		public LevelTests()
 		{
 			Host.Reset();
+			GameHarness.Listen();
 			GlobalServiceLocator.Instance.Clear();
 			GlobalServiceLocator.Instance.Register(events);
 			GlobalServiceLocator.Instance.Register<ICallbackService>(new GameObject("Callbacks").AddComponent<UnityCallbackService>());

@@ -11,7 +11,7 @@ namespace Game.Tests
 	/// Jobs 4 to 7 through the game as the start runs it: climb (an electrified destination
 	/// kills), stairs, water with a held hammer, and fall.
 	/// </summary>
-	public class MoveTests
+	public class MoveTests : GameTest
 	{
 		private readonly List<IPuzzleCommand> commands = new List<IPuzzleCommand>();
 		private readonly List<int> states = new List<int>();

@@ -10,7 +10,7 @@ namespace Game.Tests
 	/// Jobs 9 to 13 through the game as the start runs it: tap buttons, push, pull, collect, drop
 	/// and the hammer.
 	/// </summary>
-	public class ObjectTests
+	public class ObjectTests : GameTest
 	{
 		private readonly List<object> events = new List<object>();
 		private readonly List<IPuzzleCommand> commands = new List<IPuzzleCommand>();

@@ -14,7 +14,7 @@ namespace Game.Tests
 	/// Jobs 24 to 26 through the game's start: the objectives of the demo mission (1-1) from its
 	/// data, mission unlocking, the ISS popup, the mission choice and the loading screen.
 	/// </summary>
-	public class ObjectiveTests
+	public class ObjectiveTests : GameTest
 	{
 		private static GameHarness Boot(string folder = null)
 		{

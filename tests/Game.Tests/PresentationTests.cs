@@ -16,7 +16,7 @@ namespace Game.Tests
 	/// Jobs 34, 35, 37 and 38: sounds and loops from game events, mission tracks and the mixer
 	/// macro, camera areas, fades and screenshots, the player's animator and the orbit line.
 	/// </summary>
-	public class PresentationTests
+	public class PresentationTests : GameTest
 	{
 		/// <summary>
 		/// The corridor with the given elements added to it, booted to the first wait.

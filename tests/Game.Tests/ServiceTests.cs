@@ -15,7 +15,7 @@ namespace Game.Tests
 	/// The outside services from the start: the store, ads and their timer, notifications, the
 	/// review request and the debug menu, pressed by its labels.
 	/// </summary>
-	public class ServiceTests
+	public class ServiceTests : GameTest
 	{
 		[Fact]
 		public void BuyingTheFullGameRaisesTheStartedEventThenFailsUnpaid()

@@ -13,7 +13,7 @@ namespace Game.Tests
 	/// The start: services, the main flow from boot into the demo mission and back, the factories,
 	/// the scope and the layers' channels.
 	/// </summary>
-	public class StartTests
+	public class StartTests : GameTest
 	{
 		[Fact]
 		public void BootReachesTheMissionAndWaitsWithThePlayerOnItsStart()

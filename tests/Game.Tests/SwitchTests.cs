@@ -10,7 +10,7 @@ namespace Game.Tests
 	/// Jobs 14 to 19 through the game as the start runs it: switches, the directional switch, the
 	/// battery, the bus, fire and data, each used by tapping its button.
 	/// </summary>
-	public class SwitchTests
+	public class SwitchTests : GameTest
 	{
 		private readonly List<string> hints = new List<string>();
 		private readonly List<object> events = new List<object>();

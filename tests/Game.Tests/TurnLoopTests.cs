@@ -11,7 +11,7 @@ namespace Game.Tests
 	/// Jobs 2, 3 and 8 through the game as the start runs it: a turn from swipe to recomputed
 	/// links, walking (also onto ice and on and off a floating box) and the exit.
 	/// </summary>
-	public class TurnLoopTests
+	public class TurnLoopTests : GameTest
 	{
 		/// <summary>
 		/// The harness's corridor with ice at (1, 1).
