@@ -5,15 +5,19 @@ using UnityEngine;
 
 namespace Game {
 	/// <summary>
-	/// Moves an element to a target position over a duration, easing in and out.
+	/// Moves an element, or a transform, to a target position over a duration, easing in and out.
 	/// </summary>
 	public class EasedMoveAnimationHelper : IAnimator {
-		private readonly PuzzleElement element;
+		private readonly Transform transform;
 		private readonly Vector3 targetPosition;
 		private readonly float duration;
 
-		public EasedMoveAnimationHelper(PuzzleElement element, Vector3 targetPosition, float duration) {
-			this.element = element;
+		public EasedMoveAnimationHelper(PuzzleElement element, Vector3 targetPosition, float duration)
+			: this(element.BaseTransform, targetPosition, duration) {
+		}
+
+		public EasedMoveAnimationHelper(Transform transform, Vector3 targetPosition, float duration) {
+			this.transform = transform;
 			this.targetPosition = targetPosition;
 			this.duration = duration;
 		}
@@ -23,13 +27,13 @@ namespace Game {
 		}
 
 		private IEnumerator Move(System.Action finishedCallback) {
-			var start = element.BaseTransform.position;
+			var start = transform.position;
 			for (var time = 0f; time < duration; time += Time.deltaTime) {
 				var t = time / duration;
-				element.BaseTransform.position = Vector3.Lerp(start, targetPosition, t * t * (3f - 2f * t));
+				transform.position = Vector3.Lerp(start, targetPosition, t * t * (3f - 2f * t));
 				yield return null;
 			}
-			element.BaseTransform.position = targetPosition;
+			transform.position = targetPosition;
 			finishedCallback();
 		}
 	}

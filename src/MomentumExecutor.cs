@@ -1,18 +1,23 @@
+using System.Collections.Generic;
+using Sticky.Utils.Events;
+using Sticky.Utils.Services;
 using UnityEngine;
 
 namespace Game
 {
     /// <summary>
     /// Moves an object that keeps its momentum (on slippery ground, or one that keeps moving by
-    /// itself) one node on in each pass while the next node is a free surface at the same height;
-    /// otherwise it comes to rest and loses its momentum. Runs after the battery bays, so a
-    /// battery moved onto a bay docks first.
+    /// itself), the player too, one node on in each pass while the next node is a free surface at
+    /// the same height; otherwise it comes to rest and loses its momentum. A slide raises its start
+    /// and stop events and ends with the exit from the ice, or a bump when blocked. Runs after the
+    /// battery bays, so a battery moved onto a bay docks first.
     /// </summary>
     public class MomentumExecutor : IEnvironmentExecutor
     {
         private const float TOLERANCE = 0.1f;
         private readonly Player player;
         private readonly LevelGraph graph;
+        private readonly HashSet<IMovable> sliding = new HashSet<IMovable>();
         private int moving;
 
         public MomentumExecutor(Player player, LevelGraph graph)
@@ -37,21 +42,15 @@ namespace Game
             }
             foreach(Node node in graph.GetNodes<IMovable>(m => m.HasMomentum))
             {
-                var movable = (IMovable)node.SourceElement;
-                var target = node.Position + movable.Momentum;
-                if(!KeepsMoving(node, movable) || graph.FreeSurfaceAt(target) == null
-                    || (player.CurrentNode.SurfacePosition - target).sqrMagnitude <= TOLERANCE * TOLERANCE)
-                {
-                    movable.Momentum = Vector3.zero;
-                    continue;
-                }
-                moving++;
-                new EasedMoveAnimationHelper(node.SourceElement, target, 0.5f).Animate(() =>
+                Slide((IMovable)node.SourceElement, node.Position, node.SourceElement.BaseTransform, destination =>
                 {
                     node.UpdatePosition();
                     graph.MarkSurroundingDirty(node);
-                    moving--;
                 });
+            }
+            if(player.HasMomentum)
+            {
+                Slide(player, player.CurrentNode.SurfacePosition, player.Model.transform, destination => player.SetCurrentNode(destination));
             }
             this.Completed = moving == 0;
         }
@@ -61,11 +60,55 @@ namespace Game
         }
         #endregion
 
-        private bool KeepsMoving(Node node, IMovable movable)
+        /// <summary>
+        /// One step of a movable standing at the given position, whose transform is moved there.
+        /// </summary>
+        private void Slide(IMovable movable, Vector3 position, Transform transform, System.Action<Node> moved)
+        {
+            var target = position + movable.Momentum;
+            var destination = graph.FreeSurfaceAt(target);
+            var keepsMoving = KeepsMoving(position, movable);
+            if(!keepsMoving || destination == null
+                || (player.CurrentNode.SurfacePosition - target).sqrMagnitude <= TOLERANCE * TOLERANCE)
+            {
+                movable.Momentum = Vector3.zero;
+                if(keepsMoving || sliding.Contains(movable))
+                {
+                    ((IAnimated)movable).AnimatorWrapper.SetTrigger(keepsMoving ? AnimationConstants.BUMP_ICE_HASH : AnimationConstants.EXIT_ICE_HASH);
+                }
+                if(sliding.Remove(movable))
+                {
+                    GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new SlideStopEvent(Info(movable)));
+                }
+                return;
+            }
+            if(sliding.Add(movable))
+            {
+                var info = Info(movable);
+                info.AddInfoComponent(new SurfaceNavigationInfo(graph.FindNearest<ISurface>(position).SourceElement, destination.SourceElement));
+                GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new SlideStartEvent(info));
+            }
+            moving++;
+            new EasedMoveAnimationHelper(transform, target, 0.5f).Animate(() =>
+            {
+                moved(destination);
+                moving--;
+            });
+        }
+
+        private InteractionInfo Info(IMovable movable)
+        {
+            var info = new InteractionInfo();
+            info.AddInfoComponent(movable == player ? (IInteractionInfoComponent)new PlayerInfo(player)
+                : new PuzzleElementInteractionInfo((PuzzleElement)movable));
+            return info;
+        }
+
+        private bool KeepsMoving(Vector3 position, IMovable movable)
         {
             // A step with a drop, such as a fall off a ledge, ends the motion.
             return Mathf.Abs(movable.Momentum.y) < TOLERANCE && (movable is IKeepMotionable
-                || graph.GetNodesAtPosition<ISurface>(node.Position, TOLERANCE).Exists(n => n.SourceElement.IsSlippery()));
+                || graph.GetNodesAtPosition<ISurface>(position, TOLERANCE).Exists(n => n.SourceElement.IsSlippery()));
         }
     }
 }

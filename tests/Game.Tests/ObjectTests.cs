@@ -97,7 +97,7 @@ namespace Game.Tests
 		/// Row z 0: floor at x 0..1, ice at x 2..5, a second box at x 5. Row z 1: floor at x 0..3.
 		/// </summary>
 		[Fact]
-		public void ABoxPushedOntoIceSlidesOnUntilBlockedAndAPushedCartRollsToTheEdge()
+		public void ABoxPushedOntoIceSlidesOnUntilBlockedWhereItBumpsAndAPushedCartRollsToTheEdge()
 		{
 			Box box = null;
 			ShoppingCart cart = null;
@@ -115,11 +115,18 @@ namespace Game.Tests
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 
+			var boxStates = new List<int>();
+			box.GetComponentInChildren<Animator>().StateEntered += (layer, hash) => boxStates.Add(hash);
+
 			game.Tap(2, 0, 0);
 
 			Assert.Equal(new Vector3(4, 0, 0), box.Position);
 			Assert.Equal(new Vector3(4, 1, 0), NodeOf(box).SurfacePosition);
 			Assert.False(box.HasMomentum);
+			Assert.Contains(AnimationConstants.BUMP_ICE_HASH, boxStates);
+			Assert.Single(events.FindAll(e => e is SlideStartEvent));
+			var stop = (SlideStopEvent)Assert.Single(events.FindAll(e => e is SlideStopEvent));
+			Assert.Same(box, stop.InteractionInfo.Get<PuzzleElementInteractionInfo>().Interactable);
 			game.Turn(0, 1);
 
 			game.Tap(2, 0, 1);

@@ -14,13 +14,15 @@ namespace Game.Tests
 	public class TurnLoopTests : GameTest
 	{
 		/// <summary>
-		/// The harness's corridor with ice at (1, 1).
+		/// The harness's corridor with ice at (1, 1) and (1, 2), then floor at (1, 3).
 		/// </summary>
 		private static void Corridor()
 		{
 			GameHarness.Corridor();
-			var ice = GameHarness.Element<Surface>("Ice", new Vector3(1, -1, 1));
-			JsonUtility.FromJsonOverwrite("{\"surfaceIdentifier\":" + (int)SurfaceIdentifiers.Ice + "}", ice);
+			for (int z = 1; z < 4; z++) {
+				var ice = GameHarness.Element<Surface>("Ice " + z, new Vector3(1, -1, z));
+				JsonUtility.FromJsonOverwrite("{\"surfaceIdentifier\":" + (int)(z < 3 ? SurfaceIdentifiers.Ice : SurfaceIdentifiers.None) + "}", ice);
+			}
 		}
 
 		/// <summary>
@@ -53,7 +55,6 @@ namespace Game.Tests
 			Assert.True(walk.Completed);
 			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.Model.transform.position);
-			Assert.Equal(new Vector3(1, 0, 0), GameHarness.Player.Momentum);
 			Assert.Equal(1, recomputed);
 		}
 
@@ -93,19 +94,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WalkingOntoIcePlaysTheEnterIceAnimationInsteadOfTheWalk()
+		public void WalkingOntoIcePlaysTheEnterIceAnimationInsteadOfTheWalkThenSlidesOffTheIce()
 		{
 			var game = BootCorridor();
 			game.Turn(1, 0);
 			var states = new List<int>();
 			GameHarness.Player.Model.GetComponentInChildren<Animator>().StateEntered += (layer, hash) => states.Add(hash);
+			var slides = new List<IInteractionEvent>();
+			GameHarness.Get<GlobalEvents>().Subscribe<SlideStartEvent>(slides.Add);
+			GameHarness.Get<GlobalEvents>().Subscribe<SlideStopEvent>(slides.Add);
 
 			game.Turn(0, 1);
 
-			Assert.Equal(new Vector3(1, 0, 1), GameHarness.PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 3), GameHarness.PlayerAt);
+			Assert.Equal(new Vector3(1, 0, 3), GameHarness.Player.Model.transform.position);
+			Assert.False(GameHarness.Player.HasMomentum);
 			Assert.Equal(Vector3.forward, GameHarness.Player.Model.transform.forward);
-			Assert.Contains(AnimationConstants.ENTER_ICE_HASH, states);
-			Assert.DoesNotContain(AnimationConstants.WALK_HASH, states);
+			Assert.Equal(new[] { AnimationConstants.ENTER_ICE_HASH, AnimationConstants.EXIT_ICE_HASH }, states);
+			Assert.Collection(slides, start => Assert.IsType<SlideStartEvent>(start), stop => Assert.IsType<SlideStopEvent>(stop));
+			Assert.All(slides, slide => Assert.Same(GameHarness.Player, slide.InteractionInfo.Get<PlayerInfo>().Player));
 		}
 
 		[Fact]
