@@ -5,7 +5,7 @@ namespace Game
 {
 	/// <summary>
 	/// Pushes an object one node away from the player onto the destination surface, which may be
-	/// lower; the object's node moves with it.
+	/// lower; the object's node moves with it, and a box pushed into water floats.
 	/// </summary>
 	public class PushCommand : IPuzzleCommand
 	{
@@ -43,6 +43,9 @@ namespace Game
 				pushable.SourceElement.BaseTransform.position = destination.SurfacePosition;
 				pushable.UpdatePosition();
 				pushable.Dirty = true;
+				if (pushable.SourceElement is Box box) {
+					box.IsFloating = destination.SourceElement.IsSwimmable();
+				}
 				Completed = true;
 			});
 		}

@@ -116,22 +116,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WalkingOntoAndOffAFloatingBoxDrivesTheBoxsAnimator()
+		public void WalkingOntoAndOffABoxPushedIntoWaterDrivesTheFloatingBoxsAnimator()
 		{
 			var game = GameHarness.BootToWait(() => {
-				GameHarness.Floor(1, 1);
-				GameHarness.Animated<Box>(new Vector3(0, -1, 1)).IsFloating = true;
+				GameHarness.Floor(1, 2);
+				GameHarness.Element<Water>("Water", new Vector3(0, -2, 2));
+				GameHarness.Animated<Box>(new Vector3(0, 0, 1));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
+			var box = Object.FindObjectOfType<Box>();
 			var raftStates = new List<int>();
-			Object.FindObjectOfType<Box>().GetComponentInChildren<Animator>().StateEntered += (layer, hash) => raftStates.Add(hash);
+			box.GetComponentInChildren<Animator>().StateEntered += (layer, hash) => raftStates.Add(hash);
 
+			game.Tap(0, 0, 2);
+			Assert.True(box.IsFloating);
 			game.Turn(0, 1);
-			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
+			game.Turn(0, 1);
+			Assert.Equal(new Vector3(0, 0, 2), GameHarness.PlayerAt);
 			Assert.Contains(raftStates, hash => hash == AnimationConstants.JUMP_FLOATING_LONG_HASH || hash == AnimationConstants.JUMP_FLOATING_WIDE_HASH);
 
 			game.Turn(0, -1);
-			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
+			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
 			Assert.Contains(AnimationConstants.WALK_HASH, raftStates);
 		}
 
