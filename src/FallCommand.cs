@@ -4,7 +4,7 @@ using Swizzle;
 
 namespace Game {
 	/// <summary>
-	/// Drops the player across a link to a lower surface.
+	/// Drops the player across a link to a lower surface; into water without the hammer.
 	/// </summary>
 	public class FallCommand : IPuzzleCommand {
 		private readonly Player player;
@@ -22,6 +22,20 @@ namespace Game {
 		public void Perform() {
 			var source = link.NodeA == player.CurrentNode ? link.NodeA : link.NodeB;
 			var destination = link.Other(source);
+			// Into water a held hammer is left on the bank first, as when entering water.
+			var hammer = destination.SourceElement.IsSwimmable() ? player.Inventory.Get<Hammer>() : null;
+			if (hammer == null) {
+				Fall(source, destination);
+				return;
+			}
+			InteractionInfo.AddInfoComponent(new ToolInfo(hammer.SourceElement, false));
+			new DropToolAnimator(player, hammer).Animate(() => {
+				player.Inventory.Lose(hammer);
+				Fall(source, destination);
+			});
+		}
+
+		private void Fall(Node source, Node destination) {
 
 			GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new HintEntry(CommandConstants.FALL_COMMAND,
 				source.SurfacePosition, destination.SurfacePosition));
