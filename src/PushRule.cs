@@ -14,6 +14,10 @@ namespace Game {
 
 		protected override void AddInputs(Node source, List<IPuzzleInput> inputs) {
 			foreach (var pushable in Beside<IPushable>(source)) {
+				// A docked battery is hidden in its bay.
+				if ((pushable.SourceElement as Box)?.CanBePulled == false) {
+					continue;
+				}
 				var target = pushable.Position + (pushable.Position - source.SurfacePosition).xoz();
 				var destination = FindLanding(pushable, target);
 				if (destination != null) {

@@ -93,7 +93,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void APushedBatteryDocksInItsBayAndIsEjectedAtTheControl()
+		public void APushedBatteryDocksInItsBayWhereItCannotBePushedAndIsEjectedAtTheControl()
 		{
 			Battery battery = null;
 			BatteryBay bay = null;
@@ -102,6 +102,7 @@ namespace Game.Tests
 				battery = Element<Battery>(new Vector3(1, 0, 0));
 				GameHarness.SetField(battery, "graphic", battery.transform.Find("Gizmo"));
 				bay = Element<BatteryBay>(new Vector3(2, -1, 0));
+				GameHarness.Element<Surface>("Beyond", new Vector3(3, -1, 0));
 				GameHarness.SetField(Element<BatteryBayControl>(new Vector3(0, 0, 1)), "bay", bay);
 				GameHarness.PlayerStart(Vector3.zero);
 			});
@@ -112,6 +113,9 @@ namespace Game.Tests
 			Assert.Same(battery, bay.Charger);
 			Assert.False(battery.CanBePulled);
 			Assert.False(battery.HasMomentum);
+			game.Turn(1, 0);
+			Assert.DoesNotContain(GameHarness.Player.Inputs, input => input is PushInput);
+			game.Turn(-1, 0);
 
 			game.Tap(0, 0.5f, 1);
 			Assert.False(bay.IsOn);
