@@ -157,13 +157,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void EnteringADeathBoxKillsAndWithoutACheckpointTheFlowStaysDead()
+		public void EnteringADeathBoxKillsAndWithoutACheckpointTheHudsReplayReloadsTheMission()
 		{
 			var game = GameHarness.BootToWait(() => {
 				GameHarness.Floor(2, 1);
 				GameHarness.Element<DeathBox>("Pit", new Vector3(1, 0, 0));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
+			var highlight = GameObject.Find("ReplayButton").transform.Find("Highlight").gameObject;
+			Assert.False(highlight.activeInHierarchy);
 
 			game.Turn(1, 0);
 			GameHarness.Frames(30);
@@ -171,6 +173,17 @@ namespace Game.Tests
 			Assert.True(game.Died);
 			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Equal("Dead", MissionState);
+			Assert.True(highlight.activeInHierarchy);
+
+			game.Died = false;
+			game.Waiting = false;
+			// The replay button, in the screen's top left corner.
+			Host.Tap(new Vector2(0, Screen.height));
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.True(GameHarness.Player.Alive);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
+			Assert.Equal("Interpret", MissionState);
+			Assert.False(GameObject.Find("ReplayButton").transform.Find("Highlight").gameObject.activeInHierarchy);
 		}
 
 		[Fact]
