@@ -29,6 +29,7 @@ namespace Game
         private readonly IMissionLoader missionLoader;
         private readonly IMissionActivator missionActivator;
         private readonly IMissionSelector missionSelector;
+        private Player.CheckpointData restartCheckpoint;
 
         public ReplayService(Player player, GlobalEvents globalEvents, IStateMachineData quickLoadFlow, FlowLayerService flowLayerService, CoroutineService coroutines, IMissionLoader missionLoader, IMissionActivator missionActivator, IMissionSelector missionSelector)
         {
@@ -65,6 +66,8 @@ namespace Game
             IsReplay = true;
 
             globalEvents.Invoke(new RetryEvent());
+            // The teardown below clears the checkpoints; the retry starts on the last one.
+            restartCheckpoint = player.Checkpoints.Count > 0 ? player.Checkpoints[player.Checkpoints.Count - 1] : null;
 
             // The popup is pushed first so it covers the teardown of the old mission and the load
             // of the new one.
@@ -88,7 +91,17 @@ namespace Game
             // WaitForSeconds uses scaled time, so a changed Time.timeScale alters this delay.
             yield return new WaitForSeconds(0.2f);
             layer.Deactivate();
+            if (restartCheckpoint != null)
+            {
+                // The activation places the player on the surface nearest its start location.
+                Object.FindObjectOfType<PlayerStartLocation>().transform.position = restartCheckpoint.Position;
+            }
             missionActivator.ActivateMission(missionLoader.LoadedMission, true);
+            if (restartCheckpoint != null)
+            {
+                // Kept, so that a death after this retry is retried here again.
+                player.AddCheckpoint(player.CurrentNode);
+            }
         }
     }
 }

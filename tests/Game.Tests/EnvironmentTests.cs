@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Game;
 using Sticky.Utils;
 using Sticky.Utils.Events;
@@ -57,7 +58,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void SteppingOntoALiveMetalFloorKillsAndTheRetryReloadsTheMissionWithThePlayerAtItsStart()
+		public void SteppingOntoALiveMetalFloorKillsAndTheRetryReloadsTheMissionWithThePlayerOnTheCheckpoint()
 		{
 			var game = GameHarness.BootToWait(LiveMetalLevel);
 			var events = GameHarness.Get<GlobalEvents>();
@@ -79,7 +80,10 @@ namespace Game.Tests
 
 			Assert.Equal(new[] { "electrify", "retry" }, log);
 			Assert.True(GameHarness.Player.Alive);
-			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
+			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
+			// The moves objective is back at its count on the checkpoint: the move onto it.
+			var moves = GameHarness.Get<MissionObjectiveService>().CurrentCollection.CurrentObjectives.OfType<UseLessMovesObjective>().Single();
+			Assert.Equal(1f, moves.CurrentValue);
 			Assert.Equal("Interpret", MissionState);
 			Assert.Equal(2, GameHarness.Get<FlowLayerService>().Stack.Layers.Count);
 			Assert.False(metal);
