@@ -227,18 +227,35 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ThePlayersHeavyToolLayerFollowsTheHammerAndPendingTriggersAreReset()
+		public void AWinCapturesTheLevelCamerasViewAtFullScreenSize()
 		{
-			Boot();
+			var game = Boot();
+			Assert.Null(GameHarness.Get<ScreenCaptureService>().LastResult);
+
+			game.Turn(1, 0);
+			game.Turn(1, 0);
+			game.Turn(1, 0);
+
+			Assert.True(game.Won);
+			GameHarness.Frames(5);
+			Assert.Equal(Screen.width, Assert.IsType<RenderTexture>(GameHarness.Get<ScreenCaptureService>().LastResult).width);
+		}
+
+		[Fact]
+		public void ThePlayersHeavyToolLayerFollowsTheHammerAndTriggersPendingAsTheMissionStartsAreReset()
+		{
+			var entered = 0;
+			Boot(() => {
+				var model = GameObject.Find("Model").GetComponent<Animator>();
+				model.StateEntered += (layer, hash) => entered++;
+				// A death's trigger left pending on the model as the mission starts.
+				model.SetTrigger("electrocute");
+			});
 			var animator = GameHarness.Player.Model.GetComponentInChildren<Animator>();
 			animator.layerNames = new[] { "Base Layer", "HeavyToolLayer" };
 			var hammer = new Node(GameHarness.Element<Hammer>("Hammer", new Vector3(9, 0, 9)));
-			var entered = 0;
-			animator.StateEntered += (layer, hash) => entered++;
 
 			GameHarness.Player.Inventory.Gain(hammer);
-			animator.SetTrigger("fall");
-			PushFlow("{\"$type\":\"Game.PlayerAnimatorTriggerReset\",\"triggers\":[\"fall\"]}");
 			Host.Frame();
 			Assert.Equal(1f, animator.GetLayerWeight(1));
 			Assert.True(animator.GetBool(AnimationConstants.HAS_HEAVY_TOOL_HASH));
