@@ -76,8 +76,15 @@ namespace Game.Tests
 
 			game.Died = false;
 			game.Waiting = false;
+			var popupShown = false;
+			for (int i = 0; i < 30 && !popupShown; i++) {
+				Host.Frame();
+				popupShown = GameObject.Find("QuickLoadPopup(Clone)") != null;
+			}
+			Assert.True(popupShown);
 			Assert.True(game.RunUntilTurnEnds());
 
+			Assert.Null(GameObject.Find("QuickLoadPopup(Clone)"));
 			Assert.Equal(new[] { "electrify", "retry" }, log);
 			Assert.True(GameHarness.Player.Alive);
 			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
