@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Game;
 using Sticky.Utils;
 using Sticky.Utils.Events;
@@ -57,7 +58,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void SteppingOntoALiveMetalFloorKillsAndTheRetryReloadsTheMissionWithThePlayerAtItsStart()
+		public void SteppingOntoALiveMetalFloorKillsAndTheRetryReloadsTheMissionWithThePlayerOnTheCheckpoint()
 		{
 			var game = GameHarness.BootToWait(LiveMetalLevel);
 			var events = GameHarness.Get<GlobalEvents>();
@@ -75,11 +76,21 @@ namespace Game.Tests
 
 			game.Died = false;
 			game.Waiting = false;
+			var popupShown = false;
+			for (int i = 0; i < 30 && !popupShown; i++) {
+				Host.Frame();
+				popupShown = GameObject.Find("QuickLoadPopup(Clone)") != null;
+			}
+			Assert.True(popupShown);
 			Assert.True(game.RunUntilTurnEnds());
 
+			Assert.Null(GameObject.Find("QuickLoadPopup(Clone)"));
 			Assert.Equal(new[] { "electrify", "retry" }, log);
 			Assert.True(GameHarness.Player.Alive);
-			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
+			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
+			// The moves objective is back at its count on the checkpoint: the move onto it.
+			var moves = GameHarness.Get<MissionObjectiveService>().CurrentCollection.CurrentObjectives.OfType<UseLessMovesObjective>().Single();
+			Assert.Equal(1f, moves.CurrentValue);
 			Assert.Equal("Interpret", MissionState);
 			Assert.Equal(2, GameHarness.Get<FlowLayerService>().Stack.Layers.Count);
 			Assert.False(metal);
@@ -157,13 +168,15 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void EnteringADeathBoxKillsAndWithoutACheckpointTheFlowStaysDead()
+		public void EnteringADeathBoxKillsAndWithoutACheckpointTheHudsReplayReloadsTheMission()
 		{
 			var game = GameHarness.BootToWait(() => {
 				GameHarness.Floor(2, 1);
 				GameHarness.Element<DeathBox>("Pit", new Vector3(1, 0, 0));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
+			var highlight = GameObject.Find("ReplayButton").transform.Find("Highlight").gameObject;
+			Assert.False(highlight.activeInHierarchy);
 
 			game.Turn(1, 0);
 			GameHarness.Frames(30);
@@ -171,6 +184,17 @@ namespace Game.Tests
 			Assert.True(game.Died);
 			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
 			Assert.Equal("Dead", MissionState);
+			Assert.True(highlight.activeInHierarchy);
+
+			game.Died = false;
+			game.Waiting = false;
+			// The replay button, in the screen's top left corner.
+			Host.Tap(new Vector2(0, Screen.height));
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.True(GameHarness.Player.Alive);
+			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
+			Assert.Equal("Interpret", MissionState);
+			Assert.False(GameObject.Find("ReplayButton").transform.Find("Highlight").gameObject.activeInHierarchy);
 		}
 
 		[Fact]
