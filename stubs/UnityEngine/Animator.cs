@@ -34,10 +34,8 @@ namespace UnityEngine {
 
 		public Animator() { all.Add(this); }
 
-		public float speed { get => m_Speed; set => m_Speed = value; }
-
-		public string[] layerNames { get => m_LayerNames; set => m_LayerNames = value; }
-		public AnimatorControllerParameter[] parameters { get => m_Parameters; set => m_Parameters = value; }
+		public string[] layerNames { set => m_LayerNames = value; }
+		public AnimatorControllerParameter[] parameters => m_Parameters;
 		public int GetLayerIndex(string layerName) => Array.IndexOf(m_LayerNames, layerName);
 		public void SetLayerWeight(int layerIndex, float weight) => weights[layerIndex] = weight;
 		public float GetLayerWeight(int layerIndex) => weights.TryGetValue(layerIndex, out float w) ? w : layerIndex == 0 ? 1f : 0f;
@@ -53,11 +51,7 @@ namespace UnityEngine {
 			return hash;
 		}
 
-		public float GetFloat(string name) => GetFloat(StringToHash(name));
-		public float GetFloat(int id) => floats.TryGetValue(id, out float v) ? v : 0f;
-		public void SetFloat(string name, float value) => SetFloat(StringToHash(name), value);
 		public void SetFloat(int id, float value) => floats[id] = value;
-		public void SetBool(string name, bool value) => SetBool(StringToHash(name), value);
 		public void SetBool(int id, bool value) => bools[id] = value;
 		public bool GetBool(int id) => bools.TryGetValue(id, out bool b) && b;
 
@@ -67,7 +61,6 @@ namespace UnityEngine {
 			bools[id] = true;
 			pending[0] = new State { hash = id, trigger = id };
 		}
-		public void ResetTrigger(string name) => ResetTrigger(StringToHash(name));
 		public void ResetTrigger(int id) {
 			bools[id] = false;
 			if (pending.TryGetValue(0, out State p) && p.trigger == id) pending.Remove(0);

@@ -5,10 +5,7 @@ namespace UnityEngine {
 	[Serializable]
 	public class AnimatorControllerParameter {
 		[SerializeField] string m_Name = "";
-		[SerializeField] AnimatorControllerParameterType m_Type;
 
-		public string name { get => m_Name; set => m_Name = value; }
 		public int nameHash => Animator.StringToHash(m_Name);
-		public AnimatorControllerParameterType type { get => m_Type; set => m_Type = value; }
 	}
 }

@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine: AnisotropicFiltering.
 namespace UnityEngine {
 	public enum AnisotropicFiltering {
-		Disable,
-		Enable,
-		ForceEnable
+		Enable
 	}
 }

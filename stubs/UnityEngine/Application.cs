@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Application (platform, data path under Host.DataFolder, log events, Quit recorded).
+// Stand-in for the Unity engine: Application (data path under Host.DataFolder, log events).
 using System;
 
 namespace UnityEngine {
@@ -8,22 +8,15 @@ namespace UnityEngine {
 		public static event LogCallback logMessageReceivedThreaded;
 
 		public static string persistentDataPath => Host.DataFolder;
-		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
 		public static int targetFrameRate { get; set; } = -1;
 
-		// True once Quit was called (the stand-in does not end the process).
-		public static bool HasQuit { get; private set; }
-		public static void Quit() => HasQuit = true;
-
 		internal static void Log(string condition, string stackTrace, LogType type) {
-			if (Host.LogToConsole) Console.WriteLine("[" + type + "] " + condition);
 			logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
 		}
 
 		internal static void Reset() {
 			logMessageReceivedThreaded = null;
 			targetFrameRate = -1;
-			HasQuit = false;
 		}
 	}
 }

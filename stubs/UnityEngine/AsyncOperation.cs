@@ -7,7 +7,6 @@ namespace UnityEngine {
 
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
-		public bool allowSceneActivation { get; set; } = true;
 		public event Action<AsyncOperation> completed;
 
 		internal void Finish() {

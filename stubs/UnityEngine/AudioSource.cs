@@ -3,14 +3,13 @@
 namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		[SerializeField] AudioClip m_Clip;
-		[SerializeField] float m_SpatialBlend;
 		[SerializeField] float m_Volume = 1f;
 		[SerializeField] bool m_Loop;
 		bool playing;
 		float playedAt;
 
 		public AudioClip clip { get => m_Clip; set => m_Clip = value; }
-		public float spatialBlend { get => m_SpatialBlend; set => m_SpatialBlend = value; }
+		public float spatialBlend { get; set; }
 		public int timeSamples { get; set; }
 		public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
 		public bool loop { get => m_Loop; set => m_Loop = value; }

@@ -3,14 +3,7 @@ namespace UnityEngine {
 	public class Behaviour : Component {
 		bool m_Enabled = true;
 
-		public bool enabled {
-			get => m_Enabled;
-			set {
-				if (m_Enabled == value) return;
-				m_Enabled = value;
-				Engine.EnabledChanged(this);
-			}
-		}
+		public bool enabled => m_Enabled;
 
 		public bool isActiveAndEnabled => m_Enabled && !destroyed && m_GameObject != null && m_GameObject.activeInHierarchy;
 	}

@@ -8,7 +8,6 @@ namespace UnityEngine {
 		internal static readonly List<Coroutine> running = new List<Coroutine>();
 
 		readonly MonoBehaviour owner;
-		readonly IEnumerator routine;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		object waitFor;
 		float resumeTime;
@@ -17,7 +16,6 @@ namespace UnityEngine {
 
 		Coroutine(MonoBehaviour owner, IEnumerator routine) {
 			this.owner = owner;
-			this.routine = routine;
 			stack.Push(routine);
 		}
 
@@ -36,10 +34,6 @@ namespace UnityEngine {
 		internal void Stop() {
 			finished = true;
 			running.Remove(this);
-		}
-
-		internal static void StopRoutine(MonoBehaviour owner, IEnumerator routine) {
-			foreach (Coroutine c in running.ToArray()) if (c.owner == (object)owner && c.routine == routine) c.Stop();
 		}
 
 		internal static void StopAll(MonoBehaviour owner) {

@@ -26,8 +26,6 @@ namespace UnityEngine {
 			return m;
 		}
 
-		internal static bool Has(object target, string name) => Find(target.GetType(), name) != null;
-
 		// Calls a magic method if the type declares it; an exception is logged and the frame goes on, as in Unity.
 		internal static object Call(object target, string name) {
 			MethodInfo m = Find(target.GetType(), name);
@@ -96,12 +94,6 @@ namespace UnityEngine {
 					}
 				}
 			}
-		}
-
-		internal static void EnabledChanged(Behaviour b) {
-			if (!(b is MonoBehaviour mb) || b.gameObject == null || b.gameObject.isAsset || !b.gameObject.activeInHierarchy) return;
-			if (b.enabled) Wake(mb);
-			else Sleep(mb);
 		}
 
 		internal static void DestroyNow(Object obj) {

@@ -5,10 +5,9 @@ using System.Collections.Generic;
 namespace UnityEngine {
 	public static class GUI {
 		public class DrawnControl {
-			public DrawnControl(string kind, string text, bool enabled) {
+			public DrawnControl(string kind, string text) {
 				Kind = kind;
 				Text = text;
-				Enabled = enabled;
 			}
 
 			/// <summary>
@@ -17,8 +16,6 @@ namespace UnityEngine {
 			public string Kind { get; private set; }
 
 			public string Text { get; private set; }
-
-			public bool Enabled { get; private set; }
 		}
 
 		private static List<DrawnControl> drawn = new List<DrawnControl>();
@@ -77,7 +74,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Record(string kind, string text) {
-			drawn.Add(new DrawnControl(kind, text, enabled));
+			drawn.Add(new DrawnControl(kind, text));
 		}
 
 		/// <summary>

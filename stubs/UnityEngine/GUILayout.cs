@@ -24,7 +24,7 @@ namespace UnityEngine {
 		}
 
 		public static GUILayoutOption Width(float width) {
-			return new GUILayoutOption(width);
+			return new GUILayoutOption();
 		}
 
 		public static void Label(string text, params GUILayoutOption[] options) {

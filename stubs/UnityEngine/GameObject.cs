@@ -12,11 +12,7 @@ namespace UnityEngine {
 		internal int sceneHandle;
 		internal bool isAsset;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
-		public GameObject(string name, params Type[] components) : this(name, false) {
-			foreach (Type t in components) AddComponent(t);
-		}
 		internal GameObject(string name, bool asset) {
 			this.name = name;
 			isAsset = asset;
@@ -29,11 +25,9 @@ namespace UnityEngine {
 		}
 
 		public Transform transform => m_Transform;
-		public GameObject gameObject => this;
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
 		public bool activeInHierarchy => m_Active && !destroyed && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy);
-		public Scene scene => isAsset ? default : SceneManager.SceneOf(transform.root.gameObject.sceneHandle);
 
 		public bool CompareTag(string tag) => this.tag == tag;
 
@@ -66,18 +60,13 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
-		public T[] GetComponents<T>() => components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray();
-		public Component[] GetComponents(Type type) => components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
 
 		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
 		public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-		public Component GetComponentInChildren(Type type) => GetComponentsInChildren(type, false).FirstOrDefault();
 		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => InChildren(includeInactive).Where(c => c is T).Cast<T>().ToArray();
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => InChildren(includeInactive).Where(type.IsInstanceOfType).ToArray();
 
 		public T GetComponentInParent<T>() => GetComponentsInParent<T>(false).FirstOrDefault();
-		public Component GetComponentInParent(Type type) => InParent(false).FirstOrDefault(type.IsInstanceOfType);
 		public T[] GetComponentsInParent<T>(bool includeInactive = false) => InParent(includeInactive).Where(c => c is T).Cast<T>().ToArray();
 
 		IEnumerable<Component> InChildren(bool includeInactive) {

@@ -20,9 +20,6 @@ namespace UnityEngine {
 			}
 		}
 
-		// Debug.Log* also write to the console when true.
-		public static bool LogToConsole { get; set; }
-
 		// Destroys every object and clears scenes, time, input, scene builders, loaded resources and the engine's static events.
 		public static void Reset() {
 			Engine.Reset();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public static class Input {
-		static Vector2 hostPosition, position, lastPosition;
+		static Vector2 hostPosition, position;
 		static bool hostPressed, pressed, wasPressed;
 		static readonly HashSet<KeyCode> hostKeys = new HashSet<KeyCode>(), keys = new HashSet<KeyCode>(), lastKeys = new HashSet<KeyCode>();
 
@@ -11,7 +11,6 @@ namespace UnityEngine {
 		internal static void SetKey(KeyCode key, bool down) { if (down) hostKeys.Add(key); else hostKeys.Remove(key); }
 
 		internal static void Advance() {
-			lastPosition = position;
 			wasPressed = pressed;
 			position = hostPosition;
 			pressed = hostPressed;
@@ -22,7 +21,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Reset() {
-			hostPosition = position = lastPosition = Vector2.zero;
+			hostPosition = position = Vector2.zero;
 			hostPressed = pressed = wasPressed = false;
 			hostKeys.Clear(); keys.Clear(); lastKeys.Clear();
 		}

@@ -10,10 +10,7 @@ namespace UnityEngine {
 
 		[SerializeField] int m_Mask;
 
-		public int value { get => m_Mask; set => m_Mask = value; }
-
-		public static implicit operator int(LayerMask mask) => mask.m_Mask;
-		public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
+		public int value => m_Mask;
 
 		public static int NameToLayer(string layerName) {
 			lock (names) {

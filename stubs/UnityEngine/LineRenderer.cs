@@ -3,9 +3,9 @@ namespace UnityEngine {
 	public class LineRenderer : Renderer {
 		Vector3[] positions = new Vector3[0];
 
-		public bool useWorldSpace { get; set; } = true;
+		public bool useWorldSpace { set { } }
 		public bool loop { get; set; }
-		public float widthMultiplier { get; set; } = 1f;
+		public float widthMultiplier { set { } }
 
 		public int positionCount {
 			get => positions.Length;

@@ -2,7 +2,6 @@
 namespace UnityEngine {
 	public enum LogType {
 		Error,
-		Assert,
 		Warning,
 		Log,
 		Exception

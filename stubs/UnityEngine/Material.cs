@@ -15,12 +15,11 @@ namespace UnityEngine {
 			foreach (var p in source.floats) floats[p.Key] = p.Value;
 		}
 
-		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
+		public Color color => GetColor("_Color");
 
 		public void SetColor(string name, Color value) => colors[name] = value;
 		public Color GetColor(string name) => colors.TryGetValue(name, out Color c) ? c : Color.white;
 		public void SetTexture(string name, Texture value) => textures[name] = value;
 		public void SetFloat(string name, float value) => floats[name] = value;
-		public float GetFloat(string name) => floats.TryGetValue(name, out float f) ? f : 0f;
 	}
 }

@@ -7,6 +7,5 @@ namespace UnityEngine {
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Coroutine.Start(this, routine);
 		public void StopCoroutine(Coroutine routine) => routine?.Stop();
-		public void StopCoroutine(IEnumerator routine) => Coroutine.StopRoutine(this, routine);
 	}
 }

@@ -32,7 +32,6 @@ namespace UnityEngine {
 		public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
 		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Cloner.Clone(original, parent, worldPositionStays, null, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Cloner.Clone(original, null, true, position, rotation);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Cloner.Clone(original, parent, true, position, rotation);
 
 		// Destroy takes effect at the end of the current Host.Frame (as in Unity); outside a frame it is immediate.
 		public static void Destroy(Object obj) {

@@ -3,9 +3,9 @@ namespace UnityEngine {
 	public static class QualitySettings {
 		public static int masterTextureLimit { get; set; }
 		public static int antiAliasing { get; set; }
-		public static AnisotropicFiltering anisotropicFiltering { get; set; } = AnisotropicFiltering.Enable;
+		public static AnisotropicFiltering anisotropicFiltering => AnisotropicFiltering.Enable;
 		public static ShadowQuality shadows { get; set; } = ShadowQuality.All;
-		public static ShadowResolution shadowResolution { get; set; } = ShadowResolution.Medium;
+		public static ShadowResolution shadowResolution => ShadowResolution.Medium;
 		public static bool softParticles { get; set; }
 		public static bool realtimeReflectionProbes { get; set; }
 	}

@@ -1,9 +1,9 @@
-// Stand-in for the Unity engine: Quaternion (rotation math, Unity's ZXY Euler order).
+// Stand-in for the Unity engine: Quaternion (rotation math).
 using System;
 
 namespace UnityEngine {
 	[Serializable]
-	public struct Quaternion : IEquatable<Quaternion> {
+	public struct Quaternion {
 		public float x;
 		public float y;
 		public float z;
@@ -13,10 +13,6 @@ namespace UnityEngine {
 
 		public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
 
-		public Vector3 eulerAngles {
-			get => ToEuler(this);
-			set => this = Euler(value);
-		}
 		public Quaternion normalized {
 			get {
 				float m = (float)Math.Sqrt(x * x + y * y + z * z + w * w);
@@ -29,32 +25,6 @@ namespace UnityEngine {
 			float h = angle * Mathf.Deg2Rad * 0.5f;
 			float s = (float)Math.Sin(h);
 			return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h));
-		}
-
-		// Unity applies Z, then X, then Y (q = qy * qx * qz).
-		public static Quaternion Euler(float x, float y, float z) =>
-			AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
-		public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
-
-		static Vector3 ToEuler(Quaternion q) {
-			float sinX = 2f * (q.w * q.x - q.y * q.z);
-			float ex, ey, ez;
-			if (Math.Abs(sinX) >= 0.9999f) {
-				ex = (float)(Math.PI / 2 * Math.Sign(sinX));
-				ey = (float)Math.Atan2(2f * (q.w * q.y - q.x * q.z), 1f - 2f * (q.y * q.y + q.z * q.z));
-				ez = 0f;
-			} else {
-				ex = (float)Math.Asin(sinX);
-				ey = (float)Math.Atan2(2f * (q.x * q.z + q.w * q.y), 1f - 2f * (q.x * q.x + q.y * q.y));
-				ez = (float)Math.Atan2(2f * (q.x * q.y + q.w * q.z), 1f - 2f * (q.x * q.x + q.z * q.z));
-			}
-			return new Vector3(Norm(ex * Mathf.Rad2Deg), Norm(ey * Mathf.Rad2Deg), Norm(ez * Mathf.Rad2Deg));
-		}
-
-		static float Norm(float a) {
-			a %= 360f;
-			if (a < 0f) a += 360f;
-			return a >= 359.9995f ? 0f : a;
 		}
 
 		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
@@ -98,7 +68,6 @@ namespace UnityEngine {
 		}
 
 		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
-		public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 
 		public static Quaternion operator *(Quaternion l, Quaternion r) => new Quaternion(
 			l.w * r.x + l.x * r.w + l.y * r.z - l.z * r.y,
@@ -111,13 +80,5 @@ namespace UnityEngine {
 			Vector3 t = 2f * Vector3.Cross(u, v);
 			return v + q.w * t + Vector3.Cross(u, t);
 		}
-
-		public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
-		public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
-
-		public bool Equals(Quaternion o) => x == o.x && y == o.y && z == o.z && w == o.w;
-		public override bool Equals(object obj) => obj is Quaternion q && Equals(q);
-		public override int GetHashCode() => HashCode.Combine(x, y, z, w);
-		public override string ToString() => $"({x:F5}, {y:F5}, {z:F5}, {w:F5})";
 	}
 }

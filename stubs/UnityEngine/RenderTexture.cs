@@ -3,10 +3,8 @@ namespace UnityEngine {
 	public class RenderTexture : Texture {
 		public RenderTexture(int width, int height, int depth) {
 			this.width = width;
-			this.height = height;
 		}
 
 		public int width { get; }
-		public int height { get; }
 	}
 }

@@ -1,13 +1,12 @@
-// Stand-in for the Unity engine: Renderer (draws nothing; keeps its enabled flag and materials).
+// Stand-in for the Unity engine: Renderer (draws nothing; keeps its material).
 namespace UnityEngine {
 	public class Renderer : Component {
-		[SerializeField] bool m_Enabled = true;
 		[SerializeField] Material m_Material;
 		bool instanced;
 
-		public bool enabled { get => m_Enabled; set => m_Enabled = value; }
+		public bool enabled { set { } }
 
-		public Material sharedMaterial { get => m_Material; set { m_Material = value; instanced = false; } }
+		public Material sharedMaterial { set { m_Material = value; instanced = false; } }
 
 		// Reading material gives this renderer its own copy, as in Unity.
 		public Material material {
@@ -18,7 +17,6 @@ namespace UnityEngine {
 				}
 				return m_Material;
 			}
-			set => sharedMaterial = value;
 		}
 	}
 }

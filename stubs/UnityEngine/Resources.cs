@@ -15,7 +15,6 @@ namespace UnityEngine {
 		internal static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
-		public static Object Load(string path) => Load(path, typeof(Object));
 
 		// A component type gives that component of the prefab at path, as in Unity.
 		public static Object Load(string path, Type systemTypeInstance) {

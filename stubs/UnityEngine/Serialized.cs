@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using UnityEngine.Serialization;
 
 namespace UnityEngine {
 	internal static class Serialized {
@@ -22,7 +21,7 @@ namespace UnityEngine {
 		}
 
 		internal static FieldInfo Field(Type type, string name) =>
-			Fields(type).FirstOrDefault(f => f.Name == name) ?? Fields(type).FirstOrDefault(f => f.GetCustomAttributes<FormerlySerializedAsAttribute>().Any(a => a.oldName == name));
+			Fields(type).FirstOrDefault(f => f.Name == name);
 
 		// Unity runs the parameterless constructor when there is one.
 		internal static object New(Type t) =>

@@ -1,9 +1,6 @@
 // Stand-in for the Unity engine: ShadowResolution.
 namespace UnityEngine {
 	public enum ShadowResolution {
-		Low,
-		Medium,
-		High,
-		VeryHigh
+		Medium
 	}
 }

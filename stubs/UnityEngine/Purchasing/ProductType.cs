@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine (Unity IAP): the kinds of store product.
 namespace UnityEngine.Purchasing {
 	public enum ProductType {
-		Consumable,
-		NonConsumable,
-		Subscription
+		NonConsumable
 	}
 }

@@ -7,7 +7,6 @@ namespace UnityEngine.SceneManagement {
 	public static class SceneManager {
 		internal sealed class SceneData {
 			public string name;
-			public int buildIndex;
 			public bool isLoaded;
 		}
 
@@ -15,7 +14,6 @@ namespace UnityEngine.SceneManagement {
 		const int StartHandle = 1;
 
 		static readonly Dictionary<int, SceneData> scenes = new Dictionary<int, SceneData>();
-		static readonly List<string> builderNames = new List<string>();
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
 		static readonly List<AsyncOperation> pending = new List<AsyncOperation>();
 		static int nextHandle = StartHandle + 1;
@@ -28,21 +26,17 @@ namespace UnityEngine.SceneManagement {
 
 
 		internal static int CreationHandle => buildingHandle ?? activeHandle;
-		internal static SceneData Data(int handle) => scenes.TryGetValue(handle, out SceneData d) ? d : null;
-		internal static Scene SceneOf(int handle) => new Scene(handle);
 
 		internal static void Register(string name, Action build) {
-			if (!builders.ContainsKey(name)) builderNames.Add(name);
 			builders[name] = build;
 		}
 
 		internal static void Reset() {
 			scenes.Clear();
 			builders.Clear();
-			builderNames.Clear();
 			pending.Clear();
-			scenes[DontDestroyOnLoadHandle] = new SceneData { name = "DontDestroyOnLoad", buildIndex = -1, isLoaded = true };
-			scenes[StartHandle] = new SceneData { name = "", buildIndex = -1, isLoaded = true };
+			scenes[DontDestroyOnLoadHandle] = new SceneData { name = "DontDestroyOnLoad", isLoaded = true };
+			scenes[StartHandle] = new SceneData { name = "", isLoaded = true };
 			activeHandle = StartHandle;
 			nextHandle = StartHandle + 1;
 			buildingHandle = null;
@@ -52,17 +46,7 @@ namespace UnityEngine.SceneManagement {
 
 		public static Scene GetSceneByName(string name) => new Scene(scenes.FirstOrDefault(s => s.Value.name == name && s.Value.isLoaded).Key);
 
-		public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-		public static void LoadScene(string sceneName, LoadSceneMode mode) {
-			if (!builders.ContainsKey(sceneName)) {
-				Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
-				return;
-			}
-			Load(sceneName, mode);
-		}
-
-		// The load happens at the start of the next Host.Frame once allowSceneActivation is true (progress 0.9 until then).
-		public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
+		// The load happens at the start of the next Host.Frame (progress 0.9 until then).
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) {
 			if (!builders.ContainsKey(sceneName)) {
 				Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
@@ -82,7 +66,6 @@ namespace UnityEngine.SceneManagement {
 
 		internal static void ProcessAsync() {
 			foreach (AsyncOperation op in pending.ToArray()) {
-				if (!op.allowSceneActivation) continue;
 				pending.Remove(op);
 				op.Finish();
 			}
@@ -92,7 +75,7 @@ namespace UnityEngine.SceneManagement {
 			if (mode == LoadSceneMode.Single)
 				foreach (int h in scenes.Keys.Where(k => k != DontDestroyOnLoadHandle).ToList()) Unload(h);
 			int handle = nextHandle++;
-			var data = new SceneData { name = name, buildIndex = builderNames.IndexOf(name) };
+			var data = new SceneData { name = name };
 			scenes[handle] = data;
 			if (mode == LoadSceneMode.Single) activeHandle = handle;
 			int? outer = buildingHandle;

@@ -1,11 +1,8 @@
-// Stand-in for the Unity engine: FormerlySerializedAs (an old field name; the JSON loader accepts it too).
+// Stand-in for the Unity engine: FormerlySerializedAs (an old field name).
 using System;
 
 namespace UnityEngine.Serialization {
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true, Inherited = false)]
 	public class FormerlySerializedAsAttribute : Attribute {
-		public string oldName { get; }
-
-		public FormerlySerializedAsAttribute(string oldName) { this.oldName = oldName; }
 	}
 }

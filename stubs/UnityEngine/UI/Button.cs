@@ -12,8 +12,7 @@ namespace UnityEngine.UI {
 		[SerializeField] bool m_Interactable = true;
 		[SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
 
-		public bool interactable { get => m_Interactable; set => m_Interactable = value; }
-		public ButtonClickedEvent onClick { get => m_OnClick; set => m_OnClick = value; }
+		public ButtonClickedEvent onClick => m_OnClick;
 
 		public virtual void OnPointerClick(PointerEventData eventData) {
 			if (isActiveAndEnabled && m_Interactable) m_OnClick.Invoke();

@@ -5,14 +5,14 @@ namespace UnityEngine.iOS {
 	public class LocalNotification {
 		public DateTime fireDate { get; set; }
 
-		public string alertTitle { get; set; }
+		public string alertTitle { set { } }
 
 		public string alertBody { get; set; }
 
-		public int applicationIconBadgeNumber { get; set; }
+		public int applicationIconBadgeNumber { set { } }
 
-		public bool hasAction { get; set; }
+		public bool hasAction { set { } }
 
-		public string soundName { get; set; }
+		public string soundName { set { } }
 	}
 }
