@@ -16,29 +16,17 @@ namespace Game
 		public event Action<int> AdTimerStartedEvent;
 
 		private CurrentTimeService currentTimeService;
-		private LocalDataManager localDataManager;
 		private DataPacket adData;
 
 		public AdTimerService(CurrentTimeService currentTimeService, LocalDataManager localDataManager, DataPacket adData)
 		{
 			this.currentTimeService = currentTimeService;
-			this.localDataManager = localDataManager;
 			this.adData = adData;
 		}
 
 		public int RemainingSecondsToWait
 		{
 			get { return Math.Max(0, adData.GetInt(WAIT_END, 0) - Now); }
-		}
-
-		public void StartWait(int secondsToWait)
-		{
-			adData.Set(WAIT_END, Now + secondsToWait);
-			localDataManager.Save(adData);
-			if (AdTimerStartedEvent != null)
-			{
-				AdTimerStartedEvent(secondsToWait);
-			}
 		}
 
 		/// <summary>

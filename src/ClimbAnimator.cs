@@ -6,13 +6,11 @@ namespace Game {
 	/// </summary>
 	public class ClimbAnimator : IAnimator, System.IDisposable {
 		private readonly Player player;
-		private readonly Node source;
 		private readonly Node destination;
 		private readonly AnimationHelper helper;
 
 		public ClimbAnimator(Player player, Node source, Node destination) {
 			this.player = player;
-			this.source = source;
 			this.destination = destination;
 
 			var direction = (destination.SurfacePosition - source.SurfacePosition).xoz().normalized;

@@ -22,7 +22,12 @@ namespace Game
 
 		private void OnVictory(VictoryEvent evt)
 		{
-			Completed |= GlobalServiceLocator.Instance.Get<MissionUnlockedService>().IsLastMissionCompletedForChapter(MissionChapter);
+			Completed |= ChapterDone();
+		}
+
+		protected virtual bool ChapterDone()
+		{
+			return GlobalServiceLocator.Instance.Get<MissionUnlockedService>().IsLastMissionCompletedForChapter(MissionChapter);
 		}
 	}
 }

@@ -14,7 +14,6 @@ namespace Game {
 
 		public bool IsRunning {
 			get { return isRunning; }
-			set { isRunning = value; }
 		}
 
 		public Vector3 CurrentDirection {

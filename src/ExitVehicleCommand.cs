@@ -8,13 +8,11 @@ namespace Game {
 	/// </summary>
 	public class ExitVehicleCommand : IPuzzleCommand {
 		private readonly Player player;
-		private readonly LevelGraph graph;
 		private readonly Node vehicleExit;
 		private readonly Node target;
 
 		public ExitVehicleCommand(Player player, LevelGraph graph, Node vehicleExit, Node target) {
 			this.player = player;
-			this.graph = graph;
 			this.vehicleExit = vehicleExit;
 			this.target = target;
 			InteractionInfo = new InteractionInfo();

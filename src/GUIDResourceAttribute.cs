@@ -1,16 +1,12 @@
 using System;
 
-namespace Game
-{
+namespace Game {
 	/// <summary>
-	/// A string field that holds the Resources path of an asset of type ResourceType.
+	/// A string field that holds the Resources path of an asset of a resource type.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public class GUIDResourceAttribute : Attribute {
-		public readonly Type ResourceType;
-
 		public GUIDResourceAttribute(Type resourceType) {
-			ResourceType = resourceType;
 		}
 	}
 }

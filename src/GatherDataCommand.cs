@@ -8,12 +8,10 @@ namespace Game {
 	/// </summary>
 	public class GatherDataCommand : IPuzzleCommand {
 		private readonly Player player;
-		private readonly LevelGraph graph;
 		private readonly Node dataNode;
 
 		public GatherDataCommand(Player player, LevelGraph graph, Node dataNode) {
 			this.player = player;
-			this.graph = graph;
 			this.dataNode = dataNode;
 			InteractionInfo = new InteractionInfo();
 		}

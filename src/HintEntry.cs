@@ -9,15 +9,11 @@ namespace Game {
 	[System.Serializable]
 	public class HintEntry : IEvent {
 		public string Command;
-		public Vector3 SourcePosition;
 		public Vector3 TargetPosition;
-		public Vector3 GizmoPosition;
 
 		public HintEntry(string command, Vector3 sourcePosition, Vector3 targetPosition = default(Vector3), Vector3 gizmoPosition = default(Vector3)) {
 			Command = command;
-			SourcePosition = sourcePosition;
 			TargetPosition = targetPosition;
-			GizmoPosition = gizmoPosition;
 		}
 	}
 }

@@ -11,13 +11,11 @@ namespace Game {
 		private readonly Node objectToPull;
 		private readonly Player player;
 		private readonly Node farNode;
-		private readonly LevelGraph graph;
 
 		public PullCommand(Node objectToPull, Player player, Node farNode, LevelGraph graph) {
 			this.objectToPull = objectToPull;
 			this.player = player;
 			this.farNode = farNode;
-			this.graph = graph;
 			InteractionInfo = new InteractionInfo();
 		}
 

@@ -81,27 +81,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WhileTheFullGameCountsAsUnlockedTheSchedulerSchedulesNothing()
-		{
-			Boot(null);
-			Assert.NotNull(GameHarness.Get<LocalNotificationScheduler>());
-			var notifications = GameHarness.Get<LocalNotificationService>();
-			var timer = GameHarness.Get<AdTimerService>();
-			var waits = new List<int>();
-			timer.AdTimerStartedEvent += waits.Add;
-			var granted = new List<bool>();
-
-			notifications.RequestPermission(granted.Add);
-			timer.StartWait(600);
-
-			Assert.Equal(new[] { true }, granted);
-			Assert.Equal(new[] { 600 }, waits);
-			Assert.InRange(timer.RemainingSecondsToWait, 598, 600);
-			Assert.Empty(notifications.ScheduledNotifications);
-			Assert.Empty(UnityEngine.iOS.NotificationServices.scheduledLocalNotifications);
-		}
-
-		[Fact]
 		public void AReviewRequestMovesTheFlowOn()
 		{
 			Boot(null);

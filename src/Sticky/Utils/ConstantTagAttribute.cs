@@ -5,16 +5,11 @@ using System.Reflection;
 
 namespace Sticky.Utils {
 	/// <summary>
-	/// A field that holds one of the constants of type ConstantsType, of type ValueType.
+	/// A field that holds one of the constants of a constants type, of a value type.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public class ConstantTagAttribute : Attribute {
-		public readonly Type ValueType;
-		public readonly Type ConstantsType;
-
 		public ConstantTagAttribute(Type valueType, Type constantsType) {
-			ValueType = valueType;
-			ConstantsType = constantsType;
 		}
 
 		/// <summary>

@@ -6,12 +6,7 @@ namespace Sticky.Utils {
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Field)]
 	public class MinMaxRangeAttribute : Attribute {
-		public readonly float Min;
-		public readonly float Max;
-
 		public MinMaxRangeAttribute(float min, float max) {
-			Min = min;
-			Max = max;
 		}
 	}
 }

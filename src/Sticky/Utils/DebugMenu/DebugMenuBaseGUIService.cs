@@ -12,12 +12,10 @@ namespace Sticky.Utils.DebugMenu
 	{
 		protected GUIStyle buttonStyle = new GUIStyle();
 
-		private UnityCallbackService unityCallbackService;
 		private bool open;
 
 		protected DebugMenuBaseGUIService(UnityCallbackService unityCallbackService)
 		{
-			this.unityCallbackService = unityCallbackService;
 			unityCallbackService.OnGUIEvent += OnGUI;
 		}
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 
 namespace Sticky.Utils.Notifications
 {
@@ -18,9 +16,7 @@ namespace Sticky.Utils.Notifications
 		/// </summary>
 		public static IEnumerable<string> GetAvailableTypes()
 		{
-			return typeof(LocalNotificationType).GetFields(BindingFlags.Public | BindingFlags.Static)
-				.Where(field => field.IsLiteral && field.FieldType == typeof(string))
-				.Select(field => (string)field.GetRawConstantValue());
+			return ConstantTagAttribute.ValuesOf(typeof(LocalNotificationType));
 		}
 	}
 }

@@ -12,14 +12,12 @@ namespace Sticky.Utils.UnityIAP
 	{
 		private const string PRODUCT_UNAVAILABLE = "ProductUnavailable";
 
-		private ConfigurationBuilder builder;
 		private LocalDataManager localDataManager;
 		private DataPacket iapData;
 		private StoreController store;
 
 		public InAppPurchaseService(ConfigurationBuilder builder, LocalDataManager localDataManager, DataPacket iapData)
 		{
-			this.builder = builder;
 			this.localDataManager = localDataManager;
 			this.iapData = iapData;
 			store = new StoreController(builder);
