@@ -1,12 +1,10 @@
 using UnityEngine;
 
-namespace Game
-{
+namespace Game {
 	/// <summary>
 	/// Builds a circle of line segments around a transform.
 	/// </summary>
-	public class CircularLineRendererCreator
-	{
+	public class CircularLineRendererCreator {
 		private readonly Transform parent;
 		private readonly float radius;
 		private readonly Material material;

@@ -37,7 +37,8 @@ namespace Game
 
 		public void Update()
 		{
-			if (loading && missionLoader.Progress >= 1f) {
+			if (loading && missionLoader.Progress >= 1f)
+			{
 				loading = false;
 				missionActivator.ActivateMission(missionLoader.LoadedMission, true);
 				channel.Invoke(new NextEvent());

@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
 
-namespace Game
-{
+namespace Game {
 	/// <summary>
 	/// Strings that name types or resources.
 	/// </summary>

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-namespace Game
-{
+namespace Game {
 	/// <summary>
 	/// Makes one instance of every concrete type of T's assembly that implements T and has a public
 	/// constructor taking the given arguments, in full type name order.

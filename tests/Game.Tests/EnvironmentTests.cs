@@ -9,8 +9,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 20 to 23 through the game as the start runs it: conveyors, electricity, death boxes,
-	/// and the retry after a death.
+	/// Conveyors, electricity, death boxes and the retry after a death, through the game as the
+	/// start runs it.
 	/// </summary>
 	public class EnvironmentTests : GameTest
 	{

@@ -10,8 +10,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 27, 28 and 36: recording a solution, picking and playing it back through the HUD's
-	/// popups, the developers' solution menu, and the yes/no popups.
+	/// Recording a solution, picking and playing it back through the HUD's popups, the developers'
+	/// solution menu, and the yes/no popups.
 	/// </summary>
 	public class HintTests : GameTest
 	{

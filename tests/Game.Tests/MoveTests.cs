@@ -8,8 +8,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 4 to 7 through the game as the start runs it: climb (an electrified destination
-	/// kills), stairs, water with a held hammer, and fall.
+	/// Climb (an electrified destination kills), stairs, water with a held hammer, and fall,
+	/// through the game as the start runs it.
 	/// </summary>
 	public class MoveTests : GameTest
 	{

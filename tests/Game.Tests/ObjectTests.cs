@@ -7,8 +7,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 9 to 13 through the game as the start runs it: tap buttons, push, pull, collect, drop
-	/// and the hammer.
+	/// Tap buttons, push, pull, collect, drop and the hammer, through the game as the start runs
+	/// it.
 	/// </summary>
 	public class ObjectTests : GameTest
 	{

@@ -11,8 +11,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 24 to 26 through the game's start: the objectives of the demo mission (1-1) from its
-	/// data, mission unlocking, the ISS popup, the mission choice and the loading screen.
+	/// The objectives of the demo mission (1-1) from its data, mission unlocking, the ISS popup,
+	/// the mission choice and the loading screen, through the game's start.
 	/// </summary>
 	public class ObjectiveTests : GameTest
 	{

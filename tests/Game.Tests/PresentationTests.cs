@@ -13,8 +13,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 34, 35, 37 and 38: sounds and loops from game events, mission tracks and the mixer
-	/// macro, camera areas, fades and screenshots, the player's animator and the orbit line.
+	/// Sounds and loops from game events, mission tracks and the mixer macro, camera areas, fades
+	/// and screenshots, the player's animator and the orbit line.
 	/// </summary>
 	public class PresentationTests : GameTest
 	{

@@ -35,7 +35,7 @@ namespace Game.Tests
 
 			Assert.Equal(new[] { "unlock_full_game NonConsumable TEST" }, started);
 			Assert.Equal(new[] { "False unlock_full_game PaymentDeclined " }, results);
-			// HasFullGameUnlocked answers as the first commit has it, and the prompt follows it.
+			// HasFullGameUnlocked answers true, and the prompt follows it.
 			Assert.False(root[0].activeInHierarchy);
 		}
 

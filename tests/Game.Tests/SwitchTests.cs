@@ -7,8 +7,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 14 to 19 through the game as the start runs it: switches, the directional switch, the
-	/// battery, the bus, fire and data, each used by tapping its button.
+	/// Switches, the directional switch, the battery, the bus, fire and data, each used by tapping
+	/// its button, through the game as the start runs it.
 	/// </summary>
 	public class SwitchTests : GameTest
 	{

@@ -8,8 +8,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 2, 3 and 8 through the game as the start runs it: a turn from swipe to recomputed
-	/// links, walking (also onto ice and on and off a floating box) and the exit.
+	/// A turn from swipe to recomputed links, walking (also onto ice and on and off a floating
+	/// box) and the exit, through the game as the start runs it.
 	/// </summary>
 	public class TurnLoopTests : GameTest
 	{
