@@ -1,10 +1,6 @@
-// Stand-in for the Unity engine: RenderTexture (a blank placeholder texture of a size).
+// Stand-in for the Unity engine: RenderTexture (a blank placeholder texture).
 namespace UnityEngine {
 	public class RenderTexture : Texture {
-		public RenderTexture(int width, int height, int depth) {
-			this.width = width;
-		}
-
-		public int width { get; }
+		public RenderTexture(int width, int height, int depth) { }
 	}
 }

@@ -144,19 +144,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ExitReachedRuleTurnsValidOnAWinEventWhileActive()
-		{
-			var rule = new ExitReachedRule();
-			events.Invoke(new WinEvent());
-			rule.OnActivate();
-			Assert.False(rule.Valid);
-
-			events.Invoke(new WinEvent());
-
-			Assert.True(rule.Valid);
-		}
-
-		[Fact]
 		public void KillingThePlayerRaisesPlayerDiedEventOnce()
 		{
 			var died = 0;

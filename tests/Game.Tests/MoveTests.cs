@@ -151,25 +151,19 @@ namespace Game.Tests
 			});
 		}
 
-		[Fact]
-		public void ThePlayerFallsToALowerFloor()
+		/// <summary>
+		/// Right, the player falls to the lower floor; left, onto the box standing on it.
+		/// </summary>
+		[Theory]
+		[InlineData(1, 0)]
+		[InlineData(-1, 1)]
+		public void ThePlayerFallsOntoWhatStandsHighestBelow(int direction, int landingHeight)
 		{
 			var game = BootTower();
 
-			game.Turn(1, 0);
+			game.Turn(direction, 0);
 
-			Assert.Equal(new Vector3(1, 0, 0), GameHarness.PlayerAt);
-			AssertCommands(typeof(FallCommand));
-		}
-
-		[Fact]
-		public void AFallTowardAFloorWithABoxOnItLandsOnTheBox()
-		{
-			var game = BootTower();
-
-			game.Turn(-1, 0);
-
-			Assert.Equal(new Vector3(-1, 1, 0), GameHarness.PlayerAt);
+			Assert.Equal(new Vector3(direction, landingHeight, 0), GameHarness.PlayerAt);
 			AssertCommands(typeof(FallCommand));
 		}
 	}

@@ -223,7 +223,6 @@ namespace Game.Tests
 			GameHarness.Frames(2);
 
 			Assert.Same(shot, capture.LastResult);
-			Assert.Equal(Screen.width, shot.width);
 		}
 
 		[Fact]

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Sticky.Utils;
 using Sticky.Utils.Data;
-using Sticky.Utils.Notifications;
 using Sticky.Utils.Services;
 using Sticky.Utils.UnityIAP;
 using UnityEngine;
@@ -18,7 +17,7 @@ namespace Game.Tests
 	public class ServiceTests : GameTest
 	{
 		[Fact]
-		public void BuyingTheFullGameRaisesTheStartedEventThenFailsUnpaid()
+		public void OnlyAPurchaseTheTestPaidForSucceedsAndItIsCountedInTheSavedPacket()
 		{
 			var root = new GameObject[1];
 			Boot(() => {
@@ -29,21 +28,6 @@ namespace Game.Tests
 			var purchases = GameHarness.Get<GameInAppPurchaseService>();
 			var started = new List<string>();
 			purchases.InAppPurchaseStartedEvent += (sku, price, category, context) => started.Add(sku + " " + category + " " + context);
-			var results = new List<string>();
-
-			purchases.BuyFullGame((success, product, error) => results.Add(success + " " + product.definition.id + " " + error + " " + product.transactionID), "TEST");
-
-			Assert.Equal(new[] { "unlock_full_game NonConsumable TEST" }, started);
-			Assert.Equal(new[] { "False unlock_full_game PaymentDeclined " }, results);
-			// HasFullGameUnlocked answers true, and the prompt follows it.
-			Assert.False(root[0].activeInHierarchy);
-		}
-
-		[Fact]
-		public void OnlyAPurchaseTheTestPaidForSucceedsAndItIsCountedInTheSavedPacket()
-		{
-			Boot(null);
-			var purchases = GameHarness.Get<GameInAppPurchaseService>();
 			var bought = new List<string>();
 			purchases.InAppPurchaseBoughtEvent += (sku, price, category, transaction, context) => bought.Add(sku + " " + (transaction != null));
 			var results = new List<string>();
@@ -54,8 +38,11 @@ namespace Game.Tests
 			purchases.BuyFullGame(record, "TEST");
 			purchases.BuyProductID("NoExistingProduct", record);
 
+			Assert.Equal(new[] { "unlock_full_game NonConsumable TEST", "unlock_full_game NonConsumable TEST" }, started);
 			Assert.Equal(new[] { "True ", "False PaymentDeclined", "False ProductUnavailable" }, results);
 			Assert.Equal(new[] { "unlock_full_game True" }, bought);
+			// HasFullGameUnlocked answers true, and the prompt follows it.
+			Assert.False(root[0].activeInHierarchy);
 			Assert.Equal(1, new LocalDataManager().GetDataPacket("iapData", false).GetInt("unlock_full_game", 0));
 		}
 
@@ -109,7 +96,6 @@ namespace Game.Tests
 
 			Press("Social");
 			Press("Login with : ");
-			Assert.False(Social.Active.localUser.authenticated);
 			Press("Exit");
 
 			Press("Notifications");

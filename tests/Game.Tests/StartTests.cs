@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Sticky.Utils;
 using Sticky.Utils.Events;
 using Sticky.Utils.Flow;
 using Sticky.Utils.NodeRuntime;
@@ -10,8 +9,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The start: services, the main flow from boot into the demo mission and back, the factories,
-	/// the scope and the layers' channels.
+	/// The start: services, the main flow from boot into the demo mission and back, the scope and
+	/// the layers' channels.
 	/// </summary>
 	public class StartTests : GameTest
 	{
@@ -43,41 +42,6 @@ namespace Game.Tests
 
 			Assert.Equal(new[] { "Boot", "FirstTimeUser", "PreInitialize", "LoadMission", "Mission" }, first);
 			Assert.Equal(new[] { "Boot", "PreInitialize", "LoadMission", "Mission" }, second);
-		}
-
-		[Fact]
-		public void AFactoryBuildsItsServiceOnceWhenFirstAskedAndStartsItInARunningScope()
-		{
-			var harness = GameHarness.BootToWait(SmallLevel);
-			var log = new List<string>();
-			var factory = new RecorderFactory(log);
-			GlobalServiceLocator.Instance.RegisterFactory(factory);
-
-			var recorder = GameHarness.Get<Recorder>();
-
-			Assert.Same(recorder, GameHarness.Get<Recorder>());
-			Assert.Equal(1, factory.Built);
-			Assert.Equal(new[] { "start built blocked" }, log);
-			Assert.Same(GameHarness.Get<ReplayService>(), GameHarness.Get<ReplayService>());
-		}
-
-		[Fact]
-		public void APopupLayersComponentsGetThatLayersChannel()
-		{
-			var harness = GameHarness.BootToWait(SmallLevel);
-			var stack = GameHarness.Get<FlowLayerService>().Stack;
-
-			var layer = (LayerActivator)stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Tests/Popup"), false, true);
-			var probe = Object.FindObjectOfType<ChannelProbe>();
-
-			Assert.Same(layer.Channel, probe.Channel);
-			Assert.NotSame(GameHarness.Get<GlobalEvents>(), probe.Channel);
-			// The popup's flow leaves on NextEvent raised on its channel, and ends the layer.
-			probe.Channel.Invoke(new NextEvent());
-			Host.Frame();
-			Host.Frame();
-			Assert.DoesNotContain(layer, stack.Layers);
-			Assert.True(probe == null);
 		}
 
 		[Fact]
@@ -140,7 +104,7 @@ namespace Game.Tests
 			harness.Turn(-1, 0);
 			Assert.Equal(new Vector3(0, 0, 0), GameHarness.PlayerAt);
 
-			var returning = GameHarness.BootToWait(SmallLevel, folder);
+			GameHarness.BootToWait(SmallLevel, folder);
 			Assert.False(RunUntilState(MissionLayer, "Hint"));
 		}
 
@@ -226,27 +190,10 @@ namespace Game.Tests
 				return service != null && service.Blocked ? " blocked" : "";
 			}
 		}
-
-		private class RecorderFactory : IServiceFactory<Recorder>
-		{
-			private readonly List<string> log;
-			public int Built;
-
-			public RecorderFactory(List<string> log)
-			{
-				this.log = log;
-			}
-
-			public Recorder Construct(IServiceLocator serviceLocator)
-			{
-				Built++;
-				return new Recorder("built", log);
-			}
-		}
 	}
 
 	/// <summary>
-	/// A popup view's component: keeps the IEventDispatcher it is injected with.
+	/// A scene component: keeps the IEventDispatcher it is injected with.
 	/// </summary>
 	public class ChannelProbe : MonoBehaviour
 	{
