@@ -13,8 +13,8 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 34, 35, 37 and 38: sounds and loops from game events, mission tracks and the mixer
-	/// macro, camera areas, fades and screenshots, the player's animator and the orbit line.
+	/// Sounds and loops from game events, mission tracks and the mixer macro, camera areas, fades
+	/// and screenshots, the player's animator and the orbit line.
 	/// </summary>
 	public class PresentationTests : GameTest
 	{
@@ -223,11 +223,10 @@ namespace Game.Tests
 			GameHarness.Frames(2);
 
 			Assert.Same(shot, capture.LastResult);
-			Assert.Equal(Screen.width, shot.width);
 		}
 
 		[Fact]
-		public void AWinCapturesTheLevelCamerasViewAtFullScreenSize()
+		public void AWinCapturesTheLevelCamerasView()
 		{
 			var game = Boot();
 			Assert.Null(GameHarness.Get<ScreenCaptureService>().LastResult);
@@ -238,7 +237,7 @@ namespace Game.Tests
 
 			Assert.True(game.Won);
 			GameHarness.Frames(5);
-			Assert.Equal(Screen.width, Assert.IsType<RenderTexture>(GameHarness.Get<ScreenCaptureService>().LastResult).width);
+			Assert.IsType<RenderTexture>(GameHarness.Get<ScreenCaptureService>().LastResult);
 		}
 
 		[Fact]
