@@ -13,7 +13,10 @@ namespace UnityEngine {
 		internal static Type FindType(string fullName) {
 			lock (types) {
 				if (types.TryGetValue(fullName, out Type t)) return t;
-				t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(fullName)).FirstOrDefault(x => x != null)
+				Assembly[] loaded = AppDomain.CurrentDomain.GetAssemblies();
+				t = loaded.Select(a => a.GetType(fullName)).FirstOrDefault(x => x != null)
+					// A referenced assembly that nothing has loaded yet.
+					?? loaded.SelectMany(a => a.GetReferencedAssemblies()).Select(n => { try { return Assembly.Load(n).GetType(fullName); } catch (Exception) { return null; } }).FirstOrDefault(x => x != null)
 					?? throw new TypeLoadException("No type named '" + fullName + "'.");
 				return types[fullName] = t;
 			}
