@@ -15,6 +15,8 @@ namespace UnityEngine {
 		[SerializeField] string[] m_LayerNames = { "Base Layer" };
 		// Stand-in: the controller's declared parameters (a host or test may set them); default none.
 		[SerializeField] AnimatorControllerParameter[] m_Parameters = new AnimatorControllerParameter[0];
+		// Stand-in: the controller's default state, entered at the first update; default none.
+		[SerializeField] string m_DefaultState;
 
 		readonly Dictionary<int, float> floats = new Dictionary<int, float>();
 		readonly Dictionary<int, bool> bools = new Dictionary<int, bool>();
@@ -94,6 +96,8 @@ namespace UnityEngine {
 		}
 
 		void Step() {
+			if (!string.IsNullOrEmpty(m_DefaultState)) Play(m_DefaultState);
+			m_DefaultState = null;
 			for (int layer = 0; layer < Math.Max(m_LayerNames.Length, 1); layer++) {
 				if (pending.TryGetValue(layer, out State next)) {
 					pending.Remove(layer);

@@ -1,10 +1,13 @@
 using System.Linq;
 using Sticky.Utils;
+using Sticky.Utils.ButtonComponents;
+using Sticky.Utils.CameraControl;
 using Sticky.Utils.Events;
 using Sticky.Utils.NodeRuntime;
 using Sticky.Utils.Objectives;
 using Sticky.Utils.Services;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -131,6 +134,7 @@ namespace Game.Tests
 			var popup = Object.FindObjectOfType<NewLocationPopup>();
 			popup.transform.Find("Yes").GetComponent<Button>().onClick.Invoke();
 			GameHarness.Frames(20);
+			Assert.NotNull(Object.FindObjectOfType<ChapterSelectController>());
 			Assert.Equal(MissionChapter.ISS, GameHarness.Get<ChapterSelectionService>().Chapter);
 			Assert.False(popup);
 
@@ -174,39 +178,47 @@ namespace Game.Tests
 			Assert.True(Objective<CompleteAllObjectivesForChapterOneObjective>("4-1").Completed);
 		}
 
+		/// <summary>
+		/// Presses the chapter select's button of the mission as a host would.
+		/// </summary>
+		private static void Press(string id)
+		{
+			Object.FindObjectsOfType<LevelButton>().Single(b => b.transform.Find("Identifier").GetComponent<Text>().text == id)
+				.GetComponent<InteractiveButtonComponent>().OnPointerClick(new PointerEventData());
+		}
+
 		[Fact]
-		public void AChosenMissionsLoadingScreenShowsItsDetailsMovesTheFlowOnAtUIIdleInAndGoesWhenTheMissionIsLoaded()
+		public void ChapterSelectOffersEveryMissionStartsNoLockedOneAndPlaysAnOpenOneThroughItsLoadingScreen()
 		{
 			var game = Boot();
 			Win(game);
 			Host.RegisterScene("Dubai2", GameHarness.Corridor);
-			var events = GameHarness.Get<GlobalEvents>();
-			var button = Object.Instantiate(Resources.Load<LevelButton>("UI/LevelButton"));
-			button.transform.position = new Vector3(20, 0, 20);
-			button.Initialize("Dubai", Mission("1-2"));
-			// What the chapter select screen does with the chosen mission.
-			button.LevelSelectionButtonPressed += mission => {
-				GameHarness.Get<MissionSelectionService>().SetCurrentMission(mission);
-				events.Invoke(new PlayEvent());
-			};
-			var screen = Object.Instantiate(Resources.Load<GameObject>("UI/LoadingScreen"));
-			var nexts = 0;
-			MainLayer.Channel.Subscribe<NextEvent>(e => nexts++);
+			Assert.Equal(GameHarness.Get<MissionDatabase>().GetMissions().Count, Object.FindObjectsOfType<LevelButton>().Length);
 
-			GameHarness.TapAt(button.transform.position);
-			MainLayer.InterfaceInjector.GetModule<Sticky.Utils.Injection.IDependencyInjector>().InjectGameObject(screen);
+			Press("4-2");
+			GameHarness.Frames(5);
+			Assert.Equal("ChapterSelect", MainLayer.StateMachine.CurrentState);
 
-			Assert.Equal("Dubai 2", screen.transform.Find("AreaName").GetComponent<Text>().text);
-			Assert.Equal("Denise Hale", screen.transform.Find("Character/Name").GetComponent<Text>().text);
-			Assert.Equal(2, screen.transform.Find("Objectives").Cast<Transform>().Count());
-			Assert.True(screen.transform.Find("Sprites/Dubai").gameObject.activeInHierarchy);
-			Assert.False(screen.transform.Find("Sprites/ISS").gameObject.activeInHierarchy);
-			screen.GetComponent<Animator>().Play("UIIdleIn");
-			Assert.Equal(0, nexts);
+			Press("1-2");
+			GameHarness.Frames(1);
+			Assert.Null(Object.FindObjectOfType<LevelButton>());
+			var screen = Object.FindObjectOfType<LoadingGameScreenController>().transform;
+			Assert.Equal("Dubai 2", screen.Find("AreaName").GetComponent<Text>().text);
+			Assert.Equal("Denise Hale", screen.Find("Character/Name").GetComponent<Text>().text);
+			Assert.Equal(2, screen.Find("Objectives").Cast<Transform>().Count());
+			Assert.True(screen.Find("Sprites/Dubai").gameObject.activeInHierarchy);
+			Assert.False(screen.Find("Sprites/ISS").gameObject.activeInHierarchy);
 
 			game.Won = game.Waiting = false;
+			for (int i = 0; i < 10 && MainLayer.StateMachine.CurrentState != "Mission"; i++) {
+				GameHarness.Frames(1);
+			}
+			// The loaded mission fades in from black.
+			var fader = GameHarness.Get<CameraFaderService>();
+			Assert.True(fader.Color.a > 0);
 			Assert.True(game.RunUntilTurnEnds());
-			Assert.Equal(2, nexts);
+			GameHarness.Frames(20);
+			Assert.Equal(Color.clear, fader.Color);
 			Assert.Equal("Mission", MainLayer.StateMachine.CurrentState);
 			Assert.Equal("1-2", GameHarness.Get<MissionLoaderService>().LoadedMission.MissionIdentifier);
 			Assert.True(screen == null);

@@ -102,15 +102,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AReviewRequestMovesTheFlowOn()
+		public void AfterAWinTheReviewRequestMovesTheMainFlowOnToChapterSelect()
 		{
-			Boot(null);
-			var stack = GameHarness.Get<FlowLayerService>().Stack;
+			var game = GameHarness.BootToWait(GameHarness.Corridor);
+			var main = GameHarness.Get<FlowLayerService>().Stack.Layers[0].StateMachine;
+			var states = new List<string>();
 
-			var layer = stack.Activator.PushStateMachine(Resources.Load<StateMachineData>("Tests/Review"));
-			Host.Frame();
+			for (int step = 0; step < 4 && !game.Won; step++) {
+				game.Turn(1, 0);
+			}
+			for (int i = 0; i < 10; i++) {
+				Host.Frame();
+				if (states.LastOrDefault() != main.CurrentState) {
+					states.Add(main.CurrentState);
+				}
+			}
 
-			Assert.DoesNotContain(layer, stack.Layers);
+			Assert.Equal(new[] { "Mission", "Review", "ChapterSelect" }, states);
 		}
 
 		[Fact]

@@ -41,8 +41,8 @@ namespace Game.Tests
 			var first = MainStatesUntilWaiting(folder);
 			var second = MainStatesUntilWaiting(folder);
 
-			Assert.Equal(new[] { "Boot", "FirstTimeUser", "PreInitialize", "LoadMission", "Mission" }, first);
-			Assert.Equal(new[] { "Boot", "PreInitialize", "LoadMission", "Mission" }, second);
+			Assert.Equal(new[] { "Boot", "FirstTimeUser", "PreInitialize", "Loading", "LoadMission", "Mission" }, first);
+			Assert.Equal(new[] { "Boot", "PreInitialize", "Loading", "LoadMission", "Mission" }, second);
 		}
 
 		[Fact]

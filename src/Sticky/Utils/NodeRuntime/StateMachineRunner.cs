@@ -18,6 +18,7 @@ namespace Sticky.Utils.NodeRuntime {
 	public class StateMachineRunner {
 		private class RuntimeState {
 			public string Name;
+			public GameObject View;
 			public List<Action> Actions = new List<Action>();
 			public List<RuntimeTransition> Transitions = new List<RuntimeTransition>();
 		}
@@ -39,6 +40,8 @@ namespace Sticky.Utils.NodeRuntime {
 		private readonly List<Action> activeActions = new List<Action>();
 		private readonly List<Rule> activeRules = new List<Rule>();
 		private RuntimeState current;
+		private GameObject viewSource;
+		private GameObject view;
 		private bool running;
 
 		public string CurrentState { get { return current != null ? current.Name : null; } }
@@ -50,7 +53,7 @@ namespace Sticky.Utils.NodeRuntime {
 			this.layer = layer;
 
 			foreach (var stateData in data.States) {
-				var state = new RuntimeState { Name = stateData.name };
+				var state = new RuntimeState { Name = stateData.name, View = stateData.view };
 				foreach (var action in stateData.actions) {
 					state.Actions.Add(Copy(action));
 				}
@@ -91,6 +94,7 @@ namespace Sticky.Utils.NodeRuntime {
 				current = null;
 				Exit();
 			}
+			ShowView(null);
 		}
 
 		public void Update() {
@@ -154,6 +158,7 @@ namespace Sticky.Utils.NodeRuntime {
 			current = state;
 			activeActions.Clear();
 			activeRules.Clear();
+			ShowView(state.View);
 			foreach (var transition in state.Transitions) {
 				transition.EventRaised = false;
 				foreach (var rule in transition.Rules) {
@@ -172,6 +177,24 @@ namespace Sticky.Utils.NodeRuntime {
 				if (current != state) {
 					return;
 				}
+			}
+		}
+
+		/// <summary>
+		/// Keeps the view (or its absence, once something removed it) when the state names the same
+		/// one; else replaces it with a copy of the state's view, injected like the state's nodes.
+		/// </summary>
+		private void ShowView(GameObject stateView) {
+			if (stateView == viewSource) {
+				return;
+			}
+			if (view != null) {
+				UnityEngine.Object.Destroy(view);
+			}
+			viewSource = stateView;
+			if (stateView != null) {
+				view = UnityEngine.Object.Instantiate(stateView);
+				injector.InjectGameObject(view);
 			}
 		}
 

@@ -15,6 +15,10 @@ namespace Sticky.Utils.Services {
 		[Serializable]
 		public class State {
 			public string name;
+			/// <summary>
+			/// Shown while the flow is in this state or in the next states that name the same view.
+			/// </summary>
+			public GameObject view;
 			public List<Action> actions = new List<Action>();
 		}
 
