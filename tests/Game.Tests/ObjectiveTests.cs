@@ -133,6 +133,9 @@ namespace Game.Tests
 			// Chapter select shows the ISS popup once on this device.
 			var popup = Object.FindObjectOfType<NewLocationPopup>();
 			popup.transform.Find("Yes").GetComponent<Button>().onClick.Invoke();
+			// Its outro plays first.
+			GameHarness.Frames(5);
+			Assert.True(popup);
 			GameHarness.Frames(20);
 			Assert.NotNull(Object.FindObjectOfType<ChapterSelectController>());
 			Assert.Equal(MissionChapter.ISS, GameHarness.Get<ChapterSelectionService>().Chapter);
