@@ -15,12 +15,14 @@ namespace Game
         // Dictionary of directional switches and their matching directional receiver node
         private readonly Dictionary<Node, List<Node>> nodes;
         private readonly LevelGraph graph;
+        private readonly Player player;
         
         #region Construction
         public DirectionalSwitchExecutor(Player player, LevelGraph graph)
         {
             this.nodes = new Dictionary<Node, List<Node>>();
             this.graph = graph;
+            this.player = player;
 
             var switches = graph.GetNodes<IDirectionalSwitch>();
             var receivers = graph.GetNodes<IDirectionalReceiver>();
@@ -86,6 +88,9 @@ namespace Game
                                 receiver.EndMove();
                                 toNode.Center();
                                 this.graph.MarkSurroundingDirty(toNode);
+                                // The player standing on the receiver moves with it.
+                                if (this.player.CurrentNode == toNode)
+                                    this.player.SetCurrentNode(toNode, false, true);
                                 tweenCount--;
                                 // tweenCount is captured by the callbacks, so the last tween to
                                 // finish marks the executor complete.

@@ -93,6 +93,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ARisingLiftCarriesThePlayerStandingOnIt()
+		{
+			Boot(() => {
+				GameHarness.Element<Surface>("Floor", new Vector3(1, -1, 0));
+				Element<SurfaceLift>(new Vector3(0, -1, 0));
+				GameHarness.Element<Surface>("Block", new Vector3(0, 0, 1));
+				Element<DirectionalSwitch>(new Vector3(1, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			game.Tap(0.65f, 0.5f, 0);
+			Assert.Equal(new Vector3(0, 1, 0), GameHarness.PlayerAt);
+			Assert.Equal(new Vector3(0, 1, 0), GameHarness.Player.Model.transform.position);
+		}
+
+		[Fact]
 		public void APushedBatteryDocksInItsBayAndIsEjectedAtTheControl()
 		{
 			Battery battery = null;
