@@ -2,6 +2,7 @@ using Game.Animation;
 using Sticky.Utils.Events;
 using Sticky.Utils.Services;
 using Swizzle;
+using UnityEngine;
 
 namespace Game {
 	/// <summary>
@@ -33,7 +34,9 @@ namespace Game {
 			player.Model.transform.forward = (flammable.Position - player.CurrentNode.SurfacePosition).xoz().normalized;
 			var fireData = new AnimatorParamData(fire.AnimatorWrapper, fire.StateHandler, AnimationConstants.BURN_HASH);
 			new AnimationHelper(player, AnimationConstants.LANTERN_THROW_HASH, fireData).Animate(() => {
-				player.Inventory.Lose<Lantern>();
+				var lantern = player.Inventory.Get<Lantern>();
+				player.Inventory.Lose(lantern);
+				Object.Destroy(lantern.SourceElement.gameObject);
 				element.IsBurning = true;
 				events.Invoke(new FlamesStartEvent(element));
 				Completed = true;

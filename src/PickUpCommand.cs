@@ -38,6 +38,7 @@ namespace Game {
 			var wall = collectible.Position.y > player.CurrentNode.SurfacePosition.y + 0.5f;
 			var hash = item is Plank
 				? (wall ? AnimationConstants.PICKUP_PLANK_WALL_HASH : AnimationConstants.PICKUP_PLANK_HASH)
+				: item is Lantern ? AnimationConstants.LANTERN_PICKUP_HASH
 				: (wall ? AnimationConstants.PICKUP_WALL_HASH : AnimationConstants.PICKUP_FLOOR_HASH);
 
 			new AnimationHelper(player, hash).Animate(() => {

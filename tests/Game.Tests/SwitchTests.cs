@@ -195,6 +195,7 @@ namespace Game.Tests
 			Assert.True(gas.IsBurning);
 			Assert.Same(oil, ((FlamesStopEvent)Assert.Single(events, e => e is FlamesStopEvent)).Flammable);
 			Assert.False(inventory.Has<Lantern>());
+			Assert.All(lanterns, lantern => Assert.True(lantern == null));
 			Assert.Equal(new[] { "walk", CommandConstants.IGNITE_COMMAND, CommandConstants.IGNITE_COMMAND }, hints);
 		}
 
