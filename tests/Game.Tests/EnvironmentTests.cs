@@ -63,6 +63,7 @@ namespace Game.Tests
 			var events = GameHarness.Get<GlobalEvents>();
 			var log = new List<string>();
 			events.Subscribe<ElectrifyStartEvent>(e => log.Add("electrify"));
+			events.Subscribe<ElectrocutionEvent>(e => log.Add("electrocution"));
 			events.Subscribe<RetryEvent>(e => log.Add("retry"));
 			var metal = Object.FindObjectOfType<MetalBox>();
 
@@ -77,7 +78,7 @@ namespace Game.Tests
 			game.Waiting = false;
 			Assert.True(game.RunUntilTurnEnds());
 
-			Assert.Equal(new[] { "electrify", "retry" }, log);
+			Assert.Equal(new[] { "electrify", "electrocution", "retry" }, log);
 			Assert.True(GameHarness.Player.Alive);
 			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.Equal("Interpret", MissionState);

@@ -12,8 +12,9 @@ namespace Sticky.Utils.NodeRuntime {
 	/// <summary>
 	/// Runs one flow for one layer, on its own copies of the flow's actions and rules.
 	/// Entering a state injects and activates the rules of its transitions, then its actions.
-	/// Each tick updates the state's IUpdatable nodes, then takes the first transition whose event
-	/// (if it has one) was raised since the state was entered and whose rules are all valid.
+	/// Each tick takes the first transition with rules that already holds; if none, it updates the
+	/// state's IUpdatable nodes, then takes the first transition whose event (if it has one) was
+	/// raised since the state was entered and whose rules are all valid.
 	/// </summary>
 	public class StateMachineRunner {
 		private class RuntimeState {
@@ -95,7 +96,8 @@ namespace Sticky.Utils.NodeRuntime {
 
 		public void Update() {
 			var state = current;
-			if (state == null) {
+			// A guarded exit that already holds is taken before the state's nodes tick again.
+			if (state == null || TakeReady(state, true)) {
 				return;
 			}
 			foreach (var node in Nodes()) {
@@ -107,12 +109,17 @@ namespace Sticky.Utils.NodeRuntime {
 					}
 				}
 			}
+			TakeReady(state, false);
+		}
+
+		private bool TakeReady(RuntimeState state, bool guardedOnly) {
 			foreach (var transition in state.Transitions) {
-				if (Ready(transition)) {
+				if ((!guardedOnly || transition.Rules.Count > 0) && Ready(transition)) {
 					Take(transition);
-					return;
+					return true;
 				}
 			}
+			return false;
 		}
 
 		public void OnGUI() {
