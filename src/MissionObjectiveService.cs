@@ -88,11 +88,21 @@ namespace Game
 		}
 
 		/// <summary>
-		/// The win completes the mission, the objectives decide on the victory, and what they
-		/// completed is awarded and saved.
+		/// The win is raised inside the exit command; the victory waits until that command is
+		/// counted.
 		/// </summary>
 		private void OnWin(WinEvent evt)
 		{
+			globalEvents.Subscribe<PerformCommandEvent>(OnExitCounted);
+		}
+
+		/// <summary>
+		/// The win completes the mission, the objectives decide on the victory, and what they
+		/// completed is awarded and saved.
+		/// </summary>
+		private void OnExitCounted(PerformCommandEvent evt)
+		{
+			globalEvents.Unsubscribe<PerformCommandEvent>(OnExitCounted);
 			foreach (var objective in tracked.CurrentObjectives)
 			{
 				var missionObjective = objective as CompleteMissionObjective;

@@ -68,16 +68,22 @@ namespace Game.Tests
 			Assert.True(Objective<DontUseItemObjective>().Awarded);
 		}
 
+		/// <summary>
+		/// The corridor with items to collect beside its first tiles.
+		/// </summary>
+		private static void CorridorWithItems(int count)
+		{
+			GameHarness.Corridor();
+			for (int x = 0; x < count; x++) {
+				var item = GameHarness.Element<Collectible>("Item", new Vector3(x, 0, 1));
+				GameHarness.SetField(item, "gizmoRoot", item.transform);
+			}
+		}
+
 		[Fact]
 		public void ACollectObjectiveCountsTwoCollectedItemsAndCompletesOnTheWin()
 		{
-			var game = GameHarness.BootToWait(() => {
-				GameHarness.Corridor();
-				for (int x = 0; x < 2; x++) {
-					var item = GameHarness.Element<Collectible>("Item", new Vector3(x, 0, 1));
-					GameHarness.SetField(item, "gizmoRoot", item.transform);
-				}
-			});
+			var game = GameHarness.BootToWait(() => CorridorWithItems(2));
 			var collect = Objective<CollectItemObjective>();
 
 			game.Tap(0, 0, 1);
@@ -115,12 +121,12 @@ namespace Game.Tests
 		public void PastTheMoveBudgetTheObjectiveFailsAndTheISSMissionStaysLockedUntilEnoughDubaiObjectivesAreAwarded()
 		{
 			var folder = GameHarness.NewDataFolder();
-			var game = Boot(folder);
+			var game = GameHarness.BootToWait(() => CorridorWithItems(1), folder);
 			var iss = Mission("4-1");
 			Assert.Equal(MissionChapter.Dubai, GameHarness.Get<MissionUnlockedService>().GetLockingChapter(iss));
 
-			game.Turn(1, 0);
-			game.Turn(-1, 0);
+			// Four moves against a budget of three: a pick-up and three steps to the exit.
+			game.Tap(0, 0, 1);
 			Win(game);
 
 			Assert.False(Objective<UseLessMovesObjective>().Completed);
