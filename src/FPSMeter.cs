@@ -30,10 +30,10 @@ namespace Game
 				float latest = frameTimes[frameTimes.Count - 1];
 
 				float timeSpan = latest - oldest;
-				int frameSpan = frameTimes.Count;
+				int frameSpan = frameTimes.Count - 1;
 
-				// Counts samples rather than intervals, so 10 stamps spanning 0.3s read as 33 fps;
-				// with one sample timeSpan is zero and the result is infinity.
+				// Counts the intervals between the stamps, so 10 stamps spanning 0.3s read as 30 fps;
+				// with one stamp both spans are zero and the result is not a number.
 				float averageFPS = 1f / (timeSpan / frameSpan);
 
 				int measurement = Mathf.RoundToInt(averageFPS);
