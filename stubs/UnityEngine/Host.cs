@@ -23,7 +23,8 @@ namespace UnityEngine {
 		// Debug.Log* also write to the console when true.
 		public static bool LogToConsole { get; set; }
 
-		// Destroys every object and clears scenes, time, input, scene builders, loaded resources and the engine's static events.
+		// Destroys every object and clears scenes, time, input, scene builders, loaded resources and the engine's static events;
+		// what the data folder holds (PlayerPrefs, the notification grant) stays.
 		public static void Reset() {
 			Engine.Reset();
 			SceneManager.Reset();
@@ -49,7 +50,8 @@ namespace UnityEngine {
 
 		public static void SetKey(KeyCode key, bool pressed) => Input.SetKey(key, pressed);
 
-		// Delivers OnPointerClick now to the active IPointerClickHandler whose transform.position is nearest on screen.
+		// Delivers OnPointerClick now to the active IPointerClickHandler whose transform.position is nearest on screen,
+		// if it lies within EventSystem.TapRadius of the tap; otherwise to nothing.
 		public static void Tap(Vector2 screenPosition) => EventSystems.EventSystem.Tap(screenPosition);
 	}
 }

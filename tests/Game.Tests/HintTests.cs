@@ -68,7 +68,7 @@ namespace Game.Tests
 		/// </summary>
 		private static void TapHintButton()
 		{
-			Host.Tap(new Vector2(Screen.width, Screen.height));
+			Host.Tap(GameObject.Find("HintButton").transform.position);
 		}
 
 		private static LayerActivator TopLayer
@@ -169,6 +169,10 @@ namespace Game.Tests
 		{
 			var game = GameHarness.BootToWait(Level);
 			var raised = new List<string>();
+			// A tap on empty ground reaches nothing.
+			GameHarness.TapAt(new Vector3(2, 0, 1));
+			GameHarness.Frames(1);
+			Assert.Null(GameObject.Find("SolutionSelectPopup(Clone)"));
 			foreach (var answer in new[] { "No", "Yes" }) {
 				TapHintButton();
 				var channel = TopLayer.Channel;

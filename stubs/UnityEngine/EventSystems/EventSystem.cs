@@ -1,10 +1,14 @@
-// Stand-in for the Unity engine: EventSystem (routes a host tap to the nearest clickable object on screen).
+// Stand-in for the Unity engine: EventSystem (routes a host tap to the nearest clickable object under it on screen).
 namespace UnityEngine.EventSystems {
 	internal static class EventSystem {
+		// How far from a clickable's position a tap still reaches it, in screen pixels: 0.4 of a grid cell.
+		internal const float TapRadius = 0.4f * Camera.PixelsPerUnit;
+
 		// A RectTransform's position is in screen pixels (an overlay canvas); other objects go through the fixed camera projection.
+		// A tap farther than TapRadius from every clickable reaches nothing.
 		internal static void Tap(Vector2 screenPosition) {
 			IPointerClickHandler best = null;
-			float bestDistance = float.MaxValue;
+			float bestDistance = TapRadius * TapRadius;
 			foreach (Component c in Object.FindObjectsOfType<Component>()) {
 				if (!(c is IPointerClickHandler handler) || c is Behaviour b && !b.isActiveAndEnabled) continue;
 				Vector2 p = c.transform is RectTransform ? (Vector2)c.transform.position : Camera.Project(c.transform.position);

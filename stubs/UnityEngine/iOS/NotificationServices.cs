@@ -1,20 +1,22 @@
 // Stand-in for the Unity engine: the device's local notifications. Nothing is ever shown or
-// delivered; the device grants the types it is asked for and keeps what is scheduled until it is
-// cancelled.
+// delivered; the device grants the types it is asked for and keeps the grant in PlayerPrefs (so it
+// outlasts a restart on the same data folder), and keeps what is scheduled until it is cancelled.
 using System.Collections.Generic;
 
 namespace UnityEngine.iOS {
 	public static class NotificationServices {
 		private static readonly List<LocalNotification> scheduled = new List<LocalNotification>();
 
-		public static NotificationType enabledNotificationTypes { get; private set; }
+		private const string GRANT_KEY = "UnityEngine.iOS.NotificationServices.enabledNotificationTypes";
+
+		public static NotificationType enabledNotificationTypes => (NotificationType)PlayerPrefs.GetInt(GRANT_KEY);
 
 		public static LocalNotification[] scheduledLocalNotifications {
 			get { return scheduled.ToArray(); }
 		}
 
 		public static void RegisterForNotifications(NotificationType notificationTypes) {
-			enabledNotificationTypes = notificationTypes;
+			PlayerPrefs.SetInt(GRANT_KEY, (int)notificationTypes);
 		}
 
 		public static void ScheduleLocalNotification(LocalNotification notification) {
@@ -27,7 +29,6 @@ namespace UnityEngine.iOS {
 
 		internal static void Reset() {
 			scheduled.Clear();
-			enabledNotificationTypes = NotificationType.None;
 		}
 	}
 }
