@@ -64,6 +64,7 @@ namespace Game.Tests
 			var events = GameHarness.Get<GlobalEvents>();
 			var log = new List<string>();
 			events.Subscribe<ElectrifyStartEvent>(e => log.Add("electrify"));
+			events.Subscribe<ElectrocutionEvent>(e => log.Add("electrocution"));
 			events.Subscribe<RetryEvent>(e => log.Add("retry"));
 			var metal = Object.FindObjectOfType<MetalBox>();
 
@@ -85,7 +86,7 @@ namespace Game.Tests
 			Assert.True(game.RunUntilTurnEnds());
 
 			Assert.Null(GameObject.Find("QuickLoadPopup(Clone)"));
-			Assert.Equal(new[] { "electrify", "retry" }, log);
+			Assert.Equal(new[] { "electrify", "electrocution", "retry" }, log);
 			Assert.True(GameHarness.Player.Alive);
 			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
 			// The moves objective is back at its count on the checkpoint: the move onto it.
@@ -188,8 +189,7 @@ namespace Game.Tests
 
 			game.Died = false;
 			game.Waiting = false;
-			// The replay button, in the screen's top left corner.
-			Host.Tap(new Vector2(0, Screen.height));
+			Host.Tap(GameObject.Find("ReplayButton").transform.position);
 			Assert.True(game.RunUntilTurnEnds());
 			Assert.True(GameHarness.Player.Alive);
 			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
