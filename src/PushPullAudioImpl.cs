@@ -359,9 +359,6 @@ namespace Game
         {
             if (interactionEvent.InteractionInfo != null && interactionEvent.InteractionInfo.TryGet(out EnterVehicleInteractionInfo enterVehicleInteractionInfo))
             {
-                // Entering plays the start one-shot in 2D as well as starting the loop on the
-                // vehicle.
-                TryPlay2D(busLoop.StartAsset);
                 StartLoop(busLoop, enterVehicleInteractionInfo.Entrance.Vehicle);
             }
         }

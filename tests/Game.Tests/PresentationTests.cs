@@ -99,7 +99,7 @@ namespace Game.Tests
 			});
 
 			game.Tap(0, 0.5f, 1);
-			Assert.NotNull(Source("BusStart"));
+			Assert.Single(Object.FindObjectsOfType<AudioSource>(), s => s.clip != null && s.clip.name == "BusStart");
 			Assert.True(Playing("BusLoop"));
 
 			game.Tap(0, 0.5f, 1);
