@@ -4,7 +4,6 @@ using Sticky.Utils.Events;
 using Sticky.Utils.NodeRuntime;
 using Sticky.Utils.Services;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Game.Tests
@@ -56,11 +55,11 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Clicks a button of an open popup.
+		/// Taps a button of an open popup where it is on screen.
 		/// </summary>
 		private static void Click(string popup, string button)
 		{
-			GameObject.Find(popup + "(Clone)").transform.Find(button).GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData());
+			Host.Tap(GameObject.Find(popup + "(Clone)").transform.Find(button).position);
 		}
 
 		/// <summary>

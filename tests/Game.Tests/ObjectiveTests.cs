@@ -138,7 +138,7 @@ namespace Game.Tests
 			Assert.False(GameHarness.Get<MissionUnlockedService>().IsMissionUnlockedByData(iss));
 			// Chapter select shows the ISS popup once on this device.
 			var popup = Object.FindObjectOfType<NewLocationPopup>();
-			popup.transform.Find("Yes").GetComponent<Button>().onClick.Invoke();
+			Host.Tap(popup.transform.Find("Yes").position);
 			// Its outro plays first.
 			GameHarness.Frames(5);
 			Assert.True(popup);

@@ -5,7 +5,7 @@ namespace UnityEngine.EventSystems {
 		internal const float TapRadius = 0.4f * Camera.PixelsPerUnit;
 
 		// A RectTransform's position is in screen pixels (an overlay canvas); other objects go through the fixed camera projection.
-		// A tap farther than TapRadius from every clickable reaches nothing.
+		// A tap farther than TapRadius from every clickable reaches nothing; of equally near ones, the last made (drawn on top) gets it.
 		internal static void Tap(Vector2 screenPosition) {
 			IPointerClickHandler best = null;
 			float bestDistance = TapRadius * TapRadius;
@@ -13,7 +13,7 @@ namespace UnityEngine.EventSystems {
 				if (!(c is IPointerClickHandler handler) || c is Behaviour b && !b.isActiveAndEnabled) continue;
 				Vector2 p = c.transform is RectTransform ? (Vector2)c.transform.position : Camera.Project(c.transform.position);
 				float d = (p - screenPosition).sqrMagnitude;
-				if (d < bestDistance) { bestDistance = d; best = handler; }
+				if (d <= bestDistance) { bestDistance = d; best = handler; }
 			}
 			best?.OnPointerClick(new PointerEventData { position = screenPosition });
 		}
