@@ -19,12 +19,7 @@ namespace Game.Tests
 		[Fact]
 		public void OnlyAPurchaseTheTestPaidForSucceedsAndItIsCountedInTheSavedPacket()
 		{
-			var root = new GameObject[1];
-			Boot(() => {
-				var button = new GameObject("Purchase button").AddComponent<InAppPurchaseButtonUI>();
-				root[0] = new GameObject("Purchase prompt");
-				GameHarness.SetField(button, "purchaseRoot", root[0]);
-			});
+			Boot(null);
 			var purchases = GameHarness.Get<GameInAppPurchaseService>();
 			var started = new List<string>();
 			purchases.InAppPurchaseStartedEvent += (sku, price, category, context) => started.Add(sku + " " + category + " " + context);
@@ -41,8 +36,6 @@ namespace Game.Tests
 			Assert.Equal(new[] { "unlock_full_game NonConsumable TEST", "unlock_full_game NonConsumable TEST" }, started);
 			Assert.Equal(new[] { "True ", "False PaymentDeclined", "False ProductUnavailable" }, results);
 			Assert.Equal(new[] { "unlock_full_game True" }, bought);
-			// HasFullGameUnlocked answers true, and the prompt follows it.
-			Assert.False(root[0].activeInHierarchy);
 			Assert.Equal(1, new LocalDataManager().GetDataPacket("iapData", false).GetInt("unlock_full_game", 0));
 		}
 
@@ -85,6 +78,8 @@ namespace Game.Tests
 			}
 
 			Assert.Equal(new[] { "Mission", "Review", "ChapterSelect" }, states);
+			// HasFullGameUnlocked answers true, and the chapter select's purchase prompt follows it.
+			Assert.False(Object.FindObjectOfType<ChapterSelectController>().transform.Find("Purchase").gameObject.activeInHierarchy);
 		}
 
 		[Fact]
