@@ -6,8 +6,8 @@ using Sticky.Utils.Services;
 namespace Game
 {
 	/// <summary>
-	/// The wait between free levels: AdTimerStartedEvent gives the seconds to wait when a wait
-	/// starts. Its state, the end of the wait, is kept in a data packet.
+	/// Tells how many seconds remain of the wait between free levels, from the wait's end (Unix
+	/// seconds) kept in a data packet; none left if no end is stored or it has passed.
 	/// </summary>
 	public class AdTimerService : IService
 	{

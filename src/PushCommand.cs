@@ -43,7 +43,8 @@ namespace Game
 				pushable.SourceElement.BaseTransform.position = destination.SurfacePosition;
 				pushable.UpdatePosition();
 				pushable.Dirty = true;
-				if (pushable.SourceElement is Box box) {
+				if (pushable.SourceElement is Box box)
+				{
 					box.IsFloating = destination.SourceElement.IsSwimmable();
 				}
 				Completed = true;

@@ -5,12 +5,11 @@ using System.Text;
 
 namespace UnityEngine {
 	public class Animator : Behaviour {
-		// How long every state lasts, in game time (scaled by speed).
+		// How long every state lasts, in game time.
 		public const float StateDuration = 0.5f;
 
 		static readonly List<Animator> all = new List<Animator>();
 
-		[SerializeField] float m_Speed = 1f;
 		// Stand-in: the controller's layer names (a host or test may set them); default one "Base Layer".
 		[SerializeField] string[] m_LayerNames = { "Base Layer" };
 		// Stand-in: the controller's declared parameters (a host or test may set them); default none.
@@ -74,7 +73,7 @@ namespace UnityEngine {
 			pending[layer < 0 ? 0 : layer] = new State { hash = stateNameHash, elapsed = start };
 		}
 
-		// Per frame (from Host.Frame): pending states enter, running ones advance by deltaTime × speed and end when done;
+		// Per frame (from Host.Frame): pending states enter, running ones advance by deltaTime and end when done;
 		// an exception in a listener is logged, as Unity does.
 		internal static void Tick() {
 			all.RemoveAll(a => a.destroyed);
@@ -102,7 +101,7 @@ namespace UnityEngine {
 					current[layer] = next;
 					StateEntered?.Invoke(layer, next.hash);
 				} else if (current.TryGetValue(layer, out State s)) {
-					s.elapsed += Time.deltaTime * m_Speed;
+					s.elapsed += Time.deltaTime;
 					if (s.elapsed >= StateDuration - 1e-5f) {
 						current.Remove(layer);
 						StateExited?.Invoke(layer, s.hash);

@@ -1,10 +1,8 @@
-// Stand-in for the Unity engine: Behaviour (a component that can be enabled or disabled).
+// Stand-in for the Unity engine: Behaviour (a component that is always enabled).
 namespace UnityEngine {
 	public class Behaviour : Component {
-		bool m_Enabled = true;
+		public bool enabled => true;
 
-		public bool enabled => m_Enabled;
-
-		public bool isActiveAndEnabled => m_Enabled && !destroyed && m_GameObject != null && m_GameObject.activeInHierarchy;
+		public bool isActiveAndEnabled => !destroyed && m_GameObject != null && m_GameObject.activeInHierarchy;
 	}
 }

@@ -16,7 +16,7 @@ namespace UnityEngine {
 				Assembly[] loaded = AppDomain.CurrentDomain.GetAssemblies();
 				t = loaded.Select(a => a.GetType(fullName)).FirstOrDefault(x => x != null)
 					// A referenced assembly that nothing has loaded yet.
-					?? loaded.SelectMany(a => a.GetReferencedAssemblies()).Select(n => { try { return Assembly.Load(n).GetType(fullName); } catch (Exception) { return null; } }).FirstOrDefault(x => x != null)
+					?? loaded.SelectMany(a => a.GetReferencedAssemblies()).Select(n => { try { return Assembly.Load(n).GetType(fullName); } catch (System.IO.FileNotFoundException) { return null; } }).FirstOrDefault(x => x != null)
 					?? throw new TypeLoadException("No type named '" + fullName + "'.");
 				return types[fullName] = t;
 			}

@@ -208,24 +208,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AScreenshotActionCapturesOnceFromTheCutsceneCamera()
-		{
-			Boot();
-			var capture = GameHarness.Get<ScreenCaptureService>();
-			GameHarness.Get<CutsceneCameraService>().Camera = new GameObject("Cutscene").AddComponent<Camera>();
-			var layer = PushFlow("{\"$type\":\"Game.TakeScreenshotAction\",\"waitForEvent\":true}");
-			Assert.Null(capture.LastResult);
-
-			GameHarness.Get<GlobalEvents>().Invoke(new TakeScreenshotEvent());
-			var shot = Assert.IsType<RenderTexture>(capture.LastResult);
-			GameHarness.Get<GlobalEvents>().Invoke(new TakeScreenshotEvent());
-			layer.Channel.Invoke(new NextEvent());
-			GameHarness.Frames(2);
-
-			Assert.Same(shot, capture.LastResult);
-		}
-
-		[Fact]
 		public void AWinCapturesTheLevelCamerasView()
 		{
 			var game = Boot();

@@ -7,16 +7,16 @@ namespace UnityEngine.iOS {
 	public static class NotificationServices {
 		private static readonly List<LocalNotification> scheduled = new List<LocalNotification>();
 
-		private const string GRANT_KEY = "UnityEngine.iOS.NotificationServices.enabledNotificationTypes";
+		private const string GrantKey = "UnityEngine.iOS.NotificationServices.enabledNotificationTypes";
 
-		public static NotificationType enabledNotificationTypes => (NotificationType)PlayerPrefs.GetInt(GRANT_KEY);
+		public static NotificationType enabledNotificationTypes => (NotificationType)PlayerPrefs.GetInt(GrantKey);
 
 		public static LocalNotification[] scheduledLocalNotifications {
 			get { return scheduled.ToArray(); }
 		}
 
 		public static void RegisterForNotifications(NotificationType notificationTypes) {
-			PlayerPrefs.SetInt(GRANT_KEY, (int)notificationTypes);
+			PlayerPrefs.SetInt(GrantKey, (int)notificationTypes);
 		}
 
 		public static void ScheduleLocalNotification(LocalNotification notification) {
