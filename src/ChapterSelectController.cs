@@ -23,9 +23,12 @@ namespace Game
 			this.missionSelectionService = missionSelectionService;
 			this.missionUnlockedService = missionUnlockedService;
 
+			int row = 0;
 			foreach (MissionDatabase.MissionData mission in missionDatabase.GetMissions())
 			{
 				LevelButton button = Instantiate(levelButtonPrefab, transform);
+				// A column down the screen, in the database's order.
+				button.transform.position = new Vector3(540, 1600 - 160 * row++, 0);
 				button.Initialize(mission.Chapter.ToString(), mission);
 				button.LevelSelectionButtonPressed += OnLevelSelectionButtonPressed;
 			}

@@ -48,7 +48,7 @@ namespace UnityEngine {
 		public static void SetKey(KeyCode key, bool pressed) => Input.SetKey(key, pressed);
 
 		// Delivers OnPointerClick now to the active IPointerClickHandler whose transform.position is nearest on screen,
-		// if it lies within EventSystem.TapRadius of the tap; otherwise to nothing.
+		// if it lies within EventSystem.TapRadius of the tap and no panel made after it covers it; otherwise to nothing.
 		public static void Tap(Vector2 screenPosition) => EventSystems.EventSystem.Tap(screenPosition);
 	}
 }

@@ -93,6 +93,10 @@ namespace Game.Tests
 			var playback = GameHarness.Get<HintPlaybackService>();
 			TapHintButton();
 			GameHarness.Frames(1);
+			// The open popup covers the HUD: a second tap on the hint button opens nothing.
+			TapHintButton();
+			GameHarness.Frames(1);
+			Assert.Single(UnityEngine.Object.FindObjectsOfType<Popup>());
 			// The shipped solution of the mission is listed first; the recorded one is picked.
 			GUI.PressNext("Route");
 			GameHarness.Frames(1);

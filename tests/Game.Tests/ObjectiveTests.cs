@@ -1,13 +1,12 @@
+using System.Collections.Generic;
 using System.Linq;
 using Sticky.Utils;
-using Sticky.Utils.ButtonComponents;
 using Sticky.Utils.CameraControl;
 using Sticky.Utils.Events;
 using Sticky.Utils.NodeRuntime;
 using Sticky.Utils.Objectives;
 using Sticky.Utils.Services;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -188,12 +187,11 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Presses the chapter select's button of the mission as a host would.
+		/// Taps the chapter select's button of the mission where it is drawn.
 		/// </summary>
 		private static void Press(string id)
 		{
-			Object.FindObjectsOfType<LevelButton>().Single(b => b.transform.Find("Identifier").GetComponent<Text>().text == id)
-				.GetComponent<InteractiveButtonComponent>().OnPointerClick(new PointerEventData());
+			Host.Tap(Object.FindObjectsOfType<LevelButton>().Single(b => b.transform.Find("Identifier").GetComponent<Text>().text == id).transform.position);
 		}
 
 		[Fact]
@@ -203,6 +201,13 @@ namespace Game.Tests
 			Win(game);
 			Host.RegisterScene("Dubai2", GameHarness.Corridor);
 			Assert.Equal(GameHarness.Get<MissionDatabase>().GetMissions().Count, Object.FindObjectsOfType<LevelButton>().Length);
+			// The ISS popup over it goes first.
+			Host.Tap(Object.FindObjectOfType<NewLocationPopup>().transform.Find("No").position);
+			GameHarness.Frames(25);
+			var logged = new List<string>();
+			Application.logMessageReceivedThreaded += (message, stackTrace, type) => logged.Add(message);
+			Host.Tap(GameObject.Find("AchievementButton").transform.position);
+			Assert.Contains(logged, message => message.StartsWith("Achievements screen"));
 
 			Press("4-2");
 			GameHarness.Frames(5);

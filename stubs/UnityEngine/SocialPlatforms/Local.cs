@@ -4,9 +4,10 @@ namespace UnityEngine.SocialPlatforms {
 		public ILocalUser localUser { get; } = new LocalUser();
 
 		/// <summary>
-		/// Nothing is shown: the local user is not signed in.
+		/// Nothing is shown: the local user is not signed in. The request is logged.
 		/// </summary>
 		public void ShowAchievementsUI() {
+			Debug.Log("Achievements screen asked for; no user is signed in.");
 		}
 	}
 }
