@@ -79,8 +79,7 @@ namespace Game
                         {
                             finalElectrifyList.Add(electrifiable);
 
-                            // Standing on a live element kills the player; more than one hit in a
-                            // pass calls Kill more than once.
+                            // Standing on a live element kills the player, once however many hit it.
                             if(this.player.CurrentNode.SourceElement == (PuzzleElement)electrifiable)
                             {
                                 this.HandleElectrocution(electrifiable);
@@ -121,6 +120,8 @@ namespace Game
 
         private void HandleElectrocution(IElectrifiable electrifiable)
         {
+            if (!this.player.Alive)
+                return;
             // The null passed for lightning is not ISwimmable, so that case uses the common kill
             // type.
             KillAnimator.KillType killType = electrifiable is ISwimmable ?  KillAnimator.KillType.Swimming : KillAnimator.KillType.Common;

@@ -8,9 +8,10 @@ namespace Game
     /// <summary>
     /// Moves an object that keeps its momentum (on slippery ground, or one that keeps moving by
     /// itself), the player too, one node on in each pass while the next node is a free surface at
-    /// the same height; otherwise it comes to rest and loses its momentum. A slide raises its start
-    /// and stop events and ends with the exit from the ice, or a bump when blocked. Runs after the
-    /// battery bays, so a battery moved onto a bay docks first.
+    /// the same height (for the player, not water); otherwise it comes to rest and loses its
+    /// momentum. A slide raises its start and stop events and ends with the exit from the ice, or a
+    /// bump when blocked; a box slid into water floats. Runs after the battery bays, so a battery
+    /// moved onto a bay docks first.
     /// </summary>
     public class MomentumExecutor : IEnvironmentExecutor
     {
@@ -46,6 +47,10 @@ namespace Game
                 {
                     node.UpdatePosition();
                     graph.MarkSurroundingDirty(node);
+                    if(node.SourceElement is Box box)
+                    {
+                        box.IsFloating = destination.SourceElement.IsSwimmable();
+                    }
                 });
             }
             if(player.HasMomentum)
@@ -55,8 +60,16 @@ namespace Game
             this.Completed = moving == 0;
         }
 
+        /// <summary>
+        /// A slide that the turn's end cuts short, as a death does, is stopped.
+        /// </summary>
         public void Dispose()
         {
+            foreach(IMovable movable in sliding)
+            {
+                GlobalServiceLocator.Instance.Get<GlobalEvents>().Invoke(new SlideStopEvent(Info(movable)));
+            }
+            sliding.Clear();
         }
         #endregion
 
@@ -68,11 +81,12 @@ namespace Game
             var target = position + movable.Momentum;
             var destination = graph.FreeSurfaceAt(target);
             var keepsMoving = KeepsMoving(position, movable);
-            if(!keepsMoving || destination == null
+            // The player stops at the water's edge: entering water is a move of its own.
+            if(!keepsMoving || destination == null || movable == player && destination.SourceElement.IsSwimmable()
                 || (player.CurrentNode.SurfacePosition - target).sqrMagnitude <= TOLERANCE * TOLERANCE)
             {
                 movable.Momentum = Vector3.zero;
-                if(keepsMoving || sliding.Contains(movable))
+                if((keepsMoving || sliding.Contains(movable)) && (movable != player || player.Alive))
                 {
                     ((IAnimated)movable).AnimatorWrapper.SetTrigger(keepsMoving ? AnimationConstants.BUMP_ICE_HASH : AnimationConstants.EXIT_ICE_HASH);
                 }

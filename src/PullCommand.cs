@@ -5,7 +5,8 @@ using Game.Animation;
 
 namespace Game {
 	/// <summary>
-	/// Pulls an object; the far node is the one the input arrow points at.
+	/// Pulls an object; the far node is the one the input arrow points at. A box pulled out of
+	/// water no longer floats.
 	/// </summary>
 	public class PullCommand : IPuzzleCommand {
 		private readonly Node objectToPull;
@@ -46,6 +47,9 @@ namespace Game {
 				objectToPull.SourceElement.BaseTransform.position = source.SurfacePosition;
 				objectToPull.UpdatePosition();
 				objectToPull.Dirty = true;
+				if (objectToPull.SourceElement is Box box) {
+					box.IsFloating = source.SourceElement.IsSwimmable();
+				}
 				player.SetCurrentNode(farNode);
 				Completed = true;
 			});

@@ -5,8 +5,8 @@ using UnityEngine;
 namespace Game
 {
     /// <summary>
-    /// The HUD's replay button: a press raises ReloadEvent, and its highlight shows while
-    /// HighlightUIAction lights the Replay element.
+    /// The HUD's replay button: its highlight shows while HighlightUIAction lights the Replay
+    /// element, and only then does a press raise ReloadEvent.
     /// </summary>
     public class ReplayButton : MonoBehaviour
     {
@@ -36,7 +36,10 @@ namespace Game
 
         private void OnReplay()
         {
-            globalEvents.Invoke(new ReloadEvent());
+            if (highlight.activeInHierarchy)
+            {
+                globalEvents.Invoke(new ReloadEvent());
+            }
         }
 
         private void OnHighlight(HighlightUIAction.HighlightButtonEvent evt)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Sticky.Utils;
 using Sticky.Utils.Events;
 using Sticky.Utils.Flow;
@@ -29,7 +30,7 @@ namespace Game
         private readonly IMissionLoader missionLoader;
         private readonly IMissionActivator missionActivator;
         private readonly IMissionSelector missionSelector;
-        private Player.CheckpointData restartCheckpoint;
+        private List<Player.CheckpointData> restartCheckpoints;
 
         public ReplayService(Player player, GlobalEvents globalEvents, IStateMachineData quickLoadFlow, FlowLayerService flowLayerService, CoroutineService coroutines, IMissionLoader missionLoader, IMissionActivator missionActivator, IMissionSelector missionSelector)
         {
@@ -66,8 +67,8 @@ namespace Game
             IsReplay = true;
 
             globalEvents.Invoke(new RetryEvent());
-            // The teardown below clears the checkpoints; the retry starts on the last one.
-            restartCheckpoint = player.Checkpoints.Count > 0 ? player.Checkpoints[player.Checkpoints.Count - 1] : null;
+            // The teardown below clears the checkpoints; the retry keeps them and starts on the last one.
+            restartCheckpoints = new List<Player.CheckpointData>(player.Checkpoints);
 
             // The popup is pushed first so it covers the teardown of the old mission and the load
             // of the new one.
@@ -91,17 +92,14 @@ namespace Game
             // WaitForSeconds uses scaled time, so a changed Time.timeScale alters this delay.
             yield return new WaitForSeconds(0.2f);
             layer.Deactivate();
-            if (restartCheckpoint != null)
+            if (restartCheckpoints.Count > 0)
             {
                 // The activation places the player on the surface nearest its start location.
-                Object.FindObjectOfType<PlayerStartLocation>().transform.position = restartCheckpoint.Position;
+                Object.FindObjectOfType<PlayerStartLocation>().transform.position = restartCheckpoints[restartCheckpoints.Count - 1].Position;
             }
             missionActivator.ActivateMission(missionLoader.LoadedMission, true);
-            if (restartCheckpoint != null)
-            {
-                // Kept, so that a death after this retry is retried here again.
-                player.AddCheckpoint(player.CurrentNode);
-            }
+            // Kept, so that none is taken again and a death after this retry is retried on the last one.
+            player.Checkpoints.AddRange(restartCheckpoints);
         }
     }
 }

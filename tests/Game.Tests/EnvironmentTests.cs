@@ -67,6 +67,9 @@ namespace Game.Tests
 			events.Subscribe<ElectrocutionEvent>(e => log.Add("electrocution"));
 			events.Subscribe<RetryEvent>(e => log.Add("retry"));
 			var metal = Object.FindObjectOfType<MetalBox>();
+			// Replay, unlit while the player lives, does nothing now or at the retry below.
+			Host.Tap(GameObject.Find("ReplayButton").transform.position);
+			Assert.True(game.RunUntilTurnEnds());
 
 			game.Turn(0, 1);
 			Assert.True(metal.Electrified);
@@ -96,6 +99,44 @@ namespace Game.Tests
 			Assert.Equal(2, GameHarness.Get<FlowLayerService>().Stack.Layers.Count);
 			Assert.False(metal);
 			Assert.False(Object.FindObjectOfType<MetalBox>().Electrified);
+		}
+
+		/// <summary>
+		/// Floor at (0, 0) to (0, 2) with checkpoints on the last two; a metal floor at (1, 2) with two
+		/// live wires on it.
+		/// </summary>
+		[Fact]
+		public void TwoLiveWiresKillOnceAndTheRetryKeepsEveryCheckpointTaken()
+		{
+			var game = GameHarness.BootToWait(() => {
+				GameHarness.Floor(1, 3);
+				new GameObject("Checkpoint 1").AddComponent<Checkpoint>().transform.position = new Vector3(0, 0, 1);
+				new GameObject("Checkpoint 2").AddComponent<Checkpoint>().transform.position = new Vector3(0, 0, 2);
+				GameHarness.Element<MetalBox>("Metal", new Vector3(1, -1, 2));
+				GameHarness.Element<Electrifier>("Wire 1", new Vector3(1, 0, 2));
+				GameHarness.Element<Electrifier>("Wire 2", new Vector3(1, 0, 2));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			var events = GameHarness.Get<GlobalEvents>();
+			var electrocutions = 0;
+			var activated = 0;
+			events.Subscribe<ElectrocutionEvent>(e => electrocutions++);
+			events.Subscribe<CheckpointActivatedEvent>(e => activated++);
+
+			game.Turn(0, 1);
+			game.Turn(0, 1);
+			game.Turn(1, 0);
+			Assert.True(game.Died);
+			Assert.Equal(1, electrocutions);
+
+			game.Died = false;
+			game.Waiting = false;
+			Assert.True(game.RunUntilTurnEnds());
+			Assert.Equal(new Vector3(0, 0, 2), GameHarness.PlayerAt);
+			// The first checkpoint is kept, so walking back over it takes it no more.
+			game.Turn(0, -1);
+			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
+			Assert.Equal(2, activated);
 		}
 
 		[Fact]
@@ -174,6 +215,9 @@ namespace Game.Tests
 			var game = GameHarness.BootToWait(() => {
 				GameHarness.Floor(2, 1);
 				GameHarness.Element<DeathBox>("Pit", new Vector3(1, 0, 0));
+				// Live metal, whose loops play in 3D until the replay frees their players.
+				GameHarness.Element<MetalBox>("Metal", new Vector3(0, -1, 1));
+				GameHarness.Element<Electrifier>("Wire", new Vector3(0, 0, 1));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 			var highlight = GameObject.Find("ReplayButton").transform.Find("Highlight").gameObject;
@@ -195,6 +239,46 @@ namespace Game.Tests
 			Assert.Equal(Vector3.zero, GameHarness.PlayerAt);
 			Assert.Equal("Interpret", MissionState);
 			Assert.False(GameObject.Find("ReplayButton").transform.Find("Highlight").gameObject.activeInHierarchy);
+			// The mission's music and ambience start again in 2D, as at boot.
+			GameHarness.Frames(30);
+			var tracks = Object.FindObjectsOfType<AudioSource>().Where(source => source.isPlaying && (source.clip.name == "MusicDubai" || source.clip.name == "AmbienceDubai"));
+			Assert.Equal(2, tracks.Count());
+			Assert.All(tracks, track => Assert.Equal(0f, track.spatialBlend));
+		}
+
+		/// <summary>
+		/// Floor at x 0, ice at x 1, and at x 2 ice under a death box or a live metal floor.
+		/// </summary>
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void ADeathMidSlideEndsTheSlideWithItsStopEventAndNoEndOfSlideClip(bool liveMetal)
+		{
+			var game = GameHarness.BootToWait(() => {
+				for (int x = 0; x < (liveMetal ? 2 : 3); x++) {
+					GameHarness.Tile(x, 0, x > 0);
+				}
+				if (liveMetal) {
+					GameHarness.Element<MetalBox>("Metal", new Vector3(2, -1, 0));
+					GameHarness.Element<Electrifier>("Wire", new Vector3(2, 0, 0));
+				} else {
+					GameHarness.Element<DeathBox>("Pit", new Vector3(2, 0, 0));
+				}
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+			var states = new List<int>();
+			GameHarness.Player.Model.GetComponentInChildren<Animator>().StateEntered += (layer, hash) => states.Add(hash);
+			var stops = 0;
+			GameHarness.Get<GlobalEvents>().Subscribe<SlideStopEvent>(e => stops++);
+
+			game.Turn(1, 0);
+			GameHarness.Frames(30);
+
+			Assert.True(game.Died);
+			Assert.Equal(new Vector3(2, 0, 0), GameHarness.PlayerAt);
+			Assert.Equal(1, stops);
+			Assert.DoesNotContain(Object.FindObjectsOfType<AudioSource>(), source => source.clip != null && source.clip.name == "SlidePlayerLoop" && source.isPlaying);
+			Assert.DoesNotContain(AnimationConstants.EXIT_ICE_HASH, states);
 		}
 
 		[Fact]

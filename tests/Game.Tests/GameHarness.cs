@@ -201,6 +201,15 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// A floor tile with its top at height 0 over the cell, of ice or plain.
+		/// </summary>
+		public static void Tile(int x, int z, bool ice)
+		{
+			var tile = Element<Surface>((ice ? "Ice " : "Floor ") + x + "," + z, new Vector3(x, -1, z));
+			JsonUtility.FromJsonOverwrite("{\"surfaceIdentifier\":" + (int)(ice ? SurfaceIdentifiers.Ice : SurfaceIdentifiers.None) + "}", tile);
+		}
+
+		/// <summary>
 		/// Floor at x 0..2 (z 0), the exit at x 3 and the player on the first tile.
 		/// </summary>
 		public static void Corridor()

@@ -103,8 +103,7 @@ namespace Game.Tests
 			ShoppingCart cart = null;
 			var game = Boot(() => {
 				for (int x = 0; x < 6; x++) {
-					var floor = GameHarness.Element<Surface>("Floor " + x, new Vector3(x, -1, 0));
-					JsonUtility.FromJsonOverwrite("{\"surfaceIdentifier\":" + (int)(x < 2 ? SurfaceIdentifiers.None : SurfaceIdentifiers.Ice) + "}", floor);
+					GameHarness.Tile(x, 0, x >= 2);
 					if (x < 4) {
 						GameHarness.Element<Surface>("Back " + x, new Vector3(x, -1, 1));
 					}
@@ -134,6 +133,43 @@ namespace Game.Tests
 			Assert.Equal(new Vector3(3, 0, 1), cart.Position);
 			Assert.False(cart.HasMomentum);
 			Assert.Equal(new Vector3(0, 0, 1), GameHarness.PlayerAt);
+		}
+
+		/// <summary>
+		/// Rows z 0 and 1: floor at x 0..1, ice at x 2..3 and water level with it at x 4; a box at
+		/// (1, 0).
+		/// </summary>
+		[Fact]
+		public void ABoxFloatsWhileItIsInWaterAndThePlayerSlidingOverIceStopsAtTheWatersEdge()
+		{
+			Box box = null;
+			var game = Boot(() => {
+				for (int z = 0; z < 2; z++) {
+					for (int x = 0; x < 4; x++) {
+						GameHarness.Tile(x, z, x >= 2);
+					}
+					GameHarness.Element<Water>("Water " + z, new Vector3(4, -1, z));
+				}
+				box = GameHarness.Animated<Box>(new Vector3(1, 0, 0));
+				GameHarness.PlayerStart(Vector3.zero);
+			});
+
+			game.Tap(2, 0, 0);
+			Assert.Equal(new Vector3(4, 0, 0), box.Position);
+			Assert.True(box.IsFloating);
+
+			// The player slides up to the box and pulls it out onto the ice, where it floats no more.
+			game.Turn(1, 0);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(3, 0, 0), GameHarness.PlayerAt);
+			game.Tap(2, 0, 0);
+			Assert.Equal(new Vector3(3, 0, 0), box.Position);
+			Assert.False(box.IsFloating);
+
+			game.Turn(0, 1);
+			game.Turn(1, 0);
+			Assert.Equal(new Vector3(3, 0, 1), GameHarness.PlayerAt);
+			Assert.False(GameHarness.Player.HasMomentum);
 		}
 
 		/// <summary>

@@ -20,8 +20,7 @@ namespace Game.Tests
 		{
 			GameHarness.Corridor();
 			for (int z = 1; z < 4; z++) {
-				var ice = GameHarness.Element<Surface>("Ice " + z, new Vector3(1, -1, z));
-				JsonUtility.FromJsonOverwrite("{\"surfaceIdentifier\":" + (int)(z < 3 ? SurfaceIdentifiers.Ice : SurfaceIdentifiers.None) + "}", ice);
+				GameHarness.Tile(1, z, z < 3);
 			}
 		}
 

@@ -43,6 +43,8 @@ namespace Sticky.Utils.Audio
             player.source.transform.position = position;
             player.source.clip = audioAsset.Clip;
             player.source.loop = audioAsset.Loop;
+            // A reused player may have last played in 3D; each play starts in 2D as a new one does.
+            player.source.spatialBlend = 0f;
             player.SetVolume(1f);
             player.source.Play();
             return player;
