@@ -10,7 +10,7 @@ namespace UnityEngine {
 		// The enabled camera tagged "MainCamera"; one is made when there is none.
 		public static Camera main {
 			get {
-				Camera cam = Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled && c.CompareTag("MainCamera"));
+				Camera cam = Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera"));
 				if (cam != null) return cam;
 				var go = new GameObject("Main Camera") { tag = "MainCamera" };
 				return go.AddComponent<Camera>();

@@ -58,7 +58,7 @@ namespace UnityEngine {
 				mb.awoken = true;
 				Call(mb, "Awake");
 			}
-			if (mb.enabled && !mb.enableCalled && !mb.destroyed && mb.gameObject.activeInHierarchy) {
+			if (!mb.enableCalled && !mb.destroyed && mb.gameObject.activeInHierarchy) {
 				mb.enableCalled = true;
 				Call(mb, "OnEnable");
 			}
