@@ -58,9 +58,9 @@ namespace Game
                 yield return null;
             }
 
-            // Fades go from toColor to fromColor, in that argument order. The fade is tagged with
-            // this action so it can later be removed on its own.
-            cameraFaderService.AddFade(toColor, fromColor, startDuration, this);
+            // Fades go from fromColor to toColor. The fade is tagged with this action so it can
+            // later be removed on its own.
+            cameraFaderService.AddFade(fromColor, toColor, startDuration, this);
 
             timer = new Timer(startDuration);
             while (timer)

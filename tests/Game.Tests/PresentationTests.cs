@@ -177,9 +177,12 @@ namespace Game.Tests
 
 			GameHarness.Frames(14);
 			Assert.Equal(Color.clear, fader.Color);
-			GameHarness.Frames(30);
+			// The fade starts at fromColor, opaque here, and goes to toColor.
+			GameHarness.Frames(2);
 			Assert.InRange(fader.Color.a, 0.9f, 1f);
 			Assert.Contains(GUI.Drawn, c => c.Kind == "Texture");
+			GameHarness.Frames(28);
+			Assert.InRange(fader.Color.a, 0f, 0.1f);
 			GameHarness.Frames(12);
 			Assert.Contains(layer, stack.Layers);
 			GameHarness.Frames(8);
