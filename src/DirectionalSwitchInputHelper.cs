@@ -21,9 +21,9 @@ namespace Game
                 ? InteractionPrefabs.InteractionType.SwitchButtonLeft 
                 : InteractionPrefabs.InteractionType.SwitchButtonRight;
 
-            // The cross product of forward and up gives a horizontal sideways axis. For forward
-            // (0,0,1) this is (1,0,0) scaled to (0.35,0,0).
-            var right = Vector3.Cross(gizmoForward, Vector3.up) * 0.35f;
+            // The cross product of up and forward gives the gizmo's right. For forward (0,0,1)
+            // this is (1,0,0) scaled to (0.35,0,0).
+            var right = Vector3.Cross(Vector3.up, gizmoForward) * 0.35f;
             // Left takes the negative side. Any direction other than Left, Right included, takes
             // the positive side.
             var offset = direction == DirectionCommand.Left ? -right : right;

@@ -77,16 +77,16 @@ namespace Game.Tests
 				GameHarness.Element<Surface>("Wall", new Vector3(4, -1, 0));
 				GameHarness.PlayerStart(Vector3.zero);
 			});
-			// The gizmo faces +z, so the left button sits 0.35 toward +x (1.35) and the right one toward -x (0.65).
-			game.Tap(1.35f, 0.5f, 0);
+			// The gizmo faces +z, so the left button sits 0.35 toward -x (0.65) and the right one toward +x (1.35).
+			game.Tap(0.65f, 0.5f, 0);
 			Assert.Equal(new Vector3(2, -1, 0), lift.Position);
 			Assert.Equal(new Vector3(2, 0, 0), GameHarness.Get<World>().Graph.GetNode(lift).SurfacePosition);
 			Assert.Contains(events, e => e is LiftStopEvent);
 
-			game.Tap(0.65f, 0.5f, 0);
+			game.Tap(1.35f, 0.5f, 0);
 			Assert.Equal(new Vector3(3, -1, 0), lift.Position);
 
-			game.Tap(0.65f, 0.5f, 0);
+			game.Tap(1.35f, 0.5f, 0);
 			Assert.Equal(new Vector3(3, -1, 0), lift.Position);
 			Assert.Equal(DirectionCommand.None, Object.FindObjectOfType<DirectionalSwitch>().PendingCommand);
 			Assert.Equal(new[] { "switch_left", "switch_right", "switch_right" }, hints);
@@ -103,7 +103,7 @@ namespace Game.Tests
 				GameHarness.PlayerStart(Vector3.zero);
 			});
 
-			game.Tap(0.65f, 0.5f, 0);
+			game.Tap(1.35f, 0.5f, 0);
 			Assert.Equal(new Vector3(0, 1, 0), GameHarness.PlayerAt);
 			Assert.Equal(new Vector3(0, 1, 0), GameHarness.Player.Model.transform.position);
 		}
