@@ -50,10 +50,9 @@ namespace Game
             playbackService.OnHintPlaybackChanged += ConfigureHintButton;
         }
 
-        private void OnDisable()
+        private void OnDestroy()
         {
-            // Unsubscribed on disable but subscribed only in Start, so a re-enabled object stops
-            // following playback changes.
+            // Subscribed once in Start, so it is kept while disabled and released only here.
             playbackService.OnHintPlaybackChanged -= ConfigureHintButton;
         }
 

@@ -113,6 +113,10 @@ namespace Game.Tests
 			Play(game, 1, 0);
 			Assert.Equal(new[] { "1,0" }, Lit());
 
+			// A HUD disabled and enabled again still follows the playback.
+			var hud = GameObject.Find("MissionHUD(Clone)");
+			hud.SetActive(false);
+			hud.SetActive(true);
 			TapHintButton();
 			GameHarness.Frames(1);
 			Click("QuitSolutionConfirmPopup", "Yes");
