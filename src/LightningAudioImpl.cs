@@ -69,8 +69,8 @@ namespace Game
 
     private void HandleDistantThunder()
     {
-      // The timer is first assigned inside DelayedLightning, so the first call needs it already
-      // set.
+      // The timer is first assigned inside DelayedLightning; until then it is a default Timer,
+      // which has expired, so the first call plays.
       if (thunderCooldownTimer.expired)
       {
         coroutineService.StartCoroutine(DelayedLightning(), this, string.Empty);

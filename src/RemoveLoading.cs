@@ -27,5 +27,10 @@ namespace Game
         {
             Object.Destroy(gameObject);
         }
+
+        void OnDestroy()
+        {
+            GlobalServiceLocator.Instance.Get<GlobalEvents>().Unsubscribe<RemoveOnLoad>(OnLoad);
+        }
     }
 }

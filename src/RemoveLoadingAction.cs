@@ -17,7 +17,7 @@ namespace Game
 
         public override void OnDeactivate()
         {
-            base.OnActivate();
+            base.OnDeactivate();
             // Every RemoveLoading instance subscribed at this point is destroyed.
             globalEvents.Invoke<RemoveLoading.RemoveOnLoad>(new RemoveLoading.RemoveOnLoad());
         }
