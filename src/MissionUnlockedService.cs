@@ -306,7 +306,8 @@ namespace Game
       {
         get
         {
-          return Mathf.RoundToInt((float)(completedObjectives / totalObjectives));
+          // Whole percent; with no objectives the chapter counts as Completed, so 100.
+          return totalObjectives > 0 ? Mathf.RoundToInt(100f * completedObjectives / totalObjectives) : 100;
         }
       }
     }

@@ -133,7 +133,9 @@ namespace Game.Tests
 
 			Assert.False(Objective<UseLessMovesObjective>().Completed);
 			// Two of Dubai's six objectives are awarded; the ISS mission asks for half of them.
-			Assert.Equal(2, GameHarness.Get<MissionUnlockedService>().GetObjectiveProgression(MissionChapter.Dubai).completedObjectives);
+			var progression = GameHarness.Get<MissionUnlockedService>().GetObjectiveProgression(MissionChapter.Dubai);
+			Assert.Equal(2, progression.completedObjectives);
+			Assert.Equal(33f, progression.Percentage);
 			Assert.False(GameHarness.Get<MissionUnlockedService>().IsMissionUnlockedByData(iss));
 			// Chapter select shows the ISS popup once on this device.
 			var popup = Object.FindObjectOfType<NewLocationPopup>();
