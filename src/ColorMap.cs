@@ -23,7 +23,7 @@ namespace Game
                     // Mixes are built from channel sums, for example purple is (0.6, 0, 0.6).
                     return Color.blue * 0.6f + Color.red * 0.6f;
                 case ColorID.Orange:
-                    return Color.red + Color.blue * 0.3f + Color.green * 0.3f;
+                    return Color.red + Color.green * 0.5f;
                 default:
                     return Color.white;
             }

@@ -89,8 +89,10 @@ namespace Game
                 player.AnimatorWrapper.SetBool (AnimationConstants.EXECUTOR_PHASE_COMPLETE, true);
             }
             queue.OnSwipeDetected -= OnSwipeDetected;
-            // Restores normal speed that OnSwipeDetected may have raised.
+            // Restores normal speed that OnSwipeDetected may have raised, and starts the next
+            // phase's count over.
             Time.timeScale = 1;
+            swipeCount = 0;
 
             // Final executors run in priority order; each executor is disposed whether or not it
             // is Final.

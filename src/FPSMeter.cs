@@ -31,9 +31,10 @@ namespace Game
 
 				float timeSpan = latest - oldest;
 				int frameSpan = frameTimes.Count - 1;
+				// A rate needs two stamps; with one, both spans are zero.
+				if (frameSpan == 0) return;
 
-				// Counts the intervals between the stamps, so 10 stamps spanning 0.3s read as 30 fps;
-				// with one stamp both spans are zero and the result is not a number.
+				// Counts the intervals between the stamps, so 10 stamps spanning 0.3s read as 30 fps.
 				float averageFPS = 1f / (timeSpan / frameSpan);
 
 				int measurement = Mathf.RoundToInt(averageFPS);

@@ -33,7 +33,7 @@ namespace Game
                     for (int j = 0; j < inputType.Length; j++)
                     {
                         // Any single match across all inputs and types makes the result true.
-                        result |= player.Inputs[i].GetType().IsAssignableFrom(types[j]);
+                        result |= types[j].IsAssignableFrom(player.Inputs[i].GetType());
                     }
                 }
 

@@ -226,7 +226,7 @@ namespace Game {
 
 			CurrentVehicle = null;
 
-			momentum = Vector3.zero;
+			Momentum = Vector3.zero;
 
 			graphicsUpdater.Dispose();
 			AnimatorWrapper = null;

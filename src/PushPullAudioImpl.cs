@@ -121,14 +121,13 @@ namespace Game
 
         private void OnLaserImpactStartEvent(LaserImpactStartEvent evt)
         {
-            // Laser impact reuses the electrical wire loop but is keyed by the laser end point, so
-            // it does not clash with an electrifier using the same loop set.
-            StartLoop(electricalWireLoop, evt.LaserEndPoint);
+            // Laser impact plays its own loop, keyed by the laser end point.
+            StartLoop(laserImpactLoop, evt.LaserEndPoint);
         }
 
         private void OnLaserImpactStopEvent(LaserImpactStopEvent evt)
         {
-            StopLoop(electricalWireLoop, evt.LaserEndPoint);
+            StopLoop(laserImpactLoop, evt.LaserEndPoint);
         }
 
         private void OnLiftStartEvent(LiftStartEvent evt)
@@ -294,9 +293,9 @@ namespace Game
 
         private void HandlePushPullEvent(IInteractionEvent interactionEvent)
         {
-            // Needs a non-null InteractionInfo; OnAnyEvent does not check it for push and pull.
-            // The Unity bool check also rejects destroyed elements.
-            PuzzleElement puzzleElement = interactionEvent.InteractionInfo.Get<PuzzleElementInteractionInfo>()?.Interactable;
+            // An event without InteractionInfo plays nothing, like one without an element. The
+            // Unity bool check also rejects destroyed elements.
+            PuzzleElement puzzleElement = interactionEvent.InteractionInfo?.Get<PuzzleElementInteractionInfo>()?.Interactable;
             if (!puzzleElement)
             {
                 return;
