@@ -172,10 +172,13 @@ namespace Game
 		/// </summary>
 		private void OnLogMessageReceivedThreaded(string condition, string stackTrace, LogType type)
 		{
-			logList.Insert(0, new LogData(condition, stackTrace, type));
-			if (logList.Count > MAX_LOGS)
+			lock (logList)
 			{
-				logList.RemoveRange(MAX_LOGS, logList.Count - MAX_LOGS);
+				logList.Insert(0, new LogData(condition, stackTrace, type));
+				if (logList.Count > MAX_LOGS)
+				{
+					logList.RemoveRange(MAX_LOGS, logList.Count - MAX_LOGS);
+				}
 			}
 		}
 
@@ -226,13 +229,13 @@ namespace Game
 		}
 
 		/// <summary>
-		/// Draws the new screen in the same pass, so it appears without waiting for the next GUI
-		/// call.
+		/// Ends this GUI pass, so the new screen is drawn from the next one and no further control
+		/// of the old screen is drawn in this one.
 		/// </summary>
 		private void SetState(MenuStates state)
 		{
 			currentState = state;
-			DrawContent();
+			GUIUtility.ExitGUI();
 		}
 
 		private void DrawRoot()
@@ -396,11 +399,13 @@ namespace Game
             if (Button("Fetch " + (!isFetching ? string.Empty : "ing") + " ad for " + selectedAdZone + (!isFetching ? string.Empty : "...")))
             {
                 adZoneStatus[selectedAdZone] = "fetching...";
-                // The callback writes through selectedAdZone at completion time, so switching
-                // zones mid-fetch records the result under the new zone.
+                isFetching = true;
+                // The zone is captured here so the result lands under the fetched zone even if the
+                // selection changes meanwhile.
+                string fetchedAdZone = selectedAdZone;
                 GlobalServiceLocator.Instance.Get<AdService>().CheckIsInterstitialAvailable((success, provider) =>
                 {
-                    adZoneStatus[selectedAdZone] = success ? "true" : "false";
+                    adZoneStatus[fetchedAdZone] = success ? "true" : "false";
                     isFetching = false;
                 }, selectedAdZone);
             }
@@ -419,6 +424,7 @@ namespace Game
                 // The zone is captured here so the result lands under the zone that was shown even
                 // if the selection changes meanwhile.
                 string shownAdZone = selectedAdZone;
+                isShowing = true;
                 GlobalServiceLocator.Instance.Get<AdService>().ShowInterstitial((finishedWatching, wasAdShown, wasClicked, wasRewardedAd, provider) =>
                 {
                     adZoneShowResult[shownAdZone] = "finishedWatching: " + finishedWatching +
@@ -624,9 +630,13 @@ namespace Game
 			showErrors = GUILayout.Toggle(showErrors, "Errors");
 			GUILayout.EndHorizontal();
 
-			// Iterates a copy because the log callback can insert into logList while this loop
-			// runs.
-			List<LogData> logListCopy = new List<LogData>(logList);
+			// Iterates a copy, taken under the lock, because the log callback can insert into
+			// logList from another thread while this loop runs.
+			List<LogData> logListCopy;
+			lock (logList)
+			{
+				logListCopy = new List<LogData>(logList);
+			}
 			foreach (LogData log in logListCopy)
 			{
 				// Only Log, Warning and Error types are shown; other LogType values never appear

@@ -33,7 +33,7 @@ namespace UnityEngine {
 			try {
 				return m.Invoke(target, null);
 			} catch (TargetInvocationException e) {
-				Debug.LogException(e.InnerException ?? e);
+				if (!(e.InnerException is ExitGUIException)) Debug.LogException(e.InnerException ?? e);
 				return null;
 			}
 		}

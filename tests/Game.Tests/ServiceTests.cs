@@ -102,6 +102,7 @@ namespace Game.Tests
 			Press("Exit");
 
 			Press("Notifications");
+			Host.Frame();
 			Assert.DoesNotContain("Cancel scheduled notifications", Buttons());
 			Press("Ask Permission");
 			Press("REMINDER");
@@ -121,6 +122,7 @@ namespace Game.Tests
 			Press("Debug");
 
 			Press("Quality");
+			Host.Frame();
 			Assert.Contains("Quality: High", Labels());
 			Press("<");
 			Host.Frame();
@@ -143,6 +145,7 @@ namespace Game.Tests
 
 			Debug.Log("A message for the logs screen");
 			Press("Logs");
+			Host.Frame();
 			Assert.Contains("A message for the logs screen", Labels());
 			Press("Exit");
 
@@ -166,7 +169,8 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Presses the drawn control with this label in the next GUI pass.
+		/// Presses the drawn control with this label in the next GUI pass; a menu button that
+		/// changes screen ends that pass, and the new screen is drawn from the next.
 		/// </summary>
 		private static void Press(string label)
 		{
