@@ -33,10 +33,10 @@ namespace Game
                 var dSwitch = (IDirectionalSwitch)switchNode.SourceElement;
                 foreach (Node receiverNode in receivers)
                 {
-                    var recSwitch = (IDirectionalReceiver)receiverNode.SourceElement;
+                    var receiver = (IDirectionalReceiver)receiverNode.SourceElement;
                     // Receivers are matched only within the switch's own parent block, so the same
                     // ID can be used again in other blocks.
-                    if (recSwitch.ID == dSwitch.ID && receiverNode.SourceElement.ParentBlock == switchNode.SourceElement.ParentBlock)
+                    if (receiver.ID == dSwitch.ID && receiverNode.SourceElement.ParentBlock == switchNode.SourceElement.ParentBlock)
                         destReceivers.Add(receiverNode);
                 }
                 this.nodes.Add(switchNode, destReceivers);
@@ -57,10 +57,9 @@ namespace Game
 
         public void Execute()
         {
-            var nodeToDestTuple = this.nodes;
             int tweenCount = 0;
 
-            foreach (var kvp in nodeToDestTuple)
+            foreach (var kvp in this.nodes)
             {
                 var fromNode = kvp.Key;
                 var switchFrom = ((IDirectionalSwitch)fromNode.SourceElement);

@@ -280,7 +280,7 @@ namespace Game
 				RateAppService ras = GlobalServiceLocator.Instance.Get<RateAppService>();
 				// The no-op handler is cached in a static field so repeated presses reuse one
 				// delegate.
-				ras.RateApp(atd ?? (atd = (bool didReview) => { }));
+				ras.RateApp(emptyReviewHandler ?? (emptyReviewHandler = (bool didReview) => { }));
 			}
 
 			if (Button("Log Filtering"))
@@ -335,7 +335,7 @@ namespace Game
 			{
 				if (Button("Login with : " + Social.Active.localUser.userName))
 				{
-					Social.Active.localUser.Authenticate(delegate(bool success, string arg2)
+					Social.Active.localUser.Authenticate(delegate(bool success, string error)
 						{
 							if (success)
 							{
@@ -473,7 +473,7 @@ namespace Game
 				{
 					// The empty permission callback is cached statically, like the review handler,
 					// to reuse one delegate.
-					notificationService.RequestPermission(ate ?? (ate = (bool obj) => { }));
+					notificationService.RequestPermission(emptyPermissionCallback ?? (emptyPermissionCallback = (bool obj) => { }));
 				}
 			}
 			if (notificationService.NativePermissionGranted)
@@ -806,7 +806,7 @@ namespace Game
 		/// <summary>
 		/// Static so the cached handlers are shared across menu instances.
 		/// </summary>
-		static RateAppService.AppRatedHandler atd;
-		static Action<bool> ate;
+		static RateAppService.AppRatedHandler emptyReviewHandler;
+		static Action<bool> emptyPermissionCallback;
 	}
 }

@@ -20,10 +20,10 @@ namespace Game
             }
         }
 
-        public void InjectDependencies(Player player, ReplayService hintPlayback)
+        public void InjectDependencies(Player player, ReplayService replayService)
         {
             this.player = player;
-            this.replayService = hintPlayback;
+            this.replayService = replayService;
         }
     }
 }

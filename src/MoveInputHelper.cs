@@ -73,16 +73,16 @@ namespace Game
 
                 for (int i = 0; i < links.Count; i++)
                 {
-                    var newPosition = links[i].Other(source);
+                    var newNode = links[i].Other(source);
                     var currentNodePos = source.SurfacePosition;
-                    var newNodePos = newPosition.SurfacePosition;
+                    var newNodePos = newNode.SurfacePosition;
                     // Levels the source to the target's height, so only horizontal movement shapes
                     // the screen direction.
                     currentNodePos.y = newNodePos.y;
-                    var lookDielov = camera.WorldToScreenPoint(newPosition.SurfacePosition) - camera.WorldToScreenPoint(currentNodePos);
+                    var screenDirection = camera.WorldToScreenPoint(newNode.SurfacePosition) - camera.WorldToScreenPoint(currentNodePos);
 
 
-                    var dot = Vector3.Dot(swipeHandle.GeneralDirection.normalized, lookDielov.normalized);
+                    var dot = Vector3.Dot(swipeHandle.GeneralDirection.normalized, screenDirection.normalized);
 
                     // 0.75 accepts links within about 41 degrees of the swipe. Among those, the
                     // highest dot wins.

@@ -28,8 +28,8 @@ namespace Game
             List<Node> nodes = graph.GetNodes<IHighlighted>();
             foreach (var n in nodes) {
                 // Each node came from GetNodes<IHighlighted>, so this cast is expected to succeed.
-                var n2 = n.SourceElement as IHighlighted;
-                n2.SetHighlightInactive ();
+                var highlighted = n.SourceElement as IHighlighted;
+                highlighted.SetHighlightInactive ();
             }
         }
 
