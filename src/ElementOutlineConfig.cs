@@ -33,11 +33,11 @@ namespace Game
 			{
 				if (lookup[i].Original == original)
 				{
-					return Object.Instantiate(lookup[i].Replacement) as Mesh;
+					return Object.Instantiate(lookup[i].Replacement);
 				}
 			}
 
-			return Object.Instantiate(original) as Mesh;
+			return Object.Instantiate(original);
 		}
 
 		[System.Serializable]

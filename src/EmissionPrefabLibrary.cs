@@ -20,8 +20,7 @@ namespace Game
             {
                 if (this.emissionPrefabs[i].ID == id)
                 {
-                    GameObject gameObject = GameObject.Instantiate(this.emissionPrefabs[i].Prefab, position, rotation);
-                    return gameObject;
+                    return GameObject.Instantiate(this.emissionPrefabs[i].Prefab, position, rotation);
                 }
             }
             return null;

@@ -94,8 +94,7 @@ namespace Game
 
 		private ObjectiveDescription GetObjectiveSettings(Objective o)
 		{
-			var o_type = o.GetType().FullName;
-			return GetObjectiveSettings(o_type);
+			return GetObjectiveSettings(o.GetType().FullName);
 		}
 
 		public enum ObjectiveTileType

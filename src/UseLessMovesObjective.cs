@@ -17,12 +17,12 @@ namespace Game
 	    {
 		    get { return lastProgress; }
 	    }
-        public int TotalStepsAllowed { get { return (int)Mathf.RoundToInt(TargetValue); } }
+        public int TotalStepsAllowed { get { return Mathf.RoundToInt(TargetValue); } }
         /// <summary>
         /// Clamped at zero so going over the budget shows 0 remaining rather than a negative
         /// number, e.g. target 10 with 12 moves gives 0.
         /// </summary>
-        public int TotalStepsRemaining { get { return (int)Mathf.Max(Mathf.RoundToInt(TargetValue - CurrentValue),0); } } 
+        public int TotalStepsRemaining { get { return Mathf.Max(Mathf.RoundToInt(TargetValue - CurrentValue),0); } } 
 
         protected override void StartTracking()
         {

@@ -45,7 +45,7 @@ namespace Game
                  // the two surfaces does not tilt the model.
                  this.player.Model.transform.forward = (destination.SurfacePosition -  origin.SurfacePosition).xoz().normalized;
 
-                new AnimationHelper((IAnimated)player, AnimationConstants.ENTER_ICE_HASH, null, null).Animate(()=>{
+                new AnimationHelper(player, AnimationConstants.ENTER_ICE_HASH, null, null).Animate(()=>{
                      // The node and Completed update only in the animation callback, on both
                      // branches.
                      this.player.SetCurrentNode(destination, true, true);

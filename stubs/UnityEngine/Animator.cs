@@ -48,8 +48,7 @@ namespace UnityEngine {
 				crc ^= b;
 				for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
 			}
-			int hash = (int)~crc;
-			return hash;
+			return (int)~crc;
 		}
 
 		public void SetFloat(int id, float value) => floats[id] = value;
